@@ -1,0 +1,39 @@
+using System;
+/// <summary>
+/// Laser gun pickup. The sprite is spawned only while the object is active.
+/// </summary>
+[Serializable]
+public class LaserGunPickup : UnityEngine.MonoBehaviour
+{
+	public LaserGunPickup()
+	{
+	}
+
+	public virtual void InstantiateSprite()
+	{
+		System.Boolean isActive = (System.Boolean)(bool)(gameObject.active == true);
+		if (isActive)
+		{
+			UnityEngine.GameObject weapon = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)(UnityEngine.GameObject)(object)UnityEngine.Resources.Load("WPrefabs/17 LaserGun", typeof(UnityEngine.GameObject)));
+			weapon.transform.parent = this.transform;
+			weapon.transform.localPosition = new UnityEngine.Vector3(101.5234f, -9.743729f, 29.9204f);
+		}
+	}
+
+	public virtual void DestroyWhenNextLevel()
+	{
+	}
+
+	/// <summary>
+	/// This assumes InstantiateSprite already added child 0.
+	/// </summary>
+	public virtual void ActivateChild()
+	{
+		UnityEngine.Transform child = (UnityEngine.Transform)(object)transform.GetChild(0);
+		child.gameObject.active = true;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,26 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class LightMachineGunSprite : MonoBehaviour
+{
+	public virtual void InstantiateSprite()
+	{
+		// Only an active holder creates the sprite.
+		if ((this.gameObject.active == true))
+		{
+			// Each call adds another copy of the prefab under this holder.
+			GameObject temp = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load("WPrefabs/04 LmachineGun M60", typeof(GameObject)));
+			temp.transform.parent = this.transform;
+			temp.transform.localPosition = new Vector3(101.5234f, -9.743729f, 29.9204f);
+		}
+	}
+	public virtual void DestroyWhenNextLevel()
+	{
+	}
+	public virtual void ActivateChild()
+	{
+		// Runs whether the holder is active or not. Child 0 must exist.
+		this.transform.GetChild(0).gameObject.active = true;
+	}
+}

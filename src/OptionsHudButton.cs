@@ -1,0 +1,63 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+/// <summary>
+/// Same HUD cycle, but hit-tested with Camera.main.
+/// </summary>
+[System.Serializable]
+public class OptionsHudButton : MonoBehaviour {
+	public GameObject Button;
+	public PackedSprite ButtonSprite;
+	public PackedSprite HudNumbersSprite;
+	public bool On = false;
+	public int HudPrecent = 0;
+	private GameManager manager;
+	public AudioClip ButtonSound;
+	public virtual void  Start (){
+		HudPrecent = PlayerPrefs.GetInt("Hud");
+		// There is no clamp here. With a stored 0 or a missing key, the first press saves and
+		// shows -1 before wrapping to 5.
+		HudNumbersSprite.PlayAnim(HudPrecent);
+		ButtonSprite.PlayAnim(0);
+		manager = (GameManager) FindObjectOfType(typeof(GameManager));
+	}
+	public virtual void  Update (){
+		if (Button) {
+			var hit = Camera.main;
+			foreach (var touch in Input.touches) {
+				var ray = Camera.main.ScreenPointToRay (touch.position);
+				var hit2 = new RaycastHit ();
+				if (touch.phase == TouchPhase.Began) {
+					// Each touch that begins on Button's collider within 1000 units starts one
+					// press.
+					if (Physics.Raycast (ray, out hit2, 1000) && hit2.collider.gameObject == Button) {
+						var But1 = true;
+						StartCoroutine(ButtonPress());
+					}
+				} else if (touch.phase == TouchPhase.Ended) {
+					var But2 = false;
+				}
+			}
+		}
+	}
+	public virtual IEnumerator  ButtonPress (){
+		AudioSource.PlayClipAtPoint(ButtonSound, Camera.main.transform.position);
+			ButtonSprite.PlayAnim(1);
+			HudPrecent--;
+			StartCoroutine(HudVisibltyPrecent(HudPrecent));
+			if (HudPrecent <= 0) {
+				HudPrecent = 5;
+			}
+			// Keeps the pressed frame visible for 0.2 s.
+			yield return new WaitForSeconds(0.2f);
+			ButtonSprite.PlayAnim(0);
+	}
+	public virtual IEnumerator  HudVisibltyPrecent ( int NumberIndex  ){
+		PlayerPrefs.SetInt("Hud", NumberIndex);
+		HudNumbersSprite.PlayAnim(NumberIndex);
+		yield return new WaitForSeconds(0.2f);
+	}
+	public virtual void Main (){
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component.
+/// </summary>
+[System.Serializable]
+public class ShadowPuppet : MonoBehaviour
+{
+	
+}
