@@ -856,10 +856,10 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         internal sealed partial class BossDefeatEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
         {
             /// <summary>
-            /// Index and BossLevelManager make up the state that the boss-defeat sequence keeps
+            /// div and BossLevelManager make up the state that the boss-defeat sequence keeps
             /// between steps.
             /// </summary>
-            internal int Index;
+            internal int div;
             internal GameManager BossLevelManager;
             public BossDefeatEnumerator(GameManager self_) : base()
             {

@@ -142,6 +142,7 @@ public partial class GameManager : MonoBehaviour
 
     public virtual void Awake()
     {
+        DontDestroyOnLoad(gameObject);
         useGUILayout = false;
         iPhoneKeyboard.autorotateToPortrait = false;
         iPhoneKeyboard.autorotateToPortraitUpsideDown = false;
@@ -323,6 +324,7 @@ public partial class GameManager : MonoBehaviour
 
     public virtual void Start()
     {
+        StartCoroutine(DidWeBuyChapterTwo());
     }
 
     public virtual void HideText()
