@@ -16,6 +16,12 @@ public class SpriteBase : MonoBehaviour
     public bool animating, reversed, hidden;
     public Color color = Color.white;
 
+    /// <summary>As the plugin's sprites do, one comes with the MeshRenderer that draws it.</summary>
+    public virtual void Awake()
+    {
+        if (GetComponent<Renderer>() == null) gameObject.AddComponent<MeshRenderer>();
+    }
+
     public void PlayAnim(int index)
     {
         playingAnim = index;

@@ -37,6 +37,7 @@ namespace UnityEngine
             objects.Clear();
             doomed.Clear();
             exceptions.Clear();
+            Debug.messages.Clear();
             pendingLevel = -1;
             sceneLoader = null;
             Time.Restart();
