@@ -53,6 +53,7 @@ public class MediaPlayerControl : MonoBehaviour
 		// any earlier level is lost each time this starts.
 		if (this.Music == 1)
 		{
+			On = true;
 			OnButtonSprite.PlayAnim(0);
 			PlayerPrefs.SetInt("MediaPlayerMusicVolumeIndex", 4);
 			PlayerPrefs.SetFloat("MediaPlayerMusicVolume", 1f);

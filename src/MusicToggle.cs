@@ -92,6 +92,7 @@ public class MusicToggle : MonoBehaviour
 		PlayerPrefs.SetInt("MusicOn", -1);
 		MusicOn = PlayerPrefs.GetInt("MusicOn");
 		On = false;
+		GameMusic.MusicOff();
 	}
 
 	public virtual void TurnOn()
@@ -100,5 +101,6 @@ public class MusicToggle : MonoBehaviour
 		PlayerPrefs.SetInt("MusicOn", 1);
 		MusicOn = PlayerPrefs.GetInt("MusicOn");
 		On = true;
+		GameMusic.MusicOn();
 	}
 }

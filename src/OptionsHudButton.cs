@@ -16,9 +16,12 @@ public class OptionsHudButton : MonoBehaviour {
 	public AudioClip ButtonSound;
 	public virtual void  Start (){
 		HudPrecent = PlayerPrefs.GetInt("Hud");
-		// There is no clamp here. With a stored 0 or a missing key, the first press saves and
-		// shows -1 before wrapping to 5.
+		// Shows the stored value, then wraps 0 (or a missing key) to 5 as HudButton does, so the
+		// first press saves and shows 4, not -1.
 		HudNumbersSprite.PlayAnim(HudPrecent);
+		if (HudPrecent <= 0) {
+			HudPrecent = 5;
+		}
 		ButtonSprite.PlayAnim(0);
 		manager = (GameManager) FindObjectOfType(typeof(GameManager));
 	}

@@ -41,6 +41,7 @@ namespace UnityEngine
             pendingLevel = -1;
             sceneLoader = null;
             Time.Restart();
+            AudioListener.volume = 1f;
             Input.touches = new Touch[0];
             Application.Restart();
             Physics.Restart();
