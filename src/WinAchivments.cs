@@ -484,8 +484,8 @@ public class WinAchivments : UnityEngine.MonoBehaviour
         {
             var s = 0;
             var i = 0;
-            // Sums UpgradeStage0 through UpgradeStage25 (26 keys); absent stages add 0.
-            while (i < 26)
+            // Sums UpgradeStage0 through UpgradeStage26 (27 keys, one per weapon); absent stages add 0.
+            while (i < 27)
             {
                 s += UnityEngine.PlayerPrefs.GetInt("UpgradeStage" + i);
                 i++;

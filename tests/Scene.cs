@@ -11,10 +11,6 @@ public abstract class SceneTest
     {
         EngineLoop.Reset();
         PlayerPrefs.DeleteAll();
-        EtceteraAndroid.alert = null;
-        EtceteraAndroid.reviewAsked = false;
-        EtceteraAndroid.webViews.Clear();
-        IABAndroid.purchasesAsked.Clear();
     }
 
     /// <summary>A start of the game as the host makes it, run past the manager's Start.</summary>

@@ -12,22 +12,32 @@ public static class EtceteraAndroid
     public static string[] alert;
     public static readonly List<string> webViews = new List<string>();
     public static bool reviewAsked;
+    /// <summary>Alerts shown earlier and not yet answered: each new dialog opens on top of them.</summary>
+    private static readonly Stack<string[]> alertsBelow = new Stack<string[]>();
 
     public static void showAlert(string title, string message, string positiveButton)
     {
-        alert = new[] { title, message, positiveButton };
+        Show(new[] { title, message, positiveButton });
     }
 
     public static void showAlert(string title, string message, string positiveButton, string negativeButton)
     {
-        alert = new[] { title, message, positiveButton, negativeButton };
+        Show(new[] { title, message, positiveButton, negativeButton });
     }
+
+    private static void Show(string[] shown)
+    {
+        if (alert != null) alertsBelow.Push(alert);
+        alert = shown;
+    }
+
+    internal static void Restart() { alert = null; alertsBelow.Clear(); webViews.Clear(); reviewAsked = false; }
 
     /// <summary>The user presses a button of the alert on screen: the manager's event gets its label.</summary>
     public static void pressAlertButton(string label)
     {
         if (alert == null || Array.IndexOf(alert, label, 2) < 0) throw new InvalidOperationException("no alert button " + label);
-        alert = null;
+        alert = alertsBelow.Count > 0 ? alertsBelow.Pop() : null;
         EtceteraAndroidManager.RaiseAlertButtonClicked(label);
     }
 
@@ -58,6 +68,7 @@ public static class IABAndroid
         IABAndroidManager.RaisePurchaseFailed(productId);
     }
     public static void stopBillingService() { billingStarted = false; }
+    internal static void Restart() { billingStarted = false; purchasesAsked.Clear(); }
 }
 
 public static class IABAndroidManager

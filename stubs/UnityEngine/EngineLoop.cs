@@ -45,6 +45,8 @@ namespace UnityEngine
             Input.touches = new Touch[0];
             Application.Restart();
             Physics.Restart();
+            EtceteraAndroid.Restart();
+            IABAndroid.Restart();
         }
 
         internal static void Register(GameObject g) { objects.Add(g); }
