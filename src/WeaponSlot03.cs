@@ -242,6 +242,7 @@ public class WeaponSlot03 : MonoBehaviour {
 				// Money is taken from the manager before the 0.3 s delay, and the bought flag is
 				// saved only after the delay.
 				manager.Money = manager.Money - SlotPrice;
+				manager.StartCoroutine(manager.SaveMoney());
 				StatsYes.PlayAnim(1);
 
 				yield return new WaitForSeconds(.3f);

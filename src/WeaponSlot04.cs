@@ -196,6 +196,7 @@ public class WeaponSlot04 : MonoBehaviour {
 			// The price is subtracted only once per purchase, because ForSale is cleared in the
 			// same step and that closes the gate above.
 			manager.Money = manager.Money - SlotPrice;
+			manager.StartCoroutine(manager.SaveMoney());
 			this.SlotActiveTopBroadcast.MoreSlotActive();
 			transform.GetChild(0).renderer.enabled = false;
 			transform.GetChild(1).renderer.enabled = false;

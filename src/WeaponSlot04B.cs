@@ -278,6 +278,7 @@ public class WeaponSlot04B : MonoBehaviour {
 			// The price is deducted as soon as Yes is released. The saved flag is only written
 			// after the 0.3 s animation.
 			manager.Money = manager.Money - SlotPrice;
+			manager.StartCoroutine(manager.SaveMoney());
 			StatsYes.PlayAnim(1);
 			yield return new WaitForSeconds (0.3f);
 			this.SlotActiveTopBroadcast.MoreSlotActive();

@@ -1221,7 +1221,7 @@ public class WeaponTouch : MonoBehaviour
 	public WeaponTouch()
 	{
 		Locked = true;
-		second = "PERK_SALT_PLACEHOLDER";
-		Usecond = "UPGRADE_SALT_PLACEHOLDER";
+		second = "PERK_KEY_PLACEHOLDER";
+		Usecond = "UPGRADE_KEY_PLACEHOLDER";
 	}
 }
