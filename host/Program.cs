@@ -35,6 +35,9 @@ public static class FirstScene
                 text.transform.parent = m.transform;
                 field.SetValue(m, text.AddComponent<TextMesh>());
             }
+            m.MoneyBK = new GameObject("MoneyBK");
+            m.MoneyBK.transform.parent = m.transform;
+            m.MoneyBK.AddComponent<MeshRenderer>();
         });
         AddScript<SplashScreen>("SplashScreen", s => { });
         return manager;

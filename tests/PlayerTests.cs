@@ -1,0 +1,304 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+/// <summary>
+/// A level scene as the game loads it after the menus: the manager kept from the start, the player
+/// (its camera with the weapons under it), the two pads, the HUD seen by a HUD camera, the fade,
+/// the level banner, the music, the spawner and the game-over menus.
+/// </summary>
+public class Level
+{
+    public GameManager manager;
+    public FirstPersonControl control;
+    public Player player;
+    public Joystick stick;
+    public Camera hud;
+    public PackedSprite fade, nose;
+    public LevelCamFadeFromBlack banner;
+    public GameOverActive gameOver;
+    public EnemySpawn spawner;
+
+    /// <summary>Starts the game, lets the menus' choice set the manager, then lays out the level.</summary>
+    public static Level Start(Action<GameManager> menus)
+    {
+        EngineLoop.Reset();
+        GameManager manager = FirstScene.Build();
+        EngineLoop.Run(0.2f);
+        PlayerPrefs.SetInt("weapon1", 0);
+        PlayerPrefs.SetInt("weapon3", -1);
+        menus(manager);
+        var l = new Level { manager = manager };
+        l.spawner = Make<EnemySpawn>("EnemySpawn");
+        Make<EnemysWinBroadcast>("EnemysWinBroadcast");
+        Make<Music>("Music", null, m => m.gameObject.AddComponent<AudioSource>());
+        l.hud = Make<Camera>("HudCamera", null, c => c.transform.position = new Vector3(0, -100, 0));
+        l.fade = Sprite("FadeSprite");
+        FadeToBlackLevel fader = Make<FadeToBlackLevel>("Fade", null, f => f.FadeSprite = l.fade);
+        l.banner = Make<LevelCamFadeFromBlack>("LevelBanner", null, b =>
+        {
+            b.FadeSprite = fader;
+            b.LevelText = Make<TextMesh>("LevelText", null, t => t.gameObject.AddComponent<MeshRenderer>());
+            b.LevelTextShadow = Make<TextMesh>("LevelTextShadow", null, t => t.gameObject.AddComponent<MeshRenderer>());
+        });
+        l.stick = Make<Joystick>("MoveTouchPad", null, j => j.gameObject.AddComponent<GUITexture>());
+        l.nose = Sprite("NoseSwitch");
+        Make<GuiTextureAlpha>("HudAlpha", null, a => { a.moveTouchPadTexture = l.stick.GetComponent<GUITexture>(); a.NoseSwitch = l.nose; });
+
+        GameObject body = new GameObject("Player") { tag = "Player", layer = 15, active = false };
+        body.AddComponent<BoxCollider>();
+        l.player = body.AddComponent<Player>();
+        MouseLookiPhone look = body.AddComponent<MouseLookiPhone>();
+        l.control = body.AddComponent<FirstPersonControl>();
+        Camera cam = Make<Camera>("Main Camera", body.transform, c =>
+        {
+            c.tag = "MainCamera";
+            c.gameObject.AddComponent<Animation>();
+            c.gameObject.AddComponent<CameraAnimation>();
+            c.gameObject.AddComponent<camRecoil>();
+        });
+        look.cameraPivot = cam.transform;
+        Make<JoystickR>("LookTouchPad", null, j => { j.gameObject.AddComponent<GUITexture>(); j.touchPad = true; j.look1 = look; });
+        PlayerWeapons weapons = Make<PlayerWeapons>("Weapons", cam.transform);
+        Make<FirearmWeapon2>("Weapon0", weapons.transform, w => { w.Player = l.control; w.WeaponSpeed = 9; });
+        l.control.AimCamera = l.hud;
+        l.control.FireButton = Button<SpriteFireButton>(l.hud, 420, 60, b => b.FireButtonSprite = Sprite("FireSprite"));
+        body.active = true;
+
+        l.gameOver = Make<GameOverActive>("GameOver");
+        Button<GameOverRetryButton>(l.hud, 240, 160, b => { b.ButtonSprite = Sprite("RetrySprite"); b.FadeSprite = fader; b.TouchCamera = l.hud; }, l.gameOver.transform).gameObject.active = false;
+        Make<GameOverSurvivalActive>("GameOverSurvival");
+        return l;
+    }
+
+    /// <summary>A scene object with its script, the script's fields set before it wakes.</summary>
+    public static T Make<T>(string name, Transform parent = null, Action<T> set = null) where T : Component
+    {
+        GameObject g = new GameObject(name) { active = false };
+        if (parent) g.transform.parent = parent;
+        T c = g.AddComponent<T>();
+        set?.Invoke(c);
+        g.active = true;
+        return c;
+    }
+
+    public static PackedSprite Sprite(string name)
+    {
+        return Make<PackedSprite>(name, null, s => s.gameObject.AddComponent<MeshRenderer>());
+    }
+
+    /// <summary>A button: the script on an object whose collider sits under screen point (x, y) of the camera.</summary>
+    public static T Button<T>(Camera cam, float x, float y, Action<T> set, Transform parent = null) where T : MonoBehaviour
+    {
+        return Make<T>(typeof(T).Name, parent, b =>
+        {
+            b.gameObject.AddComponent<BoxCollider>();
+            b.transform.position = cam.ScreenPointToRay(new Vector3(x, y)).GetPoint(10);
+            b.GetType().GetField("Button")?.SetValue(b, b.gameObject);
+            set(b);
+        });
+    }
+
+    public static void Touch(int finger, float x, float y, TouchPhase phase, float dx = 0, float dy = 0)
+    {
+        Input.touches = new[] { new Touch { fingerId = finger, position = new Vector2(x, y), deltaPosition = new Vector2(dx, dy), phase = phase } };
+        EngineLoop.Frame();
+    }
+
+    public static void Tap(float x, float y)
+    {
+        Touch(5, x, y, TouchPhase.Began);
+        Touch(5, x, y, TouchPhase.Ended);
+    }
+
+    /// <summary>A finger that comes down at (x, y), is drawn by (dx, dy) and held for the given seconds, then lifts.</summary>
+    public static void Drag(float x, float y, float dx, float dy, float seconds)
+    {
+        Touch(1, x, y, TouchPhase.Began);
+        for (int i = 0; i < Math.Max(1, seconds / EngineLoop.frameTime); i++) Touch(1, x + dx, y + dy, TouchPhase.Moved, dx, dy);
+        Touch(1, x + dx, y + dy, TouchPhase.Ended);
+    }
+}
+
+public class LevelStartTests : SceneTest
+{
+    [Fact]
+    public void ThePlayersStartRunsTheSetupForTheMode_BannerThenFadeIn_BushesStayHiddenBelowTheirLevel()
+    {
+        Level l = Level.Start(m => { m.Chapter01 = true; m.Level = 1; });
+        MoreBushes bushes = Level.Make<MoreBushes>("Bushes", null, b => b.LevelOpens = 5);
+        EngineLoop.Run(0.5f);
+        Assert.Equal((10, 3), (l.manager.KillsNeeded, l.spawner.Amount01));
+        Assert.Equal(("Puppets  : 10", "Level : 1", 1), (l.manager.KillsLeftText.text, l.manager.LevelText.text, PlayerPrefs.GetInt("Health")));
+        Assert.Equal(("LEVEL 1", 1f, true), (l.banner.LevelText.text, l.fade.color.a, l.fade.renderer.enabled));
+        EngineLoop.Run(3.5f);
+        Assert.False(l.fade.renderer.enabled);
+        Assert.False(bushes.gameObject.active);
+
+        l = Level.Start(m => { m.Chapter02 = true; m.Level02 = 2; m.SaveChapter02(); });
+        EngineLoop.Run(0.5f);
+        Assert.Equal((15, "Level : 2"), (l.manager.KillsNeeded, l.manager.LevelText.text));
+
+        l = Level.Start(m => { m.SurvivalMode = true; m.MapSelection = 1; });
+        EngineLoop.Run(0.5f);
+        Assert.Equal((100000, false), (l.manager.KillsNeeded, l.manager.MoneyBK.renderer.enabled));
+        int chapterOneTypes = l.spawner.Numbers01.length;
+        l = Level.Start(m => { m.SurvivalMode = true; m.MapSelection = 7; });
+        EngineLoop.Run(0.5f);
+        Assert.Equal(100000, l.manager.KillsNeeded);
+        Assert.NotEqual(chapterOneTypes, l.spawner.Numbers01.length);
+
+        l = Level.Start(m => { m.Chapter01 = true; m.BossMode = true; });
+        EngineLoop.Run(0.5f);
+        Assert.Equal((50, true), (l.manager.KillsNeeded, l.manager.SpawnBoss));
+        Assert.Empty(EngineLoop.exceptions);
+    }
+}
+
+public class MoveAndLookTests : SceneTest
+{
+    [Fact]
+    public void TheLeftStickMovesAtTheWeaponsSpeedsAndThePadTurnsTheView_InvertAndLeftHandOptions_ATouchOffThePadDoesNotMove()
+    {
+        Level l = Level.Start(m => { m.Chapter01 = true; m.Level = 1; });
+        Level.Button<InvertAimButton>(l.hud, 60, 280, b => { b.ButtonSprite = Level.Sprite("S1"); b.ButtonOnOffSprite = Level.Sprite("S2"); b.AimCamera = l.hud; b.Player = Object.FindObjectOfType(typeof(JoystickR)) as JoystickR; });
+        Level.Button<LeftHandButton>(l.hud, 160, 280, b => { b.ButtonSprite = Level.Sprite("S3"); b.ButtonOnOffSprite = Level.Sprite("S4"); b.AimCamera = l.hud; b.Player = l.control; });
+        EngineLoop.Run(0.5f);
+        Transform body = l.control.transform, cam = Camera.main.transform;
+        Assert.Equal((9f, 7f, 7f), (l.control.forwardSpeed, l.control.backwardSpeed, l.control.sidestepSpeed));
+
+        Level.Drag(30, 30, 0, 30, 1f);
+        Assert.InRange(body.position.z, 8.5f, 9.5f);
+        Level.Drag(30, 30, 30, 0, 1f);
+        Assert.InRange(body.position.x, 6.5f, 7.5f);
+
+        Level.Drag(300, 200, 100, 0, 0);
+        Assert.Equal(30f, body.eulerAngles.y, 1);
+        Level.Drag(300, 200, 0, 50, 0);
+        Assert.True(cam.forward.y > 0.1f);
+
+        Level.Tap(60, 280);
+        EngineLoop.Run(0.1f);
+        Level.Drag(300, 200, 0, 100, 0);
+        Assert.True(cam.forward.y < -0.1f);
+
+        Level.Tap(160, 280);
+        EngineLoop.Run(0.1f);
+        Assert.Equal(new Vector3(180, -98, -225), l.nose.transform.position);
+        Vector3 before = body.position;
+        Level.Drag(30, 30, 0, 30, 0.5f);
+        Assert.Equal(before, body.position);
+        Level.Drag(340, 30, 0, 30, 0.5f);
+        Assert.NotEqual(before, body.position);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+}
+
+public class PlayerDamageTests : SceneTest
+{
+    [Fact]
+    public void HitsLowerTheHealthAndClearTheNoDamageMark_AtZeroTheGameOverMenuRetriesLevelOne_SurvivalEndsInScene11_NoGameOverOnceTheLevelIsDone()
+    {
+        Level l = Level.Start(m => { m.Chapter01 = true; m.Level = 1; });
+        EngineLoop.Run(0.5f);
+        l.manager.LevelComplete = true;
+        l.player.SendMessageUpwards("ApplyDamageToPlayer", 100, SendMessageOptions.DontRequireReceiver);
+        EngineLoop.Run(6f);
+        Assert.Equal((false, true), (l.gameOver.transform.GetChild(0).gameObject.active, l.control.enabled));
+
+        l = Level.Start(m => { m.Chapter01 = true; m.Level = 1; });
+        EngineLoop.Run(0.5f);
+        Assert.Equal(1, PlayerPrefs.GetInt("Health"));
+        l.player.SendMessageUpwards("ApplyDamageToPlayer", 30, SendMessageOptions.DontRequireReceiver);
+        Assert.Equal((70f, -1), (l.player.PhitPoints, PlayerPrefs.GetInt("Health")));
+        l.player.SendMessageUpwards("ApplyDamageToPlayer", 80, SendMessageOptions.DontRequireReceiver);
+        EngineLoop.Run(6f);
+        Assert.Equal((0f, false, true), (l.player.PhitPoints, l.control.enabled, l.gameOver.transform.GetChild(0).gameObject.active));
+        Level.Tap(240, 160);
+        EngineLoop.Run(0.1f);
+        Assert.Equal(3, Application.levelsLoaded.Last());
+
+        l = Level.Start(m => { m.SurvivalMode = true; m.MapSelection = 1; });
+        EngineLoop.Run(0.5f);
+        l.player.SendMessageUpwards("ApplyDamageToPlayer", 100, SendMessageOptions.DontRequireReceiver);
+        EngineLoop.Run(10f);
+        Assert.Equal(11, Application.levelsLoaded.Last());
+        Assert.Empty(EngineLoop.exceptions);
+    }
+}
+
+public class PauseTests : SceneTest
+{
+    [Fact]
+    public void PauseOpensAndStopsThePlayer_OptionsAndBack_ResumeBringsTheHudBack_QuitAsksForScene8_ATapInTheFirstTwoSecondsIsIgnored()
+    {
+        Level l = Level.Start(m => { m.Chapter01 = true; m.Level = 1; });
+        GameObject hudMenu = new GameObject("MainMenu"), pauseMenu = new GameObject("PauseMenu"), options = new GameObject("OptionsMenu");
+        Camera cam = Camera.main;
+        hudMenu.transform.parent = cam.transform;
+        Level.Button<PauseMenuController>(cam, 440, 290, p => { p.PauseMenu = pauseMenu; p.MainMenu = hudMenu; }, hudMenu.transform);
+        Level.Button<PauseResumeButton>(l.hud, 100, 160, b => { b.ButtonSprite = Level.Sprite("R"); b.FirstPersonControlScript = l.control; b.camSpm2 = l.hud; }, pauseMenu.transform);
+        Level.Button<PauseOptionsButton>(l.hud, 240, 160, b => { b.ButtonSprite = Level.Sprite("O"); b.OptionsMenu = options; b.PauseMenu = pauseMenu; b.TouchCamera = l.hud; }, pauseMenu.transform);
+        Level.Button<PauseQuitButton>(l.hud, 380, 160, b => { b.ButtonSprite = Level.Sprite("Q"); b.FadeSprite = (FadeToBlackLevel)Object.FindObjectOfType(typeof(FadeToBlackLevel)); b.TouchCamera = l.hud; }, pauseMenu.transform);
+        Level.Button<PauseBackButton>(l.hud, 240, 60, b => { b.ButtonSprite = Level.Sprite("B"); b.OptionsMenu = options; b.PauseMenu = pauseMenu; b.camSpm2 = l.hud; }, options.transform);
+        options.SetActiveRecursively(false);
+        EngineLoop.Run(0.5f);
+
+        Level.Tap(440, 290);
+        Assert.False(pauseMenu.active);
+        EngineLoop.Run(2f);
+        Level.Tap(440, 290);
+        Assert.Equal((true, false), (pauseMenu.active, hudMenu.active));
+        Vector3 before = l.control.transform.position;
+        Level.Drag(30, 30, 0, 30, 0.5f);
+        Assert.Equal(before, l.control.transform.position);
+
+        Level.Tap(240, 160);
+        Assert.Equal((false, true), (pauseMenu.active, options.active));
+        Level.Tap(240, 60);
+        Assert.Equal((true, false), (pauseMenu.active, options.active));
+
+        Level.Tap(100, 160);
+        EngineLoop.Run(0.2f);
+        Assert.Equal((false, true), (pauseMenu.active, hudMenu.active));
+        Level.Drag(30, 30, 0, 30, 0.5f);
+        Assert.NotEqual(before, l.control.transform.position);
+
+        Level.Tap(440, 290);
+        Level.Tap(380, 160);
+        EngineLoop.Run(0.1f);
+        Assert.Equal((8, 1f), (Application.levelsLoaded.Last(), Time.timeScale));
+        Assert.Empty(EngineLoop.exceptions);
+    }
+}
+
+public class LevelCompleteTests : SceneTest
+{
+    [Fact]
+    public void TheLastKillSavesScoreKillsAndMoneyStopsThePlayerAndAsksForScene15_ALaterKillRunsNoSecondEnd()
+    {
+        Level l = Level.Start(m => { m.Chapter01 = true; m.Level = 1; });
+        l.control.FinalPuppetSound = new AudioClip();
+        EngineLoop.Run(0.5f);
+        l.manager.Money = 1234;
+        l.manager.Score = 500;
+        (l.manager.ShotsFired, l.manager.ShotsHit) = (20, 15);
+
+        l.manager.kills = 9;
+        l.manager.StartCoroutine(l.manager.LevelCompleted());
+        l.manager.kills = 10;
+        l.manager.StartCoroutine(l.manager.LevelCompleted());
+        Assert.False(l.control.enabled);
+        l.manager.kills = 11;
+        l.manager.StartCoroutine(l.manager.LevelCompleted());
+        Assert.Single(Object.FindObjectsOfType(typeof(AudioSource)), a => a.name == "One shot audio");
+        EngineLoop.Run(5f);
+
+        Assert.Equal((10, 75, 500, 1234), (PlayerPrefs.GetInt("Kills"), PlayerPrefs.GetInt("Accuracy"), PlayerPrefs.GetInt("Player Score"), PlayerPrefs.GetInt("Player Money")));
+        Assert.Equal((2, 2), (l.manager.Level, PlayerPrefs.GetInt("GameLevel")));
+        Assert.Equal(new[] { 1, 15 }, Application.levelsLoaded);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+}
