@@ -68,7 +68,7 @@ namespace UnityEngine
             return Objects().Where(g => g.active).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(m => !m.destroyed && m.awoken).ToArray();
         }
 
-        /// <summary>One frame of the player: Start, Update, timed calls, coroutines, LateUpdate, physics, then the end of frame.</summary>
+        /// <summary>One frame of the player: Start, Update, timed calls, coroutines, LateUpdate, FixedUpdate and physics, then the end of frame.</summary>
         public static void Frame()
         {
             Time.Advance(frameTime);
@@ -96,6 +96,7 @@ namespace UnityEngine
                 mb.coroutines.RemoveAll(c => c.done);
             }
             foreach (MonoBehaviour mb in live) if (mb.started && mb.enabled && Runs(mb)) Call(mb, "LateUpdate");
+            foreach (MonoBehaviour mb in live) if (mb.started && mb.enabled && Runs(mb)) Call(mb, "FixedUpdate");
             Physics.Step(Time.deltaTime);
             Input.touches = new Touch[0];
             EndOfFrame();
