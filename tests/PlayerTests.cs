@@ -22,7 +22,8 @@ public class Level
     public EnemySpawn spawner;
 
     /// <summary>Starts the game, lets the menus' choice set the manager, then lays out the level.</summary>
-    public static Level Start(Action<GameManager> menus)
+    /// <summary>The enemies come from one pool for every type: puppets, unless <paramref name="enemies"/> gives another.</summary>
+    public static Level Start(Action<GameManager> menus, Func<GameObject, CentralController> enemies = null)
     {
         EngineLoop.Reset();
         GameManager manager = FirstScene.Build();
@@ -31,8 +32,7 @@ public class Level
         PlayerPrefs.SetInt("weapon3", -1);
         menus(manager);
         var l = new Level { manager = manager };
-        l.spawner = Make<EnemySpawn>("EnemySpawn");
-        Make<EnemysWinBroadcast>("EnemysWinBroadcast");
+        EnemysWinBroadcast broadcast = Make<EnemysWinBroadcast>("EnemysWinBroadcast");
         Make<Music>("Music", null, m => m.gameObject.AddComponent<AudioSource>());
         l.hud = Make<Camera>("HudCamera", null, c => c.transform.position = new Vector3(0, -100, 0));
         l.fade = Sprite("FadeSprite");
@@ -66,6 +66,8 @@ public class Level
         l.control.AimCamera = l.hud;
         l.control.FireButton = Button<SpriteFireButton>(l.hud, 420, 60, b => b.FireButtonSprite = Sprite("FireSprite"));
         body.active = true;
+        CentralController pool = enemies != null ? enemies(body) : EnemyScene.Puppets(body, broadcast.transform);
+        l.spawner = EnemyScene.Spawner(Enumerable.Repeat(pool, 32).ToArray());
 
         l.gameOver = Make<GameOverActive>("GameOver");
         Button<GameOverRetryButton>(l.hud, 240, 160, b => { b.ButtonSprite = Sprite("RetrySprite"); b.FadeSprite = fader; b.TouchCamera = l.hud; }, l.gameOver.transform).gameObject.active = false;

@@ -40,7 +40,14 @@ namespace UnityEngine
         public static Object Instantiate(Object original) { return EngineLoop.Clone(original, null, null); }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return EngineLoop.Clone(original, position, rotation); }
         public static Object FindObjectOfType(Type type) { return EngineLoop.FindObjects(type).FirstOrDefault(); }
-        public static Object[] FindObjectsOfType(Type type) { return EngineLoop.FindObjects(type).ToArray(); }
+        /// <summary>As in Unity, the array is of the type asked for, so a script may cast it (AutoCoverPoint does).</summary>
+        public static Object[] FindObjectsOfType(Type type)
+        {
+            Object[] found = EngineLoop.FindObjects(type).ToArray();
+            Object[] typed = (Object[])System.Array.CreateInstance(type, found.Length);
+            System.Array.Copy(found, typed, found.Length);
+            return typed;
+        }
     }
 
     public sealed class GameObject : Object

@@ -1,0 +1,494 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>A level scene for the enemies: the player, pools, puppets and the spawner, as a scene file holds them.</summary>
+public static class EnemyScene
+{
+    public static GameObject Player(Vector3 at)
+    {
+        GameObject player = new GameObject("Player") { tag = "Player", layer = 15 };
+        player.transform.position = at;
+        player.AddComponent<BoxCollider>();
+        Player health = player.AddComponent<Player>();
+        health.PhitPoints = health.maximumHitPoints = 100;
+        return player;
+    }
+
+    /// <summary>The hit points the player has lost.</summary>
+    public static float Taken(GameObject player)
+    {
+        Player health = player.GetComponent<Player>();
+        return health.maximumHitPoints - health.PhitPoints;
+    }
+
+    public static GameObject Part(GameObject parent, string name)
+    {
+        GameObject part = new GameObject(name);
+        part.transform.parent = parent.transform;
+        part.AddComponent<MeshRenderer>();
+        return part;
+    }
+
+    /// <summary>An inactive template, as a prefab is.</summary>
+    public static GameObject Template(string name, int layer = 0)
+    {
+        GameObject template = new GameObject(name) { layer = layer };
+        template.active = false;
+        template.AddComponent<Animation>();
+        template.AddComponent<AudioSource>();
+        return template;
+    }
+
+    /// <summary>A pool: enemy pools keep their enemies as children until they are unspawned.</summary>
+    public static CentralController Pool(string name, Func<CentralController, GameObject> prefab, Transform parent = null, bool enemies = true)
+    {
+        return FirstScene.AddScript<CentralController>(name + "Pool", c =>
+        {
+            c.EnemyType = c.WithChild = enemies;
+            c.Thrown = !enemies;
+            c.Prefab = prefab(c);
+            if (parent) c.transform.parent = parent;
+        });
+    }
+
+    public static CentralController Drops(string name) { return Pool(name, c => Template(name), null, false); }
+
+    /// <summary>The puppet: EnemyController with its parts and drops, and the melee AI if asked.</summary>
+    public static CentralController Puppets(GameObject player, Transform parent = null, bool ai = false)
+    {
+        CentralController money = Drops("Money"), ammo = Drops("Ammo"), health = Drops("Health");
+        return Pool("Puppet", pool =>
+        {
+            GameObject puppet = Template("Puppet", 11);
+            EnemyController enemy = puppet.AddComponent<EnemyController>();
+            enemy.boxCollider = puppet.AddComponent<BoxCollider>();
+            (enemy.target, enemy.Pool, enemy.MoneySpawner, enemy.AmmoSpawner, enemy.PickUpSpawner) = (player.GetComponent<Player>(), pool, money, ammo, health);
+            (enemy.PuppetM, enemy.PuppetShadow, enemy.PompaSprite, enemy.PompaSpriteBody) = (Part(puppet, "Model"), Part(puppet, "Shadow"), Part(puppet, "Pompa"), Part(puppet, "PompaBody"));
+            enemy.Explosion = Part(puppet, "Explosion").AddComponent<PackedSprite>();
+            enemy.HeadExplosionSprite = Part(puppet, "HeadExplosion").AddComponent<PackedSprite>();
+            enemy.HitSounds = new[] { new AudioClip() };
+            if (ai) Melee(puppet);
+            return puppet;
+        }, parent);
+    }
+
+    /// <summary>The melee AI, its cover run already over (it charges the player).</summary>
+    public static void Melee(GameObject puppet)
+    {
+        puppet.AddComponent<EnemyAnimation>();
+        EnemyAi melee = puppet.AddComponent<EnemyAi>();
+        (melee.MinSpeed, melee.MaxSpeed, melee.EnemyBehind) = (5, 10, Part(puppet, "Behind"));
+        melee.LastCoverPoint = melee.LastCoverPoint02 = puppet.transform;
+    }
+
+    public static EnemySpawn Spawner(params CentralController[] pools)
+    {
+        return FirstScene.AddScript<EnemySpawn>("EnemySpawn", s =>
+        {
+            s.EnemyControllers = pools;
+            s.SpawnPoints = new[] { Point("SpawnPoint0", new Vector3(-5, 0, 40)), Point("SpawnPoint1", new Vector3(5, 0, 40)) };
+        });
+    }
+
+    /// <summary>Lobby spawn points: each has its elevator door as its child, switched off.</summary>
+    public static void Elevators(EnemySpawn spawner)
+    {
+        foreach (Transform point in spawner.SpawnPoints)
+        {
+            SpriteElevatorLobby door = FirstScene.AddScript<SpriteElevatorLobby>("Elevator", d =>
+            {
+                d.gameObject.AddComponent<AudioSource>();
+                d.Elavator = Part(d.gameObject, "Door").AddComponent<PackedSprite>();
+            });
+            door.transform.parent = point;
+            door.gameObject.active = false;
+        }
+    }
+
+    public static Transform Point(string name, Vector3 at)
+    {
+        Transform point = new GameObject(name).transform;
+        point.position = at;
+        return point;
+    }
+
+    public static T[] OnScreen<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectsOfType(typeof(T)).Cast<T>().ToArray(); }
+
+    /// <summary>A weapon's shot from the player at the enemy layer: the message goes up from the collider it strikes.</summary>
+    public static bool Shoot(Component enemy, string message, float damage)
+    {
+        Vector3 from = GameObject.FindWithTag("Player").transform.position;
+        if (!Physics.Raycast(from, enemy.transform.position - from, out RaycastHit hit, 1000, 1 << 11)) return false;
+        hit.collider.SendMessageUpwards(message, damage, SendMessageOptions.DontRequireReceiver);
+        return true;
+    }
+
+    /// <summary>The manager as the menus leave it, with a level's HUD, running a level setup.</summary>
+    public static GameManager Level(Func<GameManager, System.Collections.IEnumerator> setup)
+    {
+        GameManager manager = UnityEngine.Object.FindObjectOfType(typeof(GameManager)) as GameManager;
+        manager.MoneyBK = Part(new GameObject("HUD"), "MoneyBK");
+        manager.StartCoroutine(setup(manager));
+        return manager;
+    }
+}
+
+public class EnemyWaveTests : SceneTest
+{
+    [Fact]
+    public void LevelOneSpawnsOnePuppetEveryTwoSecondsAtASpawnPoint_AFullScreenWaitsForAKill_StopSpawnEndsIt()
+    {
+        Launch();
+        GameObject player = EnemyScene.Player(Vector3.zero);
+        EnemySpawn spawner = EnemyScene.Spawner(EnemyScene.Puppets(player));
+        EnemyScene.Elevators(spawner);
+        GameManager manager = EnemyScene.Level(m => m.GameLevelSettings(1));
+
+        EngineLoop.Run(1.9f);
+        Assert.Empty(EnemyScene.OnScreen<EnemyController>());
+        EngineLoop.Run(0.5f);
+        EnemyController first = EnemyScene.OnScreen<EnemyController>().Single();
+        SpriteElevatorLobby door = EnemyScene.OnScreen<SpriteElevatorLobby>().Single();
+        Assert.Equal(first.transform.position, door.transform.parent.position);
+        Assert.Equal((false, 0), (door.Elavator.hidden, door.Elavator.playingAnim));
+        Assert.Equal((1, 1, 10), (manager.EnemysOnScreen, manager.EnemysSpawned, manager.KillsNeeded));
+
+        EngineLoop.Run(6f);
+        Assert.Single(EnemyScene.OnScreen<EnemyController>());
+
+        EnemyScene.Shoot(first, "ApplyDamage", 100);
+        EngineLoop.Run(3f);
+        Assert.Equal((1, 2, 1), (manager.EnemysOnScreen, manager.EnemysSpawned, manager.kills));
+
+        spawner.StopSpawn();
+        EnemyScene.Shoot(EnemyScene.OnScreen<EnemyController>().Single(), "ApplyDamage", 100);
+        EngineLoop.Run(10f);
+        Assert.Equal((0, 2, 2), (manager.EnemysOnScreen, manager.EnemysSpawned, manager.kills));
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void TheEnemyArrayCountsEachEnemyItSwitchesOn_OneStillInPlayIsLeftAsItIs()
+    {
+        GameManager manager = Launch();
+        FirstScene.AddScript<EnemyBase>("Enemies", b => { });
+        EnemyArray array = FirstScene.AddScript<EnemyArray>("EnemyArray", a =>
+        {
+            a.EnemyPrefab = EnemyScene.Template("Puppet").transform;
+            a.Enemies = new Transform[2];
+        });
+        EngineLoop.Frame();
+
+        array.Spawn();
+        array.Spawn();
+        Assert.True(array.Enemies.All(e => e.gameObject.active));
+        array.Enemies[1].gameObject.active = false;
+        array.Spawn();
+        array.Spawn();
+        Assert.True(array.Enemies.All(e => e.gameObject.active));
+        Assert.Equal(3, manager.EnemysSpawned);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+}
+
+public class EnemyDeathTests : SceneTest
+{
+    [Fact]
+    public void AHeadShotKillsThePuppet_ItCountsScoresDropsMoneyAndGoesBackToThePool_ShotsAtTheFallingPuppetMiss()
+    {
+        Launch();
+        GameObject player = EnemyScene.Player(Vector3.zero);
+        EnemySpawn spawner = EnemyScene.Spawner(EnemyScene.Puppets(player));
+        GameManager manager = EnemyScene.Level(m => m.GameLevelSettings(1));
+        EngineLoop.Run(2.5f);
+        spawner.StopSpawn();
+        EnemyController puppet = EnemyScene.OnScreen<EnemyController>().Single();
+
+        Assert.True(EnemyScene.Shoot(puppet, "ApplyHeadDamage", 25));
+        EngineLoop.Run(0.5f);
+        Assert.Equal(1, manager.kills);
+        Assert.False(EnemyScene.Shoot(puppet, "ApplyDamage", 100));
+        EngineLoop.Run(2f);
+
+        Assert.Equal((1, 1, 45, 0), (manager.kills, manager.HeadKills, manager.Score, manager.EnemysOnScreen));
+        Assert.Equal("Puppets  : 9", manager.KillsLeftText.text);
+        Assert.NotNull(GameObject.Find("Money(Clone)"));
+        Assert.False(puppet.gameObject.active);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+}
+
+public class EnemyAiTests : SceneTest
+{
+    [Fact]
+    public void APuppetDucksAtACoverThenStrikesThePlayer_TheChickenThrowsAtItsCover_ADeadPuppetStrikesNoMore()
+    {
+        Launch();
+        GameObject player = EnemyScene.Player(Vector3.zero);
+        foreach (float z in new[] { 55f, 35f })
+            FirstScene.AddScript<AutoCoverPoint>("Cover", c => c.transform.position = new Vector3(0, 0, z));
+        foreach (float z in new[] { 60f, 30f })
+            FirstScene.AddScript<AutoWayPoint>("WayPoint", w => w.transform.position = new Vector3(10, 0, z));
+        CentralController grenades = EnemyScene.Pool("Grenade", c => EnemyScene.Template("Grenade"), null, false);
+
+        EnemyAi puppet = FirstScene.AddScript<EnemyAi>("Puppet", p =>
+        {
+            p.gameObject.AddComponent<Animation>();
+            p.gameObject.AddComponent<AudioSource>();
+            p.transform.position = new Vector3(0, 0, 70);
+            p.transform.rotation = Quaternion.Euler(0, 180, 0);
+            (p.MinSpeed, p.MaxSpeed, p.EnemyBehind) = (5, 10, EnemyScene.Part(p.gameObject, "Behind"));
+            p.LastCoverPoint = p.LastCoverPoint02 = EnemyScene.Point("Last", new Vector3(100, 0, 100));
+        });
+        FirstScene.AddScript<EnemyAIShoterChicken>("Chicken", c =>
+        {
+            c.gameObject.AddComponent<Animation>();
+            c.transform.position = new Vector3(8, 0, 62);
+            c.transform.rotation = Quaternion.Euler(0, 180, 0);
+            c.EnemyPosition = c.transform;
+            c.LastCoverPoint = EnemyScene.Point("Last", new Vector3(100, 0, 100));
+            c.Grenade = c.gameObject.AddComponent<EnemyShootGrenade>();
+            (c.Grenade.EnemyPosition, c.Grenade.ccThrown, c.MinSpeed, c.MaxSpeed) = (c.transform, grenades, 5, 8);
+        });
+
+        bool ducked = false;
+        for (int frame = 0; frame < 360 && EnemyScene.Taken(player) == 0; frame++)
+        {
+            EngineLoop.Frame();
+            ducked |= puppet.animation.IsPlaying("duck");
+        }
+        Assert.True(ducked);
+        Assert.Equal(4f, EnemyScene.Taken(player));
+        Assert.NotNull(GameObject.Find("Grenade(Clone)"));
+
+        puppet.gameObject.SendMessage("EnemyAiDie", SendMessageOptions.DontRequireReceiver);
+        EngineLoop.Run(3f);
+        Assert.Equal(4f, EnemyScene.Taken(player));
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void AZombieFallsAndGetsUpWithHalfItsPoints_ShotsAtItWhileItLiesMiss_ItsLastDeathCounts()
+    {
+        GameManager manager = Launch();
+        GameObject player = EnemyScene.Player(Vector3.zero);
+        CentralController drops = EnemyScene.Drops("Drop");
+        EnemySpawn spawner = EnemyScene.Spawner(EnemyScene.Pool("Zombie", pool =>
+        {
+            GameObject zombie = EnemyScene.Template("Zombie", 11);
+            ZombieEnemy enemy = zombie.AddComponent<ZombieEnemy>();
+            enemy.boxCollider = zombie.AddComponent<BoxCollider>();
+            enemy.EnemyAI = zombie.AddComponent<EnemyAI07Zombie>();
+            (enemy.target, enemy.UnspawnController, enemy.PelvisTransform) = (player.GetComponent<Player>(), pool, zombie.transform);
+            enemy.MoneyController = enemy.AmmoController = enemy.DropController = enemy.ccExplode = enemy.ccFire = drops;
+            (enemy.PuppetM, enemy.PuppetShadow, enemy.PompaSprite, enemy.PompaSpriteBody) = (EnemyScene.Part(zombie, "Model"), EnemyScene.Part(zombie, "Shadow"), EnemyScene.Part(zombie, "Pompa"), EnemyScene.Part(zombie, "PompaBody"));
+            enemy.HeadExplosionSprite = EnemyScene.Part(zombie, "HeadExplosion").AddComponent<PackedSprite>();
+            enemy.HitSounds = new[] { new AudioClip() };
+            return zombie;
+        }));
+
+        spawner.SpawnType01(0);
+        ZombieEnemy zombie = EnemyScene.OnScreen<ZombieEnemy>().Single();
+        zombie.ZombieCount = 1;
+        EngineLoop.Run(0.5f);
+        Assert.True(EnemyScene.Shoot(zombie, "ApplyDamage", 200));
+        EngineLoop.Run(0.5f);
+        Vector3 fallen = zombie.transform.position;
+        Assert.True(zombie.EnemyAI.FakeDeath);
+        Assert.False(EnemyScene.Shoot(zombie, "ApplyDamage", 200));
+        EngineLoop.Run(0.6f);
+        Assert.Equal(fallen, zombie.transform.position);
+
+        EngineLoop.Run(0.5f);
+        Assert.False(zombie.EnemyAI.FakeDeath);
+        Assert.NotEqual(fallen, zombie.transform.position);
+        Assert.Equal((100f, 0, 0), (zombie.hitPoints, zombie.ZombieCount, manager.kills));
+        Assert.True(EnemyScene.Shoot(zombie, "ApplyDamage", 100));
+        EngineLoop.Run(3f);
+        Assert.Equal((1, 0), (manager.kills, manager.EnemysOnScreen));
+        Assert.False(zombie.gameObject.active);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void AKartDrivesIntoThePlayerAndBlowsUpWithoutAKill_AShotDownKartCountsOnceHoweverOftenItIsHit()
+    {
+        GameManager manager = Launch();
+        GameObject player = EnemyScene.Player(new Vector3(0, 0, 32));
+        CentralController explosions = EnemyScene.Drops("Explosion");
+        EnemySpawn spawner = EnemyScene.Spawner(EnemyScene.Pool("Kart", pool =>
+        {
+            GameObject kart = EnemyScene.Template("Kart", 11);
+            kart.AddComponent<BoxCollider>();
+            kart.AddComponent<NavigationAgentComponent>();
+            DamageReciverCar damage = kart.AddComponent<DamageReciverCar>();
+            (damage.Kart, damage.ccExplode, damage.Pool) = (EnemyScene.Part(kart, "Model"), explosions, pool);
+            damage.Kart.AddComponent<Animation>();
+            Enemy12CarSimplePath ai = kart.AddComponent<Enemy12CarSimplePath>();
+            (ai.DamageRecive, ai.KartAnimation, ai.CarController, ai.ccExplode) = (damage, damage.Kart, pool, explosions);
+            (ai.m_chaseObject, ai.EnemyPosition, ai.EnemyBehind) = (player, kart.transform, EnemyScene.Part(kart, "Behind"));
+            ai.PatrolPoints = new[] { EnemyScene.Point("Patrol", new Vector3(0, 0, 60)).gameObject };
+            ai.Steering = kart.AddComponent<SteeringAgentComponent>();
+            return kart;
+        }));
+
+        spawner.SpawnType01(0);
+        DamageReciverCar first = EnemyScene.OnScreen<DamageReciverCar>().Single();
+        EngineLoop.Run(3f);
+        Assert.Equal(12f, EnemyScene.Taken(player));
+        Assert.Equal((0, 0), (manager.kills, manager.EnemysOnScreen));
+        EngineLoop.Run(1f);
+        Assert.False(first.gameObject.active);
+
+        spawner.SpawnType01(0);
+        DamageReciverCar kart = EnemyScene.OnScreen<DamageReciverCar>().Single();
+        Assert.True(kart.Kart.active);
+        Assert.True(EnemyScene.Shoot(kart, "ApplyDamage", 100));
+        Assert.True(EnemyScene.Shoot(kart, "ApplyDamage", 100));
+        EngineLoop.Run(2f);
+        Assert.Equal((1, 0, 35), (manager.kills, manager.EnemysOnScreen, manager.Score));
+        Assert.Equal(12f, EnemyScene.Taken(player));
+        Assert.False(kart.gameObject.active);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+}
+
+public class BossTests : SceneTest
+{
+    [Fact]
+    public void BossModeBringsTheBossOut_ItChargesBehindItsShieldAndPunches_ItsLastHitEndsTheBossLevel()
+    {
+        Level l = Level.Start(m => m.BossMode = m.Chapter01 = true, player => EnemyScene.Pool("Boss", pool =>
+        {
+            GameObject boss = EnemyScene.Template("Boss", 11);
+            boss.AddComponent<BoxCollider>();
+            EnemyAI08BossLite ai = boss.AddComponent<EnemyAI08BossLite>();
+            ai.DamageReciver = boss.AddComponent<DamageReciverBoss>();
+            (ai.DamageReciver.Pool, ai.CameraRecoil, ai.GrenadeStats) = (pool, boss.AddComponent<camRecoil>(), boss.AddComponent<GrenadeStats>());
+            (ai.EnemyBehind, ai.LastCoverPoint) = (EnemyScene.Part(boss, "Behind"), boss.transform);
+            return boss;
+        }));
+        GameManager manager = l.manager;
+        GameObject player = l.player.gameObject;
+        player.transform.position = new Vector3(0, 0, 32);
+        FirstScene.AddScript<AutoCoverPoint>("Cover", c => c.transform.position = new Vector3(0, 0, 90));
+        EngineLoop.Run(6f);
+        Assert.Empty(EnemyScene.OnScreen<DamageReciverBoss>());
+
+        DamageReciverBoss boss = null;
+        for (int frame = 0; frame < 30 && !(boss && boss.Shield); frame++)
+        {
+            EngineLoop.Frame();
+            boss = EnemyScene.OnScreen<DamageReciverBoss>().SingleOrDefault();
+        }
+        Assert.True(EnemyScene.Shoot(boss, "ApplyDamage", 1000));
+        Assert.Equal((1000f, 1), (boss.hitPoints, manager.EnemysOnScreen));
+
+        for (int frame = 0; frame < 60 && EnemyScene.Taken(player) == 0; frame++) EngineLoop.Frame();
+        Assert.Equal(5f, EnemyScene.Taken(player));
+        Assert.False(boss.Shield);
+        EnemyScene.Shoot(boss, "ApplyDamage", 600);
+        EnemyScene.Shoot(boss, "ApplyHeadDamage", 400);
+        EngineLoop.Frame();
+
+        Assert.Equal((1, 1000, 0), (manager.BossKills, manager.Score, manager.EnemysOnScreen));
+        Assert.True(manager.LevelComplete);
+        Assert.False(boss.gameObject.active);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+}
+
+public class PerkEffectTests : SceneTest
+{
+    [Fact]
+    public void TheCakeDrawsTheBoss_TheCapeHidesThePlayer_TheLevelEndStopsThePuppets_TheRedButtonKillsThem_AShieldHoldsAndASecondCapeSoonAfterIsIgnored()
+    {
+        GameManager manager = Launch();
+        GameObject player = EnemyScene.Player(Vector3.zero);
+        FirstScene.AddScript<AutoCoverPoint>("Cover", c => c.transform.position = new Vector3(0, 0, 90));
+        EnemysWinBroadcast enemies = FirstScene.AddScript<EnemysWinBroadcast>("Enemies", e => { });
+        EnemySpawn spawner = EnemyScene.Spawner(EnemyScene.Puppets(player, enemies.transform, true));
+        EnemyAI08BossLite boss = FirstScene.AddScript<EnemyAI08BossLite>("Boss", b =>
+        {
+            b.transform.parent = enemies.transform;
+            b.gameObject.AddComponent<Animation>();
+            b.gameObject.AddComponent<AudioSource>();
+            b.DamageReciver = b.gameObject.AddComponent<DamageReciverBoss>();
+            b.enabled = false;
+        });
+        boss.DamageReciver.Shield = true;
+        spawner.SpawnType01(0);
+        spawner.SpawnType01(0);
+        GameObject cake = new GameObject("Cake") { tag = "Cake" };
+
+        enemies.EnemyCake();
+        Assert.Equal((cake.transform, true), (boss.target, boss.Cake));
+        UnityEngine.Object.Destroy(cake);
+        EngineLoop.Run(0.1f);
+        Assert.Equal((player.transform, false), (boss.target, boss.Cake));
+
+        enemies.StartCoroutine(enemies.Invisible(5));
+        Assert.True(boss.PlayerCape);
+        EngineLoop.Run(8f);
+        enemies.StartCoroutine(enemies.Invisible(5));
+        Assert.False(boss.PlayerCape);
+
+        enemies.StopAllPuppets();
+        EngineLoop.Run(1.1f);
+        Assert.Equal(2, EnemyScene.OnScreen<EnemyAi>().Count(p => p.LaughEnemy && p.animation.IsPlaying("winningJoy")));
+
+        enemies.StartCoroutine(enemies.AllEnemyDie());
+        EngineLoop.Run(3f);
+        Assert.Equal((2, 0, 0), (manager.kills, manager.EnemysOnScreen, EnemyScene.OnScreen<EnemyController>().Length));
+        Assert.Equal(1000f, boss.DamageReciver.hitPoints);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+}
+
+public class DestructibleCoverTests : SceneTest
+{
+    static T Cover<T>(Action<T, PackedSprite> sprites) where T : MonoBehaviour
+    {
+        return FirstScene.AddScript<T>("Cover", c =>
+        {
+            c.gameObject.layer = 13;
+            c.gameObject.AddComponent<BoxCollider>().size = new Vector3(3, 2, 1);
+            sprites(c, EnemyScene.Part(c.gameObject, "Sprite").AddComponent<PackedSprite>());
+        });
+    }
+
+    static void Fire(Component cover, string part, float damage)
+    {
+        cover.GetComponent<Collider>().SendMessageUpwards(part, damage, SendMessageOptions.DontRequireReceiver);
+    }
+
+    [Fact]
+    public void CoversBreakLeftMiddleAndRightUnderFire_APartAlreadyGoneTakesNoMore()
+    {
+        DestructibleBush bush = Cover<DestructibleBush>((b, s) => (b.DestructBushSprite, b.DestructShadow) = (s, s));
+        SpriteDestruct wall = Cover<SpriteDestruct>((w, s) => (w.DestructBushSprite, w.DestructShadow, w.Parking) = (s, s, true));
+        SpriteDestructnoShadow crate = Cover<SpriteDestructnoShadow>((c, s) => c.DestructBushSprite = s);
+        EngineLoop.Frame();
+        BoxCollider bushBox = (BoxCollider)bush.collider;
+
+        Fire(bush, "DestroyLeft", 150);
+        Assert.Equal((true, 1, 1.5f, 1f), (bush.left, bush.DestructBushSprite.playingAnim, bushBox.size.x, bushBox.center.x));
+        Fire(bush, "DestroyLeft", 150);
+        Assert.Equal((1.5f, 1f), (bushBox.size.x, bushBox.center.x));
+        Fire(bush, "DestroyMid", 149);
+        Assert.False(bush.middle);
+        Fire(bush, "DestroyMid", 1);
+        Assert.Equal((true, 5), (bush.leftmiddle, bush.DestructBushSprite.playingAnim));
+        Fire(bush, "DestroyRight", 150);
+        Assert.Equal((true, 6), (bush.destroyed, bush.DestructBushSprite.playingAnim));
+
+        Fire(wall, "DestroyMid", 100);
+        Assert.Equal((true, 2, 2.04f), (wall.middle, wall.DestructBushSprite.playingAnim, ((BoxCollider)wall.collider).size.y));
+        Fire(crate, "DestroyRight", 1);
+        Fire(crate, "DestroyLeft", 1);
+        Assert.Equal((true, 7), (crate.leftright, crate.DestructBushSprite.playingAnim));
+        Assert.Empty(EngineLoop.exceptions);
+    }
+}
