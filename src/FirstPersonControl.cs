@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// The player in a level: starts the manager's setup for the mode, moves from the left stick at
-/// the speeds the weapon in hand sets, and hands the fire, switch and perk touches to the weapons.
+/// the speeds the weapon in hand sets, and hands the fire, switch, perk and scope touches to the weapons.
 /// </summary>
 [Serializable]
 public class FirstPersonControl : MonoBehaviour
@@ -21,6 +21,8 @@ public class FirstPersonControl : MonoBehaviour
     public SpriteFireButton FireButton;
     public SpriteSwitchButton SwitchButton;
     public PackedSprite PerkButton;
+    // The sniper's scope button: each press toggles the rifle's scope (SniperRifle.WeaponZoom).
+    public SpriteSniperButton1 ScopeButton;
     // The perk's bar: it drains while a perk lasts and rises while it recharges.
     public PackedSprite PerkBar;
     public AudioClip FinalPuppetSound;
@@ -97,6 +99,8 @@ public class FirstPersonControl : MonoBehaviour
                 }
                 if (Pressed(PerkButton, touch) && perkBars == 0)
                     Weapons.StartCoroutine(Weapons.SwitchToPerk());
+                if (Pressed(ScopeButton, touch))
+                    Weapons.BroadcastMessage("WeaponZoom", SendMessageOptions.DontRequireReceiver);
             }
             if (touch.fingerId == fireFinger && touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled)
                 held = true;

@@ -360,7 +360,7 @@ public class BossTests : SceneTest
     [Fact]
     public void BossModeBringsTheBossOut_ItChargesBehindItsShieldAndPunches_ItsLastHitEndsTheBossLevel()
     {
-        Level l = Level.Start(m => m.BossMode = m.Chapter01 = true, player => EnemyScene.Pool("Boss", pool =>
+        Level l = Level.Start(m => m.BossMode = m.Chapter01 = true, enemies: player => EnemyScene.Pool("Boss", pool =>
         {
             GameObject boss = EnemyScene.Template("Boss", 11);
             boss.AddComponent<BoxCollider>();

@@ -7,10 +7,23 @@ using Object = UnityEngine.Object;
 /// <summary>
 /// A level scene as the game loads it after the menus: the manager kept from the start, the player
 /// (its camera with the weapons under it), the two pads, the HUD seen by a HUD camera, the fade,
-/// the level banner, the music, the spawner and the game-over menus.
+/// the level banner, the music, the spawner and the game-over menus. The player's camera holds the
+/// weapons (PlayerWeapons' child i is weapon i) and the HUD the fire, switch, perk and scope buttons;
+/// the weapon sprites have one holder per weapon index, loading the equipped ones' sprites.
 /// </summary>
 public class Level
 {
+    static readonly Type[] Holders =
+    {
+        typeof(MachineGunSprite), typeof(HandgunSprite), typeof(SubMachineGunSprite), typeof(ShotgunSprite), typeof(LightMachineGunSprite),
+        typeof(VulcanSprite), typeof(RocketLauncherSprite), typeof(MopPickup), typeof(BatPickup), typeof(KatanaPickup), typeof(AxePickup),
+        typeof(ChainSawPickup), typeof(SwordLightPickup), typeof(NosePincersPickup), typeof(CrossbowPickup), typeof(FragGrenadePickup),
+        typeof(LaughGrenadePickup), typeof(LaserGunPickup), typeof(FlameThrowerPickup), typeof(GrenadeLauncherPickup), typeof(Ak47Pickup),
+        typeof(UziPickup), typeof(SniperRiflePickup), typeof(BoxingGlovesPickup), typeof(TaserPickup), typeof(LeafBlowerPickup),
+        typeof(SprayPickup), typeof(DynamiteCakePickup), typeof(RedButtonPickup), typeof(EnergyDrinkPickup), typeof(SentryGunPickup), typeof(CapePickup),
+    };
+    // HUD points of the player's buttons.
+    public static readonly Vector2 FireAt = new Vector2(420, 60), SwitchAt = new Vector2(420, 140), PerkAt = new Vector2(420, 220), ScopeAt = new Vector2(340, 100);
     public GameManager manager;
     public FirstPersonControl control;
     public Player player;
@@ -20,10 +33,18 @@ public class Level
     public LevelCamFadeFromBlack banner;
     public GameOverActive gameOver;
     public EnemySpawn spawner;
+    public PlayerWeapons weapons;
+    public spritesweaponselect sprites;
+    public CentralController impacts;
+    public EnemysWinBroadcast enemies;
+    public PackedSprite perkBar;
 
-    /// <summary>Starts the game, lets the menus' choice set the manager, then lays out the level.</summary>
-    /// <summary>The enemies come from one pool for every type: puppets, unless <paramref name="enemies"/> gives another.</summary>
-    public static Level Start(Action<GameManager> menus, Func<GameObject, CentralController> enemies = null)
+    /// <summary>
+    /// Starts the game, lets the menus' choice set the manager (and the saved weapon choices), then
+    /// lays out the level; arm puts the weapons under PlayerWeapons (by default a weapon 0 of speed 9);
+    /// the enemies come from one pool for every type: puppets, unless <paramref name="enemies"/> gives another.
+    /// </summary>
+    public static Level Start(Action<GameManager> menus, Action<Level> arm = null, Func<GameObject, CentralController> enemies = null)
     {
         EngineLoop.Reset();
         GameManager manager = FirstScene.Build();
@@ -32,7 +53,8 @@ public class Level
         PlayerPrefs.SetInt("weapon3", -1);
         menus(manager);
         var l = new Level { manager = manager };
-        EnemysWinBroadcast broadcast = Make<EnemysWinBroadcast>("EnemysWinBroadcast");
+        l.enemies = Make<EnemysWinBroadcast>("EnemysWinBroadcast");
+        l.impacts = Make<CentralController>("Impacts", null, c => c.Prefab = new GameObject("Impact") { active = false });
         Make<Music>("Music", null, m => m.gameObject.AddComponent<AudioSource>());
         l.hud = Make<Camera>("HudCamera", null, c => c.transform.position = new Vector3(0, -100, 0));
         l.fade = Sprite("FadeSprite");
@@ -55,19 +77,27 @@ public class Level
         Camera cam = Make<Camera>("Main Camera", body.transform, c =>
         {
             c.tag = "MainCamera";
+            c.transform.localPosition = new Vector3(0, 1, 0);
             c.gameObject.AddComponent<Animation>();
             c.gameObject.AddComponent<CameraAnimation>();
             c.gameObject.AddComponent<camRecoil>();
         });
         look.cameraPivot = cam.transform;
         Make<JoystickR>("LookTouchPad", null, j => { j.gameObject.AddComponent<GUITexture>(); j.touchPad = true; j.look1 = look; });
-        PlayerWeapons weapons = Make<PlayerWeapons>("Weapons", cam.transform);
-        Make<FirearmWeapon2>("Weapon0", weapons.transform, w => { w.Player = l.control; w.WeaponSpeed = 9; });
+        l.weapons = Make<PlayerWeapons>("Weapons", cam.transform);
+        l.sprites = Make<spritesweaponselect>("WeaponSprites", null, s =>
+        {
+            foreach (Type holder in Holders) new GameObject(holder.Name).AddComponent(holder).transform.parent = s.transform;
+        });
+        (arm ?? (a => a.Weapon<FirearmWeapon2>(0, w => w.WeaponSpeed = 9)))(l);
         l.control.AimCamera = l.hud;
-        l.control.FireButton = Button<SpriteFireButton>(l.hud, 420, 60, b => b.FireButtonSprite = Sprite("FireSprite"));
+        l.control.FireButton = Button<SpriteFireButton>(l.hud, FireAt.x, FireAt.y, b => b.FireButtonSprite = Sprite("FireSprite"));
+        l.control.SwitchButton = Button<SpriteSwitchButton>(l.hud, SwitchAt.x, SwitchAt.y, b => b.SwitchButtonSprite = Sprite("SwitchSprite"));
+        l.control.PerkButton = Button<PackedSprite>(l.hud, PerkAt.x, PerkAt.y, b => { });
+        l.control.ScopeButton = Button<SpriteSniperButton1>(l.hud, ScopeAt.x, ScopeAt.y, b => b.SwitchButtonSprite = Sprite("ScopeSprite"));
+        l.control.PerkBar = l.perkBar = Sprite("PerkBar");
         body.active = true;
-        CentralController pool = enemies != null ? enemies(body) : EnemyScene.Puppets(body, broadcast.transform);
-        l.spawner = EnemyScene.Spawner(Enumerable.Repeat(pool, 32).ToArray());
+        l.spawner = EnemyScene.Spawner(Enumerable.Repeat(enemies != null ? enemies(body) : EnemyScene.Puppets(body, l.enemies.transform), 32).ToArray());
 
         l.gameOver = Make<GameOverActive>("GameOver");
         Button<GameOverRetryButton>(l.hud, 240, 160, b => { b.ButtonSprite = Sprite("RetrySprite"); b.FadeSprite = fader; b.TouchCamera = l.hud; }, l.gameOver.transform).gameObject.active = false;
@@ -75,11 +105,40 @@ public class Level
         return l;
     }
 
-    /// <summary>A scene object with its script, the script's fields set before it wakes.</summary>
+    /// <summary>
+    /// The weapon script on PlayerWeapons' child for its index (the other children are empty), its
+    /// references pointing at the level's objects as the scene's are; set runs before it wakes.
+    /// </summary>
+    public T Weapon<T>(int index, Action<T> set = null) where T : MonoBehaviour
+    {
+        for (int i = weapons.transform.childCount; i <= index; i++)
+        {
+            Transform slot = new GameObject("Weapon" + i) { active = false }.transform;
+            (slot.parent, slot.localPosition) = (weapons.transform, Vector3.zero);
+        }
+        GameObject g = weapons.transform.GetChild(index).gameObject;
+        g.AddComponent<AudioSource>();
+        T w = g.AddComponent<T>();
+        foreach (var f in typeof(T).GetFields().Where(f => f.GetValue(w) == null))
+        {
+            Type t = f.FieldType;
+            object value = t == typeof(FirstPersonControl) ? control : t == typeof(Player) ? player : t == typeof(PlayerWeapons) ? weapons
+                : t == typeof(spritesweaponselect) ? sprites : t == typeof(camRecoil) ? weapons.transform.parent.GetComponent<camRecoil>()
+                : t == typeof(CentralController) ? impacts : t == typeof(EnemysWinBroadcast) ? enemies : t == typeof(Transform) ? g.transform
+                : t == typeof(TextMesh) || t == typeof(PackedSprite) ? Make<MeshRenderer>(f.Name).gameObject.AddComponent(t)
+                : t == typeof(GameObject) ? new GameObject(f.Name) : (object)null;
+            if (value != null) f.SetValue(w, value);
+        }
+        set?.Invoke(w);
+        g.active = true;
+        return w;
+    }
+
+    /// <summary>A scene object with its script (at its parent's origin), the script's fields set before it wakes.</summary>
     public static T Make<T>(string name, Transform parent = null, Action<T> set = null) where T : Component
     {
         GameObject g = new GameObject(name) { active = false };
-        if (parent) g.transform.parent = parent;
+        if (parent) (g.transform.parent, g.transform.localPosition) = (parent, Vector3.zero);
         T c = g.AddComponent<T>();
         set?.Invoke(c);
         g.active = true;
