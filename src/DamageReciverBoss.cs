@@ -32,6 +32,14 @@ public class DamageReciverBoss : MonoBehaviour
         // The shield takes the hit, and a boss already down takes no more.
         if (Shield || hitPoints <= 0) return;
         hitPoints -= damage;
+        // The boss level's bar (BossHealthBar) shows the hit points of the boss last hit.
+        BossHealthBar bar = (BossHealthBar)FindObjectOfType(typeof(BossHealthBar));
+        if (bar)
+        {
+            Vector3 scale = bar.HealthBarObject.transform.localScale;
+            scale.y = Mathf.Max(0, hitPoints) / MaxHitpoints;
+            bar.HealthBarObject.transform.localScale = scale;
+        }
         if (hitPoints > 0) return;
         BroadcastMessage("EnemyAiDie", SendMessageOptions.DontRequireReceiver);
         manager.BossKills++;

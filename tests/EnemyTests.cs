@@ -55,8 +55,8 @@ public static class EnemyScene
 
     public static CentralController Drops(string name) { return Pool(name, c => Template(name), null, false); }
 
-    /// <summary>The puppet: EnemyController with its parts and drops, and the melee AI if asked.</summary>
-    public static CentralController Puppets(GameObject player, Transform parent = null, bool ai = false)
+    /// <summary>The puppet: EnemyController with its parts and drops, and the melee AI if asked (or the parts <paramref name="more"/> adds).</summary>
+    public static CentralController Puppets(GameObject player, Transform parent = null, bool ai = false, Action<GameObject> more = null)
     {
         CentralController money = Drops("Money"), ammo = Drops("Ammo"), health = Drops("Health");
         return Pool("Puppet", pool =>
@@ -70,6 +70,7 @@ public static class EnemyScene
             enemy.HeadExplosionSprite = Part(puppet, "HeadExplosion").AddComponent<PackedSprite>();
             enemy.HitSounds = new[] { new AudioClip() };
             if (ai) Melee(puppet);
+            more?.Invoke(puppet);
             return puppet;
         }, parent);
     }
@@ -93,9 +94,11 @@ public static class EnemyScene
     }
 
     /// <summary>Lobby spawn points: each has its elevator door as its child, switched off.</summary>
-    public static void Elevators(EnemySpawn spawner)
+    public static void Elevators(EnemySpawn spawner) { Elevators(spawner.SpawnPoints); }
+
+    public static void Elevators(params Transform[] points)
     {
-        foreach (Transform point in spawner.SpawnPoints)
+        foreach (Transform point in points)
         {
             SpriteElevatorLobby door = FirstScene.AddScript<SpriteElevatorLobby>("Elevator", d =>
             {
@@ -216,6 +219,42 @@ public class EnemyDeathTests : SceneTest
         Assert.Equal("Puppets  : 9", manager.KillsLeftText.text);
         Assert.NotNull(GameObject.Find("Money(Clone)"));
         Assert.False(puppet.gameObject.active);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+}
+
+public class DamageColorTests : SceneTest
+{
+    [Fact]
+    public void TheBatFlashesRedUnderFireAndTurnsGreyAgain_AHeadStompMarksIt_TheMarkIsGoneWhenItComesBackFromThePool()
+    {
+        Launch();
+        GameObject player = EnemyScene.Player(Vector3.zero);
+        EnemySpawn spawner = EnemyScene.Spawner(EnemyScene.Puppets(player, null, false, puppet =>
+        {
+            DamageColorBat colour = puppet.AddComponent<DamageColorBat>();
+            (colour.PuppetM, colour.PompaSprite) = (puppet.GetComponent<EnemyController>().PuppetM, EnemyScene.Part(puppet, "BatPompa"));
+        }));
+        spawner.SpawnType01(0);
+        DamageColorBat bat = EnemyScene.OnScreen<DamageColorBat>().Single();
+        EngineLoop.Frame();
+        Material skin = bat.PuppetM.renderer.material;
+        Color red = new Color(1, 0.2f, 0.2f, 1), grey = new Color(0.4f, 0.4f, 0.4f, 1);
+
+        Assert.True(EnemyScene.Shoot(bat, "ApplyDamage", 30));
+        Assert.Equal(red, skin.GetColor("_Emission"));
+        EngineLoop.Run(0.3f);
+        Assert.Equal(grey, skin.GetColor("_Emission"));
+
+        EnemyScene.Shoot(bat, "PompaHeadHit", 25);
+        EnemyScene.Shoot(bat, "ApplyHeadDamage", 25);
+        Assert.Equal((true, red), (bat.PompaSprite.renderer.enabled, skin.GetColor("_Emission")));
+        EngineLoop.Run(3f);
+        Assert.Equal((false, grey), (bat.gameObject.active, skin.GetColor("_Emission")));
+
+        spawner.SpawnType01(0);
+        Assert.Same(bat, EnemyScene.OnScreen<DamageColorBat>().Single());
+        Assert.False(bat.PompaSprite.renderer.enabled);
         Assert.Empty(EngineLoop.exceptions);
     }
 }
@@ -489,6 +528,308 @@ public class DestructibleCoverTests : SceneTest
         Fire(crate, "DestroyRight", 1);
         Fire(crate, "DestroyLeft", 1);
         Assert.Equal((true, 7), (crate.leftright, crate.DestructBushSprite.playingAnim));
+        Assert.Empty(EngineLoop.exceptions);
+    }
+}
+
+public class StrongEnemyTests : SceneTest
+{
+    [Fact]
+    public void TheStrongOneWaitsForThePlayerToComeNearThenWalksUpAndPunches_ShotDeadItPunchesNoMore()
+    {
+        GameManager manager = Launch();
+        GameObject player = EnemyScene.Player(new Vector3(0, 0, 15));
+        FirstScene.AddScript<AutoCoverPoint>("Cover", c => c.transform.position = new Vector3(0, 0, 90));
+        FirstScene.AddScript<AutoWayPoint>("WayPoint", w => w.transform.position = new Vector3(10, 0, 90));
+        EnemySpawn spawner = EnemyScene.Spawner(EnemyScene.Puppets(player, null, false, puppet =>
+        {
+            EnemyAI05StrongOld strong = puppet.AddComponent<EnemyAI05StrongOld>();
+            (strong.MinSpeed, strong.MaxSpeed, strong.EnemyPosition, strong.EnemyBehind) = (3, 6, puppet.transform, EnemyScene.Part(puppet, "Behind"));
+        }));
+        spawner.SpawnType01(0);
+        EnemyAI05StrongOld strong = EnemyScene.OnScreen<EnemyAI05StrongOld>().Single();
+        Vector3 start = strong.transform.position;
+
+        EngineLoop.Run(3f);
+        Assert.Equal((start, 0f), (strong.transform.position, EnemyScene.Taken(player)));
+
+        player.transform.position = new Vector3(0, 0, 32);
+        for (int frame = 0; frame < 150 && EnemyScene.Taken(player) == 0; frame++) EngineLoop.Frame();
+        Assert.Equal(4f, EnemyScene.Taken(player));
+        Assert.True(Vector3.Distance(strong.transform.position, player.transform.position) < Vector3.Distance(start, player.transform.position) - 2);
+
+        Assert.True(EnemyScene.Shoot(strong, "ApplyDamage", 100));
+        EngineLoop.Run(3f);
+        Assert.Equal((4f, 1), (EnemyScene.Taken(player), manager.kills));
+        Assert.False(strong.gameObject.active);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+}
+
+public class CoverEnemyTests : SceneTest
+{
+    static T Melee<T>(string name, Vector3 at, float damage) where T : MonoBehaviour
+    {
+        return FirstScene.AddScript<T>(name, p =>
+        {
+            p.gameObject.AddComponent<Animation>();
+            p.gameObject.AddComponent<AudioSource>();
+            p.transform.position = at;
+            p.transform.rotation = Quaternion.Euler(0, 180, 0);
+            dynamic ai = p; // the two AIs have the same fields
+            ai.MinSpeed = 5;
+            ai.MaxSpeed = 10;
+            ai.damage = damage;
+            ai.EnemyBehind = EnemyScene.Part(p.gameObject, "Behind");
+            ai.LastCoverPoint = ai.LastCoverPoint02 = EnemyScene.Point("Last", new Vector3(100, 0, 100));
+        });
+    }
+
+    [Fact]
+    public void TheRunnerDucksAtACoverAndChargesPastTheLast_TheGuardByThePlayerStrikesAfterItsWatch_DeadOnesStrikeNoMore()
+    {
+        Launch();
+        GameObject player = EnemyScene.Player(Vector3.zero);
+        foreach (float z in new[] { 55f, 35f })
+            FirstScene.AddScript<AutoCoverPoint>("Cover", c => c.transform.position = new Vector3(0, 0, z));
+        EnemyAiController runner = Melee<EnemyAiController>("Runner", new Vector3(0, 0, 70), 4);
+        EnemyCoverAi guard = Melee<EnemyCoverAi>("Guard", new Vector3(3, 0, 3), 1);
+
+        bool ducked = false;
+        for (int frame = 0; frame < 210; frame++)
+        {
+            EngineLoop.Frame();
+            ducked |= runner.animation.IsPlaying("duck");
+        }
+        Assert.True(ducked);
+        Assert.Equal(1f, EnemyScene.Taken(player));
+        guard.gameObject.SendMessage("EnemyAiDie", SendMessageOptions.DontRequireReceiver);
+
+        for (int frame = 0; frame < 600 && EnemyScene.Taken(player) == 1; frame++) EngineLoop.Frame();
+        Assert.Equal(5f, EnemyScene.Taken(player));
+        runner.gameObject.SendMessage("EnemyAiDie", SendMessageOptions.DontRequireReceiver);
+        EngineLoop.Run(15f);
+        Assert.Equal(5f, EnemyScene.Taken(player));
+        Assert.Empty(EngineLoop.exceptions);
+    }
+}
+
+public class GrenadeTests : SceneTest
+{
+    [Fact]
+    public void TheSoldiersFirstGrenadeFliesOverThePlayer_TheSecondIsAimedFromTheDistanceAndHurts_OutOfGrenadesHeThrowsNoMore()
+    {
+        GameManager manager = Launch();
+        manager.Chapter01 = true;
+        GameObject player = EnemyScene.Player(Vector3.zero);
+        GameObject ground = new GameObject("Ground") { layer = 12 };
+        (ground.transform.position, ground.AddComponent<BoxCollider>().size) = (new Vector3(0, -0.5f, 0), new Vector3(400, 1, 400));
+        GrenadeStats stats = FirstScene.AddScript<GrenadeStats>("SoldierStats", s => (s.initialSpeed, s.Hight) = (60, 8));
+        CentralController explosions = EnemyScene.Drops("Explosion");
+        CentralController grenades = EnemyScene.Pool("Grenade", pool =>
+        {
+            GameObject template = EnemyScene.Template("Grenade");
+            template.AddComponent<Rigidbody>();
+            template.AddComponent<SphereCollider>();
+            template.AddComponent<MeshRenderer>();
+            Grenade grenade = template.AddComponent<Grenade>();
+            (grenade.GrenadeStats, grenade.ccThrown, grenade.ccExplode, grenade.EnemySoldier, grenade.Lobby) = (stats, pool, explosions, true, true);
+            return template;
+        }, null, false);
+        EnemyShootGrenade soldier = FirstScene.AddScript<EnemyShootGrenade>("Soldier", s =>
+        {
+            (s.transform.position, s.transform.rotation) = (new Vector3(0, 1, 25), Quaternion.Euler(0, 180, 0));
+            (s.EnemyPosition, s.ccThrown, s.EnemySoldier, s.ammoCount) = (s.transform, grenades, true, 1);
+        });
+
+        soldier.BroadcastMessage("EnemyFire", SendMessageOptions.DontRequireReceiver);
+        EngineLoop.Run(3f);
+        float[] blasts = EnemyScene.OnScreen<Transform>().Where(t => t.name == "Explosion(Clone)").Select(t => t.position.z).OrderBy(z => z).ToArray();
+        Assert.Equal(2, blasts.Length);
+        Assert.True(blasts[0] < -50, "the first lands far behind the player");
+        Assert.InRange(blasts[1], 5, 20);
+        Assert.Equal(2f, EnemyScene.Taken(player));
+
+        soldier.BroadcastMessage("EnemyFire", SendMessageOptions.DontRequireReceiver);
+        EngineLoop.Run(3f);
+        Assert.Equal(2, EnemyScene.OnScreen<Transform>().Count(t => t.name == "Explosion(Clone)"));
+        Assert.Equal(2f, EnemyScene.Taken(player));
+        Assert.Empty(EngineLoop.exceptions);
+    }
+}
+
+public class ClownBossTests : SceneTest
+{
+    /// <summary>The clown: skates, throws, blows fireballs, opens its umbrella and rides the elevators.</summary>
+    static CentralController Clowns(GameObject player, Transform[] elevators)
+    {
+        CentralController grenades = EnemyScene.Pool("ClownGrenade", c => EnemyScene.Template("ClownGrenade"), null, false);
+        GrenadeStats fireStats = FirstScene.AddScript<GrenadeStats>("FireBallStats", s => s.initialSpeed = 20);
+        CentralController blasts = EnemyScene.Drops("FireBlast");
+        CentralController fireballs = EnemyScene.Pool("FireBall", pool =>
+        {
+            GameObject template = EnemyScene.Template("FireBall");
+            template.AddComponent<Rigidbody>().useGravity = false;
+            template.AddComponent<SphereCollider>();
+            template.AddComponent<MeshRenderer>();
+            Grenade fireball = template.AddComponent<Grenade>();
+            (fireball.GrenadeStats, fireball.ccThrown, fireball.ccExplode, fireball.ClownFireBall, fireball.Lobby) = (fireStats, pool, blasts, true, true);
+            return template;
+        }, null, false);
+        return EnemyScene.Pool("Clown", pool =>
+        {
+            GameObject clown = EnemyScene.Template("Clown", 11);
+            clown.AddComponent<BoxCollider>();
+            foreach (var (clip, length) in new[] { ("Throw", 3f), ("BlowFire", 2f), ("Protect_Open", 1.5f), ("Protect_Close", 1.5f) })
+                clown.animation.AddClip(new AnimationClip { length = length }, clip);
+            SkateClownEnemy ai = clown.AddComponent<SkateClownEnemy>();
+            ai.DamageReciver = clown.AddComponent<DamageReciverBoss>();
+            ai.DamageReciver.Pool = pool;
+            (ai.CameraRecoil, ai.GrenadeStats) = ((camRecoil)player.GetComponentInChildren(typeof(camRecoil)), clown.AddComponent<GrenadeStats>());
+            ai.Grenade = clown.AddComponent<EnemyShootGrenade>();
+            (ai.Grenade.EnemyPosition, ai.Grenade.ccThrown) = (clown.transform, grenades);
+            GameObject flame = EnemyScene.Part(clown, "Flame");
+            flame.AddComponent<ParticleEmitter>();
+            ai.Flame = flame.AddComponent<FlameThrowerParticle>();
+            ai.Flame.ClownBoss = true;
+            (ai.PuppetM, ai.EnemyBehind, ai.EnemyPosition, ai.ccThrown) = (EnemyScene.Part(clown, "Model"), EnemyScene.Part(clown, "Behind"), clown.transform, fireballs);
+            ai.EnemyFireBallPosition = EnemyScene.Part(clown, "Mouth").transform;
+            ai.EnemyFireBallPosition.localPosition = new Vector3(0, 0.5f, 2);
+            GameObject umbrella = EnemyScene.Part(clown, "Umbrella");
+            (umbrella.layer, umbrella.renderer.enabled) = (11, false);
+            umbrella.AddComponent<Animation>();
+            ai.Umbrella = umbrella.AddComponent<UmbrellaClownBoss>();
+            (ai.Umbrella.Umbrella, ai.Umbrella.boxCollider) = (umbrella, umbrella.AddComponent<BoxCollider>());
+            (ai.EnemyRespawner, ai.SpawnPoints) = ((EnemySpawn)UnityEngine.Object.FindObjectOfType(typeof(EnemySpawn)), elevators);
+            clown.SetActiveRecursively(false); // the umbrella's collider too: a prefab is not in the scene
+            return clown;
+        });
+    }
+
+    static Transform[] Elevators()
+    {
+        Transform[] points = Enumerable.Range(0, 5).Select(i => EnemyScene.Point("Elevator" + i, new Vector3(-20 + 10 * i, 0, 90))).ToArray();
+        foreach (Transform point in points) point.rotation = Quaternion.Euler(0, 180, 0);
+        EnemyScene.Elevators(points);
+        return points;
+    }
+
+    /// <summary>Runs frames until the condition holds, for at most the given seconds.</summary>
+    static void Until(Func<bool> done, float seconds)
+    {
+        for (int frame = 0; frame < seconds * 30 && !done(); frame++) EngineLoop.Frame();
+        Assert.True(done());
+    }
+
+    [Fact]
+    public void TheClownThrowsFromCoverThenHidesUnderItsUmbrella_ShotsAtTheOpenUmbrellaDoNothing_AfterTwoVolleysItRidesTheElevators()
+    {
+        Transform[] elevators = null;
+        Level.Start(m => m.BossMode = m.Chapter01 = true, enemies: player => Clowns(player, elevators = Elevators()));
+        foreach (float x in new[] { -15f, 15f })
+            FirstScene.AddScript<AutoCoverPoint>("Cover", c => c.transform.position = new Vector3(x, 0, 60));
+        SkateClownEnemy clown = null;
+        for (int frame = 0; frame < 240 && !clown; frame++)
+        {
+            EngineLoop.Frame();
+            clown = EnemyScene.OnScreen<SkateClownEnemy>().SingleOrDefault();
+        }
+        UmbrellaClownBoss umbrella = clown.Umbrella;
+        Until(() => clown.DamageReciver.Shield && umbrella.Umbrella.renderer.enabled, 30);
+        Assert.Equal(new Vector3(1, 3, 1), umbrella.boxCollider.size);
+        Assert.Equal(2, EnemyScene.OnScreen<Transform>().Count(t => t.name == "ClownGrenade(Clone)"));
+        Assert.True(EnemyScene.Shoot(clown, "ApplyDamage", 300));
+        Assert.Equal(1000f, clown.DamageReciver.hitPoints);
+
+        Until(() => !clown.DamageReciver.Shield, 10);
+        Assert.Equal((false, Vector3.zero), (umbrella.Umbrella.renderer.enabled, umbrella.boxCollider.size));
+        Assert.True(EnemyScene.Shoot(clown, "ApplyDamage", 300));
+        Assert.Equal(700f, clown.DamageReciver.hitPoints);
+
+        Until(() => elevators.Any(e => e.GetChild(0).gameObject.active), 40);
+        SpriteElevatorLobby entry = elevators.Select(e => e.GetComponentInChildren(typeof(SpriteElevatorLobby))).OfType<SpriteElevatorLobby>().Single(d => d.gameObject.active);
+        Until(() => clown.PuppetM.renderer.material.color.a == 0, 5);
+        Assert.Equal((false, 0), (entry.Elavator.hidden, entry.Elavator.playingAnim));
+        Until(() => clown.PuppetM.renderer.material.color.a == 1, 5);
+        Transform exit = elevators.Take(3).Single(e => Mathf.Abs(e.position.x - clown.transform.position.x) < 0.01f);
+        Assert.InRange(clown.transform.position.z, 88, 90);
+        Assert.True(exit.GetChild(0).gameObject.active);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void TheClownsFireballFliesFlatAtThePlayerAndBurnsIt_OneThePlayerSidestepsFliesOnAndIsGone()
+    {
+        Launch();
+        GameObject player = EnemyScene.Player(Vector3.zero);
+        FirstScene.AddScript<AutoCoverPoint>("Cover", c => c.transform.position = new Vector3(0, 0, 500));
+        EnemySpawn spawner = EnemyScene.Spawner();
+        spawner.EnemyControllers = new[] { Clowns(player, Elevators()) };
+        spawner.SpawnType01(0);
+        SkateClownEnemy clown = EnemyScene.OnScreen<SkateClownEnemy>().Single();
+        EngineLoop.Frame();
+
+        clown.StartCoroutine(clown.BlowFireBall());
+        Assert.False(clown.Flame.particleEmitter.emit);
+        Until(() => clown.Flame.particleEmitter.emit, 2);
+        Until(() => EnemyScene.OnScreen<Grenade>().Any(), 2);
+        Grenade fireball = EnemyScene.OnScreen<Grenade>().Single();
+        Assert.Equal(0f, fireball.rigidbody.velocity.y);
+        Until(() => EnemyScene.Taken(player) > 0, 4);
+        Assert.Equal(2f, EnemyScene.Taken(player));
+        EngineLoop.Run(3f);
+        Assert.False(fireball.gameObject.active);
+
+        clown.StartCoroutine(clown.BlowFireBall());
+        Until(() => EnemyScene.OnScreen<Grenade>().Any(), 4);
+        player.transform.position = new Vector3(10, 0, 0);
+        EngineLoop.Run(8f);
+        Assert.Equal(2f, EnemyScene.Taken(player));
+        Assert.Empty(EnemyScene.OnScreen<Grenade>());
+        Assert.Empty(EngineLoop.exceptions);
+    }
+}
+
+public class LastBossTests : SceneTest
+{
+    static void Hit(DamageReciverBoss boss, float damage)
+    {
+        boss.collider.SendMessageUpwards("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
+    }
+
+    [Fact]
+    public void TwoBossesMustFall_TheBarShowsTheBossLastHit_TheFirstKillLeavesTheLevelRunning_TheLastEndsItInScene15()
+    {
+        Level l = Level.Start(m => { m.BossMode = m.Chapter01 = true; PlayerPrefs.SetInt("GameLevel", 20); }, enemies: player => EnemyScene.Pool("Boss", pool =>
+        {
+            GameObject boss = EnemyScene.Template("Boss", 11);
+            boss.AddComponent<BoxCollider>();
+            boss.AddComponent<DamageReciverBoss>().Pool = pool;
+            return boss;
+        }));
+        Level.Make<LobbySet>("Lobby", null, s => s.BossLiteLobby = true);
+        BossHealthBar bar = Level.Make<BossHealthBar>("BossBar", null, b => b.HealthBarObject = EnemyScene.Part(b.gameObject, "Bar"));
+        EngineLoop.Run(7f);
+        Assert.Single(EnemyScene.OnScreen<DamageReciverBoss>());
+        EngineLoop.Run(5f);
+        DamageReciverBoss[] bosses = EnemyScene.OnScreen<DamageReciverBoss>();
+        Assert.Equal((2, 2, 94.5f), (bosses.Length, l.manager.BossKillsNeeded, bar.HealthBarObject.transform.position.x));
+
+        Hit(bosses[0], 250);
+        Assert.Equal(0.75f, bar.HealthBarObject.transform.localScale.y);
+        Hit(bosses[1], 500);
+        Assert.Equal(0.5f, bar.HealthBarObject.transform.localScale.y);
+
+        Hit(bosses[0], 750);
+        EngineLoop.Run(8f);
+        Assert.Equal((1, false, 1), (l.manager.BossKills, l.manager.LevelComplete, l.manager.EnemysOnScreen));
+        Assert.False(bosses[0].gameObject.active);
+        Assert.DoesNotContain(15, Application.levelsLoaded);
+
+        Hit(bosses[1], 500);
+        Assert.Equal((2, true, 0f), (l.manager.BossKills, l.manager.LevelComplete, bar.HealthBarObject.transform.localScale.y));
+        EngineLoop.Run(8f);
+        Assert.Equal((15, 1), (Application.levelsLoaded.Last(), PlayerPrefs.GetInt("BossChapterOneOnLevel20")));
         Assert.Empty(EngineLoop.exceptions);
     }
 }

@@ -97,7 +97,8 @@ public class Level
         l.control.ScopeButton = Button<SpriteSniperButton1>(l.hud, ScopeAt.x, ScopeAt.y, b => b.SwitchButtonSprite = Sprite("ScopeSprite"));
         l.control.PerkBar = l.perkBar = Sprite("PerkBar");
         body.active = true;
-        l.spawner = EnemyScene.Spawner(Enumerable.Repeat(enemies != null ? enemies(body) : EnemyScene.Puppets(body, l.enemies.transform), 32).ToArray());
+        l.spawner = EnemyScene.Spawner();
+        l.spawner.EnemyControllers = Enumerable.Repeat(enemies != null ? enemies(body) : EnemyScene.Puppets(body, l.enemies.transform), 32).ToArray();
 
         l.gameOver = Make<GameOverActive>("GameOver");
         Button<GameOverRetryButton>(l.hud, 240, 160, b => { b.ButtonSprite = Sprite("RetrySprite"); b.FadeSprite = fader; b.TouchCamera = l.hud; }, l.gameOver.transform).gameObject.active = false;
