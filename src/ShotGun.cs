@@ -260,7 +260,7 @@ public class ShotGun : MonoBehaviour
             else if (hit.point.y > 1.7f)
             {
                 hit.collider.SendMessageUpwards("ApplyHeadDamage", damage, SendMessageOptions.DontRequireReceiver);
-                hit.collider.SendMessageUpwards("HitFromWeapon", HeadDeathAnimation, SendMessageOptions.DontRequireReceiver);
+                hit.collider.SendMessageUpwards("HitHeadFromWeapon", HeadDeathAnimation, SendMessageOptions.DontRequireReceiver);
             }
         }
         if (Physics.Raycast(Gunposition.position, directionRight, out hit, range, EnemylayerMask))
@@ -276,7 +276,7 @@ public class ShotGun : MonoBehaviour
             else if (hit.point.y > 1.7f)
             {
                 hit.collider.SendMessageUpwards("ApplyHeadDamage", damage, SendMessageOptions.DontRequireReceiver);
-                hit.collider.SendMessageUpwards("HitFromWeapon", HeadDeathAnimation, SendMessageOptions.DontRequireReceiver);
+                hit.collider.SendMessageUpwards("HitHeadFromWeapon", HeadDeathAnimation, SendMessageOptions.DontRequireReceiver);
                 Quaternion rotation = Quaternion.FromToRotation(Vector3.forward, hit.normal);
                 EnemyImpactSpawner.StartCoroutine(EnemyImpactSpawner.SpawnPrefab(hit.point, rotation));
             }

@@ -364,3 +364,235 @@ public class LevelCompleteTests : SceneTest
         Assert.Empty(EngineLoop.exceptions);
     }
 }
+
+public class LevelDressingTests : WeaponTest
+{
+    /// <summary>A level's dressing script, each of its empty transform fields (covers, spawn points) a point of its own; set runs before it wakes.</summary>
+    static T Dressing<T>(Action<T> set) where T : MonoBehaviour
+    {
+        return Level.Make<T>(typeof(T).Name, null, d =>
+        {
+            foreach (var f in typeof(T).GetFields().Where(f => f.FieldType == typeof(Transform) && f.GetValue(d) == null))
+                f.SetValue(d, new GameObject(f.Name).transform);
+            set(d);
+        });
+    }
+
+    /// <summary>The night dressing, its fog layer on the main camera (off until the dressing turns it on).</summary>
+    NightColorSet Night(bool streetNight)
+    {
+        return Level.Make<NightColorSet>("NightColorSet", null, n =>
+        {
+            (n.SpriteWeapons, n.Music, n.StreetNight) = (l.sprites, Find<Music>().Single(), streetNight);
+            n.FogScript = Camera.main.gameObject.AddComponent<FogLayer>();
+            (n.FogScript.enabled, n.FogScript.maincam, n.FogScript.CorridorNight) = (false, Camera.main, true);
+        });
+    }
+
+    /// <summary>A pool of trash throwers (enemies not kept under the pool).</summary>
+    static CentralController Throwers() { return EnemyScene.Pool("Trash", c => EnemyScene.Template("Trash", 11), null, false); }
+
+    static GameObject[] OnScreen(string name) { return Find<GameObject>().Where(g => g.name == name + "(Clone)").ToArray(); }
+
+    [Fact]
+    public void TheNightDressingTintsTheWeaponSpritesAndPlaysTheNightMusic_ZombieSurvivalAddsTheCorridorFog_AChapterLevelStaysClear()
+    {
+        SpritePrefab<WeaponAnimator>("WPrefabs/01 GunDE");
+        l = Level.Start(m => { (m.SurvivalMode, m.ZombieMode, m.MapSelection) = (true, true, 1); PlayerPrefs.SetInt("weapon1", 1); }, a => a.Weapon<PistolGun>(1));
+        NightColorSet night = Night(true);
+        EngineLoop.Run(2.5f);
+        Assert.Equal(new Color(0.7f, 0.7f, 0.7f), Animator<WeaponAnimator>(1).SpriteIdle.color);
+        Assert.Equal(("Music/MusicNight", 1f), (night.Music.audio.clip.name, night.Music.audio.volume));
+        Assert.True(manager.StreetNight && night.FogScript.enabled);
+        Assert.Equal((0.06f, 70f, new Color(0.2f, 0.2f, 0.2f)), (RenderSettings.fogDensity, Camera.main.farClipPlane, RenderSettings.fogColor));
+
+        l = Level.Start(m => { (m.Chapter01, m.Level) = (true, 1); PlayerPrefs.SetInt("weapon1", 1); }, a => a.Weapon<PistolGun>(1));
+        night = Night(false);
+        EngineLoop.Run(0.5f);
+        Assert.Equal(new Color(0.7f, 0.7f, 0.7f), Animator<WeaponAnimator>(1).SpriteIdle.color);
+        Assert.Equal((false, false, 1000f), (manager.StreetNight, night.FogScript.enabled, Camera.main.farClipPlane));
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void TheNightStreetPicksTheLevelsEnemies_ItsCoversAndSpawnPointsFollowThePlayer_TheTrashCountSendsOneThrowerAtATime()
+    {
+        l = Level.Start(m => (m.Chapter01, m.Level) = (true, 25));
+        StreetSet street = Dressing<StreetSet>(s =>
+        {
+            (s.Target, s.CentralControl) = (l.control.transform, Throwers());
+            s.SpawnPoints = new[] { s.TrashSpawnPoint01, s.TrashSpawnPoint02, s.TrashSpawnPoint03 };
+        });
+        Night(true);
+        EngineLoop.Run(0.5f);
+        Assert.True(manager.Street && manager.StreetNight);
+        Assert.Equal(new object[] { 2, 4, 6, 7, 7 }, Enumerable.Range(0, l.spawner.Numbers01.length).Select(i => l.spawner.Numbers01[i]));
+        Assert.Equal((new Vector3(-8, -0.4f, 8), new Vector3(-34, 0, 67)), (street.Cover05.localPosition, street.SpawnPoint00.localPosition));
+
+        l.control.transform.position = new Vector3(0, 0, 90);
+        EngineLoop.Run(5f);
+        Assert.Equal((new Vector3(-23, -0.4f, 32), new Vector3(-40, 0, -15)), (street.Cover05.localPosition, street.SpawnPoint00.localPosition));
+        l.control.transform.position = new Vector3(-40, 0, 90);
+        EngineLoop.Run(5f);
+        Assert.Equal((new Vector3(-43, -0.4f, 56), new Vector3(66, 0, -6)), (street.Cover01last.localPosition, street.SpawnPoint03.localPosition));
+
+        int onScreen = manager.EnemysOnScreen;
+        manager.TrashCount = 0;
+        manager.StartCoroutine(manager.LevelCompleted());
+        GameObject thrower = OnScreen("Trash").Single();
+        Assert.Contains(thrower.transform.position, street.SpawnPoints.Select(p => p.position));
+        Assert.Equal((true, onScreen + 1, manager.CountToTrash), (manager.TrashShoterLive, manager.EnemysOnScreen, manager.TrashCount));
+        manager.TrashCount = 0;
+        manager.StartCoroutine(manager.LevelCompleted());
+        Assert.Single(OnScreen("Trash"));
+        Assert.Equal(onScreen + 1, manager.EnemysOnScreen);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void TheCorridorMovesTheSpawnRangeAndCoversWithThePlayer_NewEnemiesComeOnlyFromThatRange_ItsTrashThrowerFromItsOwnPoint()
+    {
+        l = Level.Start(m => (m.Chapter01, m.Level) = (true, 25));
+        Transform[] points = Enumerable.Range(0, 14).Select(i => EnemyScene.Point("SpawnPoint" + i, new Vector3(5 * i - 30, 0, 40))).ToArray();
+        l.spawner.SpawnPoints = points;
+        LobbySet corridor = Dressing<LobbySet>(s =>
+        {
+            (s.Target, s.Corridor, s.MainController) = (l.control.transform, true, Throwers());
+            s.SpawnPoints = Enumerable.Range(0, 4).Select(i => EnemyScene.Point("TrashPoint" + i, new Vector3(-9, 1, 20 * i))).ToArray();
+        });
+        l.control.transform.position = new Vector3(0, 0, 100);
+        EngineLoop.Run(2.5f);
+        Assert.Equal((true, true, 1, 5, 0, 2), (manager.Lobby, manager.Corridor, l.spawner.SpawnPointStart, l.spawner.SpawnPointEnd, corridor.TrashSpawnPointStart, corridor.TrashSpawnPointEnd));
+        Assert.Equal(new Vector3(21, -0.4f, 80), corridor.Cover01.localPosition);
+        EnemyController[] before = Find<EnemyController>();
+        EngineLoop.Run(4f);
+        Vector3[] spawned = Find<EnemyController>().Except(before).Select(e => e.transform.position).ToArray();
+        Assert.NotEmpty(spawned);
+        Assert.All(spawned, p => Assert.Contains(p, points.Skip(1).Take(4).Select(t => t.position)));
+
+        l.control.transform.position = Vector3.zero;
+        EngineLoop.Run(5f);
+        Assert.Equal((0, 4, 0, 1), (l.spawner.SpawnPointStart, l.spawner.SpawnPointEnd, corridor.TrashSpawnPointStart, corridor.TrashSpawnPointEnd));
+        Assert.Equal(new Vector3(8, -0.4f, 33), corridor.Cover01.localPosition);
+        manager.TrashCount = 0;
+        manager.StartCoroutine(manager.LevelCompleted());
+        Assert.Equal(corridor.SpawnPoints[0].position, OnScreen("Trash").Single().transform.position);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+}
+
+public class PausePagesTests : SceneTest
+{
+    /// <summary>The level's pause button (on the HUD under the main camera) and its pause menu, as in PauseTests.</summary>
+    static (GameObject hud, GameObject pause) PauseMenu()
+    {
+        GameObject hudMenu = new GameObject("MainMenu"), pauseMenu = new GameObject("PauseMenu");
+        hudMenu.transform.parent = Camera.main.transform;
+        Level.Button<PauseMenuController>(Camera.main, 440, 290, p => { p.PauseMenu = pauseMenu; p.MainMenu = hudMenu; }, hudMenu.transform);
+        return (hudMenu, pauseMenu);
+    }
+
+    /// <summary>The menus' fade, which the store and survival pause buttons use.</summary>
+    static FadeController MenuFade() { return Level.Make<FadeController>("MenuFade", null, f => f.FadeSprite = Level.Sprite("MenuFadeSprite")); }
+
+    [Fact]
+    public void HelpPagesThroughTwoScreensThenBackToThePause_TheMediaButtonClicks_StoreResumeClosesThePause_StoreQuitFadesToScene8_AMissOpensNoHelp()
+    {
+        Level l = Level.Start(m => { m.Chapter01 = true; m.Level = 1; });
+        var (hudMenu, pauseMenu) = PauseMenu();
+        GameObject help = new GameObject("HelpMenu");
+        Camera cam = Camera.main;
+        FadeController fade = MenuFade();
+        Level.Button<OpenHelpButton>(cam, 100, 160, b => { b.ButtonSprite = Level.Sprite("H"); (b.HelpMenu, b.MainMenu) = (help, pauseMenu); }, pauseMenu.transform);
+        PauseMediaPlayer media = Level.Button<PauseMediaPlayer>(l.hud, 240, 160, b => { b.ButtonSprite = Level.Sprite("M"); (b.TouchCamera, b.ButtonSound, b.PauseMenu) = (l.hud, new AudioClip(), true); }, pauseMenu.transform);
+        Level.Button<PauseResumeButtonStore>(cam, 380, 160, b => { b.ButtonSprite = Level.Sprite("RS"); (b.MainMenu, b.PauseMenu) = (hudMenu, pauseMenu); }, pauseMenu.transform);
+        Level.Button<PauseQuitButtonStore>(cam, 380, 60, b => { b.ButtonSprite = Level.Sprite("QS"); b.FadeSprite = fade; }, pauseMenu.transform);
+        HelpMenuController pages = Level.Button<HelpMenuController>(cam, 240, 60, b => (b.HelpSprite, b.HelpSprite02, b.HelpMenu, b.PauseMenu) = (Level.Sprite("Help1"), Level.Sprite("Help2"), help, pauseMenu), help.transform);
+        help.SetActiveRecursively(false);
+        EngineLoop.Run(2.5f);
+
+        Level.Tap(440, 290);
+        Level.Tap(100, 220);
+        EngineLoop.Run(0.6f);
+        Assert.Equal((true, false), (pauseMenu.active, help.active));
+        Level.Tap(100, 160);
+        EngineLoop.Run(0.6f);
+        Assert.Equal((false, true), (pauseMenu.active, help.active));
+        Level.Tap(240, 60);
+        Assert.Equal((1, 1, true), (pages.PressIndex, pages.HelpSprite.playingAnim, pages.HelpSprite.renderer.enabled));
+        Level.Tap(240, 60);
+        Assert.Equal((false, true, 0), (pages.HelpSprite.renderer.enabled, pages.HelpSprite02.renderer.enabled, pages.HelpSprite02.playingAnim));
+        Level.Tap(240, 60);
+        Assert.Equal((true, false, 0, true), (pauseMenu.active, help.active, pages.PressIndex, pages.HelpSprite.renderer.enabled));
+
+        Level.Tap(240, 160);
+        Assert.False(media.PauseMenu);
+        Assert.Single(Object.FindObjectsOfType(typeof(AudioSource)), a => a.name == "One shot audio" && ((AudioSource)a).clip == media.ButtonSound);
+
+        Level.Tap(380, 160);
+        EngineLoop.Run(0.2f);
+        Assert.Equal((false, true), (pauseMenu.active, hudMenu.active));
+        Level.Tap(440, 290);
+        Level.Tap(380, 60);
+        EngineLoop.Run(0.5f);
+        Assert.True(fade.FadeSprite.renderer.enabled && fade.FadeSprite.color.a > 0);
+        Assert.DoesNotContain(8, Application.levelsLoaded);
+        EngineLoop.Run(1f);
+        Assert.Equal(8, Application.levelsLoaded.Last());
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void SurvivalQuitEndsTheRunAndPutsBackTheStartingWeaponsBeforeScene8_AChapterLevelsQuitKeepsTheChosenWeapons()
+    {
+        foreach (bool survival in new[] { true, false })
+        {
+            Level l = Level.Start(m => { (m.SurvivalMode, m.MapSelection, m.Chapter01, m.Level) = (survival, 1, !survival, 1); PlayerPrefs.SetInt("weapon2", 5); });
+            var (hudMenu, pauseMenu) = PauseMenu();
+            FadeController fade = MenuFade();
+            Level.Button<PauseQuitButtonSurvival>(Camera.main, 380, 160, b => { b.ButtonSprite = Level.Sprite("QV"); b.FadeSprite = fade; }, pauseMenu.transform);
+            EngineLoop.Run(2.5f);
+            (l.manager.kills, l.manager.ShotsFired) = (12, 30);
+
+            Level.Tap(440, 290);
+            Level.Tap(380, 160);
+            Assert.Equal((0, 0, 5), (l.manager.kills, l.manager.ShotsFired, PlayerPrefs.GetInt("weapon2")));
+            EngineLoop.Run(1.5f);
+            Assert.Equal(8, Application.levelsLoaded.Last());
+            Assert.Equal(survival ? (7, 1) : (0, 5), (PlayerPrefs.GetInt("weapon1"), PlayerPrefs.GetInt("weapon2")));
+            Assert.Empty(EngineLoop.exceptions);
+        }
+    }
+}
+
+public class SurvivalGameOverTests : SceneTest
+{
+    [Fact]
+    public void SurvivalDeathSavesTheRunAndGoesToScene11_ItsRetryClearsTheShotsAndFadesToScene4_ATapBesideItDoesNothing()
+    {
+        Level l = Level.Start(m => { m.SurvivalMode = true; m.MapSelection = 1; });
+        EngineLoop.Run(0.5f);
+        (l.manager.kills, l.manager.ShotsFired, l.manager.ShotsHit) = (40, 50, 30);
+        l.player.SendMessageUpwards("ApplyDamageToPlayer", 100, SendMessageOptions.DontRequireReceiver);
+        EngineLoop.Run(10f);
+        Assert.Equal((11, 40, 60), (Application.levelsLoaded.Last(), PlayerPrefs.GetInt("Kills"), PlayerPrefs.GetInt("Accuracy")));
+        Assert.Equal((0, 50), (l.manager.kills, l.manager.ShotsFired));
+
+        // Scene 11: the survival results, with the retry button.
+        Camera cam = Level.Make<Camera>("Main Camera", null, c => c.tag = "MainCamera");
+        FadeController fade = Level.Make<FadeController>("Fade", null, f => f.FadeSprite = Level.Sprite("FadeSprite"));
+        Level.Button<GameOverRetryButtonSurvival>(cam, 240, 100, b => { b.ButtonSprite = Level.Sprite("Retry"); b.FadeSprite = fade; });
+        EngineLoop.Run(1f);
+        Level.Tap(240, 200);
+        EngineLoop.Run(1.5f);
+        Assert.Equal((11, 50), (Application.levelsLoaded.Last(), l.manager.ShotsFired));
+
+        Level.Tap(240, 100);
+        Assert.Equal((0, 0), (l.manager.ShotsFired, l.manager.ShotsHit));
+        EngineLoop.Run(0.5f);
+        Assert.True(fade.FadeSprite.renderer.enabled && fade.FadeSprite.color.a > 0);
+        EngineLoop.Run(1f);
+        Assert.Equal(4, Application.levelsLoaded.Last());
+        Assert.Empty(EngineLoop.exceptions);
+    }
+}

@@ -545,3 +545,185 @@ public class PickupTests : WeaponTest
         Assert.Empty(EngineLoop.exceptions);
     }
 }
+
+public class ShotgunAndUziTests : WeaponTest
+{
+    [Fact]
+    public void TheShotgunsCentreAndSidePelletsHitTwoEnemiesOnlyTheCentreCounting_ASidePelletHeadShotSetsTheHeadDeath_NoShotWithItsClipsSpent_TheUziHeldHitsAnEnemyTwoUnitsOff()
+    {
+        ShotGun shotgun = null;
+        Play(3, 21, -1, a =>
+        {
+            shotgun = a.Weapon<ShotGun>(3, g => (g.bulletsPerClip, g.clips, g.DeathAnimation, g.HeadDeathAnimation) = (1, 2, 3, 11));
+            a.Weapon<WeaponController6>(21, g => g.MachineGun = true);
+        });
+        EnemyController centre = Enemy(new Vector3(0, 0, 8)), beside = Enemy(new Vector3(1.6f, 0, 8));
+        EngineLoop.Run(1f);
+
+        Tap(Level.FireAt);
+        EngineLoop.Run(0.3f);
+        Assert.Equal((25f, 25f), (centre.hitPoints, beside.hitPoints));
+        Assert.Equal((1, 1, 8f), (manager.ShotsFired, manager.ShotsHit, l.control.forwardSpeed));
+        EngineLoop.Run(2.5f);
+        l.control.transform.position = new Vector3(0, 0.9f, 0);
+        Tap(Level.FireAt);
+        EngineLoop.Run(0.3f);
+        Assert.Equal((-50f, -50f), (centre.HeadhitPoints, beside.HeadhitPoints));
+        Assert.Equal((3, 11), (beside.PlayDeathAnimation, beside.PlayHeadDeathAnimation));
+        Assert.Equal((2, 2), (manager.ShotsFired, manager.ShotsHit));
+        EngineLoop.Run(2.5f);
+        Assert.Equal(("0", 0f), (shotgun.BulletsText.text, shotgun.BulletsBar.transform.localScale.y));
+        Tap(Level.FireAt);
+        EngineLoop.Run(0.5f);
+        Assert.Equal(2, manager.ShotsFired);
+
+        Tap(Level.SwitchAt);
+        EngineLoop.Run(0.7f);
+        EnemyController target = Enemy(new Vector3(0, 0, 12));
+        l.control.transform.position = new Vector3(-2, 0, 0);
+        EngineLoop.Run(0.1f);
+        Hold(0.5f);
+        EngineLoop.Run(0.3f);
+        Assert.Equal((5, 5, 82f), (manager.ShotsFired, manager.ShotsHit, target.hitPoints));
+        EngineLoop.Run(1f);
+        Assert.Equal(5, manager.ShotsFired);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+}
+
+public class BatAndPincersTests : WeaponTest
+{
+    [Fact]
+    public void TheBatsThreeRaysAllStrikeTheEnemyAheadButCountOneHit_NothingOutOfReach_TheNosePincersTakeTheHeadInFrontNotTheEnemyBeside()
+    {
+        Play(8, 13, -1, a => { a.Weapon<GunController>(8, g => (g.Bat, g.range, g.damage, g.fireRate) = (true, 3, 20, 0.5f)); a.Weapon<Firearm>(13); });
+        EnemyController front = Enemy(new Vector3(0, 0, 2)), beside = Enemy(new Vector3(3, 0, 0));
+        EngineLoop.Run(1f);
+
+        Tap(Level.FireAt);
+        EngineLoop.Run(0.3f);
+        Assert.Equal((40f, true, 100f), (front.hitPoints, front.FromMelee, beside.hitPoints));
+        Assert.Equal((1, 1), (manager.ShotsFired, manager.ShotsHit));
+        l.control.transform.position = new Vector3(0, 0, -3);
+        EngineLoop.Run(0.5f);
+        Tap(Level.FireAt);
+        EngineLoop.Run(0.3f);
+        Assert.Equal((2, 1, 40f), (manager.ShotsFired, manager.ShotsHit, front.hitPoints));
+
+        Tap(Level.SwitchAt);
+        EngineLoop.Run(0.7f);
+        l.control.transform.position = Vector3.zero;
+        Tap(Level.FireAt);
+        EngineLoop.Run(0.5f);
+        Assert.Equal((-75f, 25f), (front.HeadhitPoints, beside.HeadhitPoints));
+        Assert.Equal((3, 2, 9f), (manager.ShotsFired, manager.ShotsHit, l.control.forwardSpeed));
+        Assert.Empty(EngineLoop.exceptions);
+    }
+}
+
+public class LaunchedExplosiveTests : WeaponTest
+{
+    [Fact]
+    public void TheRocketBlastsEveryEnemyWithinItsRadiusWhereItStrikes_NoRocketLeftLaunchesNothing_TheCrossbowBoltSticksInTheEnemyItHits()
+    {
+        GameObject rocket = Prefab("Test/Rocket", typeof(Rigidbody), typeof(SphereCollider), typeof(AudioSource), typeof(WeaponExplosive));
+        (rocket.GetComponent<WeaponExplosive>().RPG, rocket.GetComponent<WeaponExplosive>().explosion) = (true, Prefab("Test/Explosion"));
+        rocket.GetComponent<SphereCollider>().radius = 0.2f;
+        WeaponController4 launcher = null;
+        Play(6, 14, -1, a => { launcher = a.Weapon<WeaponController4>(6, g => (g.clips, g.bulletsPerClip, g.projectile) = (1, 1, rocket.rigidbody)); a.Weapon<WeaponController5>(14); });
+        EnemyController struck = Enemy(new Vector3(0, 0, 20)), near = Enemy(new Vector3(8, 0, 20)), far = Enemy(new Vector3(15, 0, 20));
+        far.MaxHitpoints = 400;
+        EngineLoop.Run(1f);
+
+        Tap(Level.FireAt);
+        EngineLoop.Run(1f);
+        Assert.Equal((-100f, -100f, 400f), (struck.hitPoints, near.hitPoints, far.hitPoints));
+        Assert.Equal((1, 2), (manager.ShotsFired, manager.ShotsHit));
+        EngineLoop.Run(1f);
+        Tap(Level.FireAt);
+        EngineLoop.Run(1f);
+        Assert.Empty(Find<WeaponExplosive>());
+        Assert.Equal((1, "0"), (manager.ShotsFired, launcher.BulletsText.text));
+
+        Tap(Level.SwitchAt);
+        EngineLoop.Run(0.7f);
+        l.control.transform.position = new Vector3(15, 0, 0);
+        Tap(Level.FireAt);
+        EngineLoop.Run(0.3f);
+        Assert.Equal((250f, true), (far.hitPoints, far.PompaSpriteBody.renderer.enabled));
+        Assert.Equal((2, 3), (manager.ShotsFired, manager.ShotsHit));
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void TheLaughGrenadeFliesAfterItsWindUpAndStunsAndHurtsTheEnemiesAroundWhereItStrikes_NoGrenadeLeftThrowsNothing()
+    {
+        GameObject grenade = Prefab("Test/LaughGrenade", typeof(Rigidbody), typeof(SphereCollider), typeof(LaughGrenade));
+        grenade.GetComponent<LaughGrenade>().explosion = Prefab("Test/Explosion");
+        grenade.GetComponent<SphereCollider>().radius = 0.2f;
+        Play(16, -1, -1, a => a.Weapon<HitscanWeapon>(16, g => (g.clips, g.bulletsPerClip, g.projectile) = (1, 1, grenade.rigidbody)));
+        Level.Make<BoxCollider>("Ground", null, b => (b.gameObject.layer, b.size) = (12, new Vector3(100, 0.2f, 100)));
+        EnemyController struck = Enemy(new Vector3(0, 0, 24)), near = Enemy(new Vector3(6, 0, 24)), far = Enemy(new Vector3(0, 0, 40));
+        EngineLoop.Run(1f);
+
+        Tap(Level.FireAt);
+        EngineLoop.Run(0.9f);
+        Assert.Empty(Find<LaughGrenade>());
+        EngineLoop.Run(1.5f);
+        Assert.Equal((85f, 85f, 100f), (struck.hitPoints, near.hitPoints, far.hitPoints));
+        Assert.True(struck.FromMelee && near.FromMelee && !far.FromMelee);
+        Assert.Equal(2, manager.ShotsHit);
+        Assert.Empty(Find<LaughGrenade>());
+
+        EngineLoop.Run(3f);
+        Tap(Level.FireAt);
+        EngineLoop.Run(2f);
+        Assert.Empty(Find<LaughGrenade>());
+        Assert.Equal(85f, struck.hitPoints);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void TheChargedLaserBallFliesAheadAndBlastsTheEnemyItStrikesAndItsNeighbour_AQuickTapThrowsAWeakBallWithNoBlast()
+    {
+        GameObject ball = Prefab("Test/LaserBall", typeof(Rigidbody), typeof(SphereCollider), typeof(MeshRenderer), typeof(AudioSource), typeof(ThrowableExplosive));
+        ThrowableExplosive thrown = ball.GetComponent<ThrowableExplosive>();
+        thrown.SCollider = ball.GetComponent<SphereCollider>();
+        Play(17, -1, -1, a =>
+        {
+            Lasergun laser = a.Weapon<Lasergun>(17, g =>
+            {
+                // The ball flies along its own -z (ThrowableExplosive.VelocitySpeed): its muzzle faces back.
+                (g.ChainSaw, g.Gunposition) = (true, new GameObject("Gunposition").transform);
+                g.Gunposition.parent = g.transform;
+                (g.Gunposition.localPosition, g.Gunposition.localEulerAngles) = (Vector3.zero, new Vector3(0, 180, 0));
+            });
+            (thrown.EnemyShoot, thrown.PlayerCollider, thrown.ccHitDestructable) = (laser, a.player.transform, a.impacts);
+            thrown.ccExplode = Level.Make<CentralController>("Blasts", null, c => c.Prefab = new GameObject("Blast") { active = false });
+            laser.ccThrown = Level.Make<CentralController>("LaserBalls", null, c => { (c.Prefab, c.Thrown) = (ball, true); thrown.ccThrown = c; });
+        });
+        EnemyController struck = Enemy(new Vector3(0, 0, 10)), near = Enemy(new Vector3(2, 0, 10)), far = Enemy(new Vector3(5, 0, 10));
+        int Blasts() => Find<GameObject>().Count(g => g.name == "Blast(Clone)");
+        void Charge(int frames)
+        {
+            Level.Touch(1, Level.FireAt.x, Level.FireAt.y, TouchPhase.Began);
+            for (int i = 0; i < frames; i++) Level.Touch(1, Level.FireAt.x, Level.FireAt.y, TouchPhase.Stationary);
+            Level.Touch(1, Level.FireAt.x, Level.FireAt.y, TouchPhase.Ended);
+        }
+        EngineLoop.Run(1f);
+
+        Charge(90);
+        EngineLoop.Run(0.3f);
+        Assert.InRange(struck.hitPoints, -55f, -45f);
+        Assert.Equal((struck.hitPoints, 100f), (near.hitPoints, far.hitPoints));
+        Assert.Equal((3, 1), (struck.PlayDeathAnimation, Blasts()));
+
+        l.control.transform.position = new Vector3(5, 0, 0);
+        EngineLoop.Run(1f);
+        Charge(0);
+        EngineLoop.Run(0.3f);
+        Assert.InRange(far.hitPoints, 20f, 26f);
+        Assert.Equal((4, 0, 2), (far.PlayDeathAnimation, Blasts(), manager.ShotsFired));
+        Assert.Empty(EngineLoop.exceptions);
+    }
+}
