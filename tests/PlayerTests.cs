@@ -157,7 +157,7 @@ public class Level
         return Make<T>(typeof(T).Name, parent, b =>
         {
             b.gameObject.AddComponent<BoxCollider>();
-            b.transform.position = cam.ScreenPointToRay(new Vector3(x, y)).GetPoint(10);
+            b.transform.position = cam.ScreenPointToRay(new Vector2(x, y)).GetPoint(10);
             b.GetType().GetField("Button")?.SetValue(b, b.gameObject);
             set(b);
         });

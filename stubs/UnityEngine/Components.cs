@@ -24,7 +24,7 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public float fieldOfView = 60f, farClipPlane = 1000f, nearClipPlane = 0.3f, orthographicSize = 5f;
+        public float fieldOfView = 60f, farClipPlane = 1000f, orthographicSize = 5f;
         public bool orthographic;
         public Color backgroundColor;
 
@@ -65,7 +65,6 @@ namespace UnityEngine
                     gameObject.SendMessage(value ? "OnBecameVisible" : "OnBecameInvisible", SendMessageOptions.DontRequireReceiver);
             }
         }
-        public bool isVisible { get { return visible && gameObject.active; } }
         public Material material
         {
             get { return instance ?? (instance = sharedMaterial == null ? new Material() : new Material(sharedMaterial)); }
@@ -104,7 +103,6 @@ namespace UnityEngine
         public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
         public Rect pixelInset;
         public Texture texture;
-        public bool HitTest(Vector3 screenPosition) { return enabled && pixelInset.Contains(screenPosition); }
     }
 
     public class AudioListener : Behaviour
@@ -187,7 +185,6 @@ namespace UnityEngine
         private Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
         public AnimationClip clip;
         public WrapMode wrapMode;
-        public bool playAutomatically = true;
 
         /// <summary>A state for every name asked for: where the clip is not here, one of the placeholder length.</summary>
         public AnimationState this[string name]

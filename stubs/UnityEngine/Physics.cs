@@ -91,15 +91,13 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity;
-        public bool useGravity = true, isKinematic;
-        public float mass = 1f;
+        public bool useGravity = true;
     }
 
     public class Collision
     {
         public Collider collider;
         public ContactPoint[] contacts;
-        public Vector3 relativeVelocity;
         public GameObject gameObject { get { return collider.gameObject; } }
         public Transform transform { get { return collider.transform; } }
     }
@@ -156,7 +154,6 @@ namespace UnityEngine
         {
             foreach (Rigidbody body in EngineLoop.FindObjects(typeof(Rigidbody)).Cast<Rigidbody>().ToArray())
             {
-                if (body.isKinematic) continue;
                 if (body.useGravity) body.velocity += gravity * dt;
                 body.transform.position += body.velocity * dt;
             }
@@ -193,9 +190,8 @@ namespace UnityEngine
                 return;
             }
             Vector3 normal = (a.transform.position - point).normalized;
-            Vector3 va = a.attachedRigidbody ? a.attachedRigidbody.velocity : Vector3.zero, vb = b.attachedRigidbody ? b.attachedRigidbody.velocity : Vector3.zero;
-            a.gameObject.SendMessage("OnCollisionEnter", new Collision { collider = b, relativeVelocity = va - vb, contacts = new[] { new ContactPoint { point = point, normal = normal } } }, SendMessageOptions.DontRequireReceiver);
-            b.gameObject.SendMessage("OnCollisionEnter", new Collision { collider = a, relativeVelocity = vb - va, contacts = new[] { new ContactPoint { point = point, normal = -normal } } }, SendMessageOptions.DontRequireReceiver);
+            a.gameObject.SendMessage("OnCollisionEnter", new Collision { collider = b, contacts = new[] { new ContactPoint { point = point, normal = normal } } }, SendMessageOptions.DontRequireReceiver);
+            b.gameObject.SendMessage("OnCollisionEnter", new Collision { collider = a, contacts = new[] { new ContactPoint { point = point, normal = -normal } } }, SendMessageOptions.DontRequireReceiver);
         }
     }
 }

@@ -34,9 +34,7 @@ namespace UnityEngine
         public static float GetFloat(string key, float defaultValue) { return values.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
         public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string defaultValue) { return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
-        public static void DeleteKey(string key) { values.Remove(key); }
         public static void DeleteAll() { values.Clear(); }
-        public static void Save() { }
     }
 
     public static class Screen
@@ -55,7 +53,6 @@ namespace UnityEngine
     {
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
-        public static float realtimeSinceStartup { get; private set; }
         public static int frameCount { get; private set; }
         public static float timeScale = 1f;
 
@@ -64,9 +61,8 @@ namespace UnityEngine
             frameCount++;
             deltaTime = frame * timeScale;
             time += deltaTime;
-            realtimeSinceStartup += frame;
         }
-        internal static void Restart() { time = deltaTime = realtimeSinceStartup = 0; frameCount = 0; timeScale = 1f; }
+        internal static void Restart() { time = deltaTime = 0; frameCount = 0; timeScale = 1f; }
     }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
@@ -95,7 +91,6 @@ namespace UnityEngine
         public static readonly List<string> messages = new List<string>();
 
         public static void Log(object message) { Write("", message); }
-        public static void LogWarning(object message) { Write("Warning: ", message); }
         public static void LogError(object message) { Write("Error: ", message); }
         public static void LogException(Exception exception)
         {
@@ -145,7 +140,7 @@ namespace UnityEngine
 
     public static class iPhoneKeyboard
     {
-        public static bool autorotateToPortrait, autorotateToPortraitUpsideDown, autorotateToLandscapeRight, autorotateToLandscapeLeft;
+        public static bool autorotateToPortrait, autorotateToPortraitUpsideDown, autorotateToLandscapeRight;
     }
 
     [AttributeUsage(AttributeTargets.Class)]
