@@ -25,7 +25,6 @@ public class AutoEnemyPoint : MonoBehaviour
 				closestDistance = dist;
 				closest = p;
 			}
-			if ( closest == null ) return closest;
 		}
 		return closest;
 	}
