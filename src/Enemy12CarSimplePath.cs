@@ -400,7 +400,7 @@ using System;
 				}
 				if(manager.kills >= 150)
 				{
-					damage = 10;
+					damage = 20;
 					MinSpeed = 12;
 					MaxSpeed = 14;
 					CarToPatrolSpeed = 35;
