@@ -35,6 +35,7 @@ public class EnemyAI05StrongOld : MonoBehaviour {
 		base.enabled = true;
 		LastCoverZ = false;
 		PlayerClose = false;
+		LaughEnemy = false;
 	}
 	
 	public virtual void EnemyAiDie(){
@@ -190,8 +191,6 @@ public class EnemyAI05StrongOld : MonoBehaviour {
 	}
 	
 	public virtual IEnumerator fight(){
-		// Measured before the 0.5 s wind-up, so the damage check below uses this distance, not the
-		// one after the wait.
 		float distance = Vector3.Distance(transform.position, target.position);
 		Vector3 Enemyforward = transform.TransformDirection(Vector3.forward);
 		Vector3 Playerforward = target.transform.TransformDirection(new Vector3(0,0,-1));
@@ -203,6 +202,8 @@ public class EnemyAI05StrongOld : MonoBehaviour {
 		}
 		animation.CrossFade("strong_attack", 0.3f);
 		yield return new WaitForSeconds(0.5f);
+		// Measured again after the 0.5 s wind-up, so a player who stepped away is not hit.
+		distance = Vector3.Distance(transform.position, target.position);
 		
 		if(distance < dontComeCloserRange){
 			target.SendMessageUpwards("ApplyDamageToPlayer", damage, SendMessageOptions.DontRequireReceiver);

@@ -307,7 +307,8 @@ public class EnemyAIShoterChicken : MonoBehaviour
 		float distance = Vector3.Distance (transform.position, target.position);
 		animation.CrossFade ("attack1", 0.3f);
 		yield return new WaitForSeconds (0.5f);
-		// Uses the distance measured before the half-second wait.
+		// Measured again after the half-second wait, so a player who stepped away is not hit.
+		distance = Vector3.Distance (transform.position, target.position);
 		if (distance < dontComeCloserRange) {
 			target.SendMessageUpwards ("ApplyDamageToPlayer", damage, SendMessageOptions.DontRequireReceiver);
 			AudioSource.PlayClipAtPoint (hitSound, transform.position);
