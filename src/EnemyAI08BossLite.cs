@@ -59,6 +59,7 @@ public class EnemyAI08BossLite :  MonoBehaviour
         PlayerClose  =  false;
         LaughEnemy  =  false;
         Attack  =  false;
+        FirstRun  =  false;
     }
     public  virtual void  EnemyAiDie (){
         EnemyDie  =  true;
@@ -79,6 +80,7 @@ public class EnemyAI08BossLite :  MonoBehaviour
         if (Cake) {
             target  =  GameObject.FindWithTag("Player").transform;
             Cake  =  false;
+            StopCoroutine ("Patrol");
             StartCoroutine_Auto (BeforePatrol ());
         }
     }
@@ -183,13 +185,13 @@ public class EnemyAI08BossLite :  MonoBehaviour
     }
     public  virtual IEnumerator  BeforePatrol (){
         yield return new WaitForSeconds(0.2f);
-        StartCoroutine_Auto (Patrol ());
+        StartCoroutine ("Patrol");
     }
     public  virtual IEnumerator  Patrol (){
         myAnimation.CrossFade("Walk",0.3f);
-        // InvokeRepeating is started again on every Patrol run and only EnemyAiDie cancels it, so
-        // each restart of Patrol can add another repeating walk sound.
-        if (!Attack&&!EnemyDie&&!BehindCover) InvokeRepeating("WalkSoundPlay",0,0.6f);
+        // The repeating walk sound is started once; a Patrol restarted by the cake timeout keeps
+        // the running one. EnemyAiDie cancels it.
+        if (!Attack&&!EnemyDie&&!BehindCover&&!IsInvoking("WalkSoundPlay")) InvokeRepeating("WalkSoundPlay",0,0.6f);
         //定义CoverPoint
         var curCoverPoint  =  AutoCoverPoint . FindClosestCover ( transform . position );
         if ( !EnemyDie ){
@@ -215,8 +217,8 @@ public class EnemyAI08BossLite :  MonoBehaviour
                 // boss walks to the current cover point, and no movement happens while LastCoverZ,
                 // LaughEnemy or AttackPlayer is set.
                 if (PlayerClose&&!LaughEnemy&&!AttackPlayer&&!PlayerCape) yield return  StartCoroutine ( "MoveTowardsPlayer"  ); else if ( !LastCoverZ && !PlayerClose && !LaughEnemy && !AttackPlayer ) MoveTowards ( CoverPointPosition );
-                // Yielding null makes this endless loop advance once per frame; it ends only
-                // through StopAllCoroutines in StopMove.
+                // Yielding null makes this endless loop advance once per frame; it ends through
+                // StopAllCoroutines in StopMove or when the cake timeout restarts it.
                 yield return  null;
             }
         }
@@ -248,6 +250,7 @@ public class EnemyAI08BossLite :  MonoBehaviour
     }
     public  virtual IEnumerator  AttackTime (){
         yield return new WaitForSeconds(5);
+        FirstRun  =  false;
         AttackPlayer  =  false;
         DamageReciver.Shield  =  false;
         CoverTimes  =  Random.Range(2,4);
@@ -258,9 +261,12 @@ public class EnemyAI08BossLite :  MonoBehaviour
     /// step toward the target.
     /// </summary>
     public  virtual void  BullPlayer (){
-        // Each call starts another AttackTime timer, so several five-second timers can clear
-        // AttackPlayer and the shield at staggered moments.
-        StartCoroutine_Auto (AttackTime ());
+        // The first call of a charge starts the AttackTime timer, which clears AttackPlayer and
+        // the shield after five seconds.
+        if (!FirstRun) {
+            FirstRun  =  true;
+            StartCoroutine_Auto (AttackTime ());
+        }
         speed  =  MaxSpeed;
         myAnimation.CrossFade("BullRun",0.3f);
         DamageReciver.Shield  =  true;
@@ -385,6 +391,7 @@ public class EnemyAI08BossLite :  MonoBehaviour
         if (angel<180&&angel>90) StartCoroutine_Auto ( EnemyBehindWarning() );
         myAnimation.CrossFade("Punch",0.3f);
         yield return new WaitForSeconds(0.5f);
+        distance  =  Vector3.Distance(myTransform.position,target.position);
         if (distance<7) {
             target.SendMessageUpwards("ApplyDamageToPlayer",damage,SendMessageOptions.DontRequireReceiver);
             CameraRecoil.StartCoroutine_Auto (CameraRecoil.CamFireRecoil(1));

@@ -22,6 +22,8 @@ namespace UnityEngine
         internal float resumeAt = float.MinValue;
         internal Coroutine waitingFor;
         internal int lastFrame = -1;
+        /// <summary>The method name when started by StartCoroutine(string), for StopCoroutine(string).</summary>
+        internal string methodName;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
@@ -63,12 +65,14 @@ namespace UnityEngine
         internal bool awoken, started;
         internal readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal readonly List<EngineLoop.TimedCall> invokes = new List<EngineLoop.TimedCall>();
+        private string startingByName;
 
         public bool useGUILayout { get; set; }
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            Coroutine c = new Coroutine(this, routine);
+            Coroutine c = new Coroutine(this, routine) { methodName = startingByName };
+            startingByName = null;
             coroutines.Add(c);
             c.Step();
             return c;
@@ -78,8 +82,17 @@ namespace UnityEngine
         public Coroutine StartCoroutine(string methodName, object value) { return StartCoroutine(methodName, value, true); }
         private Coroutine StartCoroutine(string methodName, object value, bool hasValue)
         {
-            object result = EngineLoop.Call(this, methodName, value, hasValue, false);
+            startingByName = methodName;
+            object result;
+            try { result = EngineLoop.Call(this, methodName, value, hasValue, false); }
+            finally { startingByName = null; }
             return result as Coroutine ?? new Coroutine(this, null) { done = true };
+        }
+        /// <summary>Stops the coroutines of this script that StartCoroutine(string) started with this name.</summary>
+        public void StopCoroutine(string methodName)
+        {
+            foreach (Coroutine c in coroutines) if (c.methodName == methodName) c.done = true;
+            coroutines.RemoveAll(c => c.done);
         }
         public void StopAllCoroutines()
         {
@@ -92,6 +105,8 @@ namespace UnityEngine
         public void CancelInvoke() { invokes.Clear(); }
         public void CancelInvoke(string methodName) { invokes.RemoveAll(i => i.method == methodName); }
 
+        /// <summary>True while an Invoke or InvokeRepeating of this method is pending on this script.</summary>
+        public bool IsInvoking(string methodName) { return invokes.Exists(i => i.method == methodName); }
         public static void print(object message) { Debug.Log(message); }
     }
 }
