@@ -60,6 +60,10 @@ public class EnemyAi : MonoBehaviour
 		enabled = true;
 		LastCoverZ = false;
 		PlayerClose = false;
+		LaughEnemy = false;
+		// Cleared so that Patrol starts the step and song invokes again after EnemyAiDie cancelled
+		// them; a hit or duck cut short by death leaves it set.
+		Attack = false;
 	}
 
 	public virtual void EnemyAiDie()
@@ -68,6 +72,7 @@ public class EnemyAi : MonoBehaviour
 		speed = 0;
 		// StopMove also ends Patrol and any fight or cover coroutine.
 		StopMove();
+		CancelInvoke();
 		// Disabling the component means the next enable runs OnEnable again and restarts patrol.
 		enabled = false;
 	}
@@ -122,7 +127,7 @@ public class EnemyAi : MonoBehaviour
 		if (!Attack)
 		{
 			// Starts repeating footsteps every 0.5 s and songs every 12 s. These keep firing until
-			// StopAllCoroutines in StopMove.
+			// CancelInvoke in EnemyAiDie.
 			InvokeRepeating("StepsSoundsPlay", 0, 0.5f);
 		}
 		if (!Attack)
@@ -245,8 +250,9 @@ public class EnemyAi : MonoBehaviour
 		}
 		myAnimation.CrossFade("attack1", 0.3f);
 		yield return new WaitForSeconds(0.5f);
-		// Uses the distance taken before the 0.5 s wind-up, so a player who steps away during the
-		// swing is still hit.
+		// Measured again after the 0.5 s wind-up, so a player who steps away during the swing is
+		// not hit.
+		distance = Vector3.Distance(myTransform.position, target.position);
 		if (distance < dontComeCloserRange)
 		{
 			target.SendMessageUpwards("ApplyDamageToPlayer", damage, SendMessageOptions.DontRequireReceiver);
