@@ -54,6 +54,8 @@ public float speed = 10.0f;
 	LastCoverZ = false;
 	PlayerClose = false;
 	LaughEnemy = false;
+	// Cleared so that Patrol starts the step and song invokes again after StopMove cancelled them.
+	Attack = false;
 	
    
    
@@ -162,8 +164,9 @@ if (Vector3.Distance( target.position,    myTransform.position ) < dontComeClose
 	 public 	IEnumerator Patrol (){
 		myAnimation.CrossFade("run1",  0.3f );
 		
-		// InvokeRepeating is added on every Patrol start, and only StopMove cancels coroutines,
-		// not invokes, so repeated enables stack step and song timers.
+		// Earlier invokes are cancelled before InvokeRepeating is added on each Patrol start,
+		// so repeated enables do not stack step and song timers.
+		CancelInvoke();
 		if ( Attack == false){
 		InvokeRepeating("StepsSoundsPlay", 0, 0.5f);
 		}
@@ -355,6 +358,7 @@ EnemyBehind.renderer.enabled = false;
 	
 	myTransform.Translate(Vector3.zero);
 	StopAllCoroutines();
+	CancelInvoke();
 	
 	}
 
