@@ -61,6 +61,7 @@ public class EnemyController : MonoBehaviour {
 		myAnimation = animation;
 		myAudio = audio;
 		myTransform = transform;
+		oldCenter = boxCollider.center;
 	}
 	
 	
@@ -87,7 +88,7 @@ public class EnemyController : MonoBehaviour {
 		if(HeadhitPoints > 0) {
 			HeadhitPoints -= damage;
 			// DieAnimation blocks a second detonation when the body has already started dying.
-			if(HeadhitPoints <= 0 && !DieAnimation) {
+			if(HeadhitPoints <= 0 && !DieAnimation && !IsInvoking("DelayedDetonate")) {
 				HeadDestroy();
 			}
 		}
@@ -135,7 +136,7 @@ public class EnemyController : MonoBehaviour {
 				myAnimation.Rewind("hit1UpperBody");
 			}
 			
-			if(hitPoints <= 0 && !DieAnimation) {
+			if(hitPoints <= 0 && !DieAnimation && !IsInvoking("DelayedDetonate")) {
 				Invoke("DelayedDetonate", detonationDelay);
 			}
 		}
@@ -613,8 +614,8 @@ bool Buddy = true;
 	public void ResetEnemy() {
 		BroadcastMessage("EnemyAiReset", SendMessageOptions.DontRequireReceiver);
 		
-		// x is forced to 0. oldCenter is never assigned in this class, so y and z come from its
-		// default unless it is set elsewhere.
+		// x is forced to 0. oldCenter is captured in Awake, so y and z come from the original
+		// collider center.
 		boxCollider.center = new Vector3(0, oldCenter.y, oldCenter.z); 
 		
 		hitPoints = MaxHitpoints;

@@ -88,6 +88,7 @@ public class ZombieEnemy : MonoBehaviour
 		myAnimation = animation;			
 		myAudio = audio;
 		myTransform = transform;
+		oldCenter = boxCollider.center;
 		if (manager.SurvivalMode == Yes) SurvivalMode = true;
 		
 	}
@@ -681,8 +682,8 @@ public class ZombieEnemy : MonoBehaviour
 		}
 		EnemyAI.StartCoroutine(EnemyAI.ZombieFake());
 		yield return new WaitForSeconds(myAnimation["Zombie_fallGetup"].length);
-		// Only y and z of oldCenter are restored, x is set to 0, and oldCenter is never assigned
-		// here, so it stays at its default unless set elsewhere.
+		// Only y and z of oldCenter are restored, x is set to 0; oldCenter is the collider centre
+		// captured in Awake.
 		boxCollider.center = new Vector3(0, oldCenter.y ,oldCenter.z);
 		FromMelee = false;
 		// After a fake death the zombie rises with half of each maximum, e.g. 200 body and 25 head
