@@ -16,6 +16,9 @@ public class EnemyCoverAi : MonoBehaviour
         LastCoverZ = false;
         PlayerClose = false;
         LaughEnemy = false;
+        // Cleared so that Patrol starts the step and song invokes again after EnemyAiDie cancelled
+        // them.
+        Attack = false;
     }
 
     public virtual void EnemyAiDie()
@@ -24,6 +27,7 @@ public class EnemyCoverAi : MonoBehaviour
         speed = 0;
         // Stops every coroutine on this component, including Patrol and any fight in progress.
         StopMove();
+        CancelInvoke();
         enabled = false;
     }
 
@@ -111,6 +115,7 @@ public class EnemyCoverAi : MonoBehaviour
                 {
                     yield return StartCoroutine("StopCover");
                     curCoverPoint = PickNextCoverPoint(curCoverPoint);
+                    CoverPointPosition = curCoverPoint.transform.position;
                 }
                 // Head for the player when close, or once past the last cover. Otherwise run to
                 // the current cover point. A laughing or cheering enemy (LaughEnemy) does neither.
