@@ -539,6 +539,7 @@ public class FlameThrower : MonoBehaviour {
 		SpriteWeapons.ColorChange();
 		SpriteWeapons.Reload();
 		
+		if(EndSound != null)
 		AudioSource.PlayClipAtPoint(EndSound, myTransform.position, 1.0f);
 		
 		yield return new WaitForSeconds(reloadTime);
