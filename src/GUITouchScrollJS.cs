@@ -31,7 +31,7 @@ public class GUITouchScrollJS : MonoBehaviour {
 				// has passed.
 				var d = Mathf.Lerp (scrollVelocity, 0, t);
 				scrollPosition.y = scrollPosition.y + d * Time.deltaTime;
-				var y = ScrollObject.transform.localPosition.y + Mathf.Clamp(d * Time.deltaTime, - 167, 175);
+				var y = Mathf.Clamp(scrollPosition.y, - 167, 175);
 				var objectTransformPos = ScrollObject.transform.localPosition;
 				objectTransformPos.y = y;
 				ScrollObject.transform.localPosition = objectTransformPos;
