@@ -511,7 +511,8 @@ public partial class GameManager : MonoBehaviour
         {
             SaveChapter02();
         }
-        StartCoroutine(SaveMoney());
+        IEnumerator saveMoney = SaveMoney();
+        while (saveMoney.MoveNext()) { }
         if (SurvivalMode)
         {
             PlayerPrefs.SetInt("weapon1", 7);
