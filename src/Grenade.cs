@@ -43,6 +43,7 @@ public class Grenade : MonoBehaviour
 	public AudioClip  ExplosionSound;
 	
 	public bool OneSpawned;
+	private bool hasCollided;
 	
 	public	float hitPoints ;
 	public  float MaxhitPoints ;
@@ -209,6 +210,9 @@ public class Grenade : MonoBehaviour
 	public void OnEnable()
 	{	
 		if(!ClownFireBall) myRenderer.enabled = true;//if not the fireball!
+		// The fireball stays hidden, so OnBecameVisible does not re-arm its explosion: done here.
+		OneSpawned = false;
+		hasCollided = false;
 		
 		// Reads the values that the previous enable wrote into GrenadeStats. The soldier
 		// calculation below therefore shapes the next throw, not this one.
@@ -278,6 +282,8 @@ public class Grenade : MonoBehaviour
 	/////////////////////////////////////////////////////////
 	public IEnumerator OnCollisionEnter (Collision collision)
 	{
+		if(hasCollided) yield break;
+		hasCollided = true;
 		// Gives the player 3 seconds to shoot the gift before it explodes.
 		if(ClownGift) yield return new WaitForSeconds(3);//allows player to kill him before exploding
 		

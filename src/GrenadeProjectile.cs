@@ -62,6 +62,8 @@ public class GrenadeProjectile : MonoBehaviour
 	
 	private GameManager manager;
 	
+	private bool hasCollided = false;
+	
 	public bool SurvivalMode;
 	public bool Lobby;
 	
@@ -218,6 +220,7 @@ public class GrenadeProjectile : MonoBehaviour
 	public void OnEnable()
 	{
 		myRenderer.enabled = true;
+		hasCollided = false;
 		
 		Hight = EnemyShoot.Hight;
 		initialSpeed = EnemyShoot.initialSpeed;
@@ -240,6 +243,8 @@ public class GrenadeProjectile : MonoBehaviour
 	
 	
 	public IEnumerator OnCollisionEnter(Collision collision){
+		if(hasCollided) yield break;
+		hasCollided = true;
 		//Determine collision normal so we can orient explosions correctly.
 		myAudio.Stop();
 		myAudio.loop = false;
