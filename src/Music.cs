@@ -68,6 +68,10 @@ public class Music : MonoBehaviour
 				myAudio.Play();
 				// Waits out the intro length so the loop starts right after it ends.
 				yield return new WaitForSeconds(myAudio.clip.length);
+				if (myAudio.clip != Music00)
+				{
+					yield break;
+				}
 				myAudio.clip = Music01;
 				GetComponent<AudioSource>().Play();
 				// Looping volume is 0.4, or 1.0 in zombie night mode.
