@@ -63,6 +63,7 @@ public class MusicStore : MonoBehaviour {
 		// both hold, so other combinations leave the source as it was.
 		if (Music != -1 && MediaPlayer != 1) {
 			myAudio.clip = Music00;
+			myAudio.volume = 0.4f;
 			myAudio.Play();
 			myAudio.loop = true;
 		}
