@@ -95,6 +95,7 @@ if (!manager.SurvivalMode) {
 	
 	IEnumerator StartPickUp () {
 		used  = false;
+		myRenderer.enabled = true;
 		ScaleSize = StartScaleSize;
 		Vector3 scale = myTransform.localScale;
 		scale.x = ScaleSize;
