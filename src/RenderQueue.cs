@@ -22,7 +22,8 @@ public class RenderQueue : MonoBehaviour {
             // Only direct children are visited, not deeper descendants.
             if ( applyToChildren  )
                 foreach ( Transform t  in transform )
-                    t.renderer.sharedMaterial.renderQueue = queue;
+                    if ( t.renderer && t.renderer.sharedMaterial )
+                        t.renderer.sharedMaterial.renderQueue = queue;
         }
         else
             renderer.sharedMaterial.renderQueue = queue;
