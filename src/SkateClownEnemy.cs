@@ -71,6 +71,7 @@ public class SkateClownEnemy : MonoBehaviour
 	public GameObject PuppetM;
 	public UmbrellaClownBoss Umbrella;
 	public bool ChargePlayerOn;
+	private bool chargeTimerOn;
 	public bool MoveTowardsPlayerOn;
 	public bool CoverPointPositionOn;
 	public int SpawnPointStart;
@@ -144,6 +145,8 @@ public class SkateClownEnemy : MonoBehaviour
 		{
 			target = GameObject.FindWithTag("Player").transform;
 			Cake = false;
+			// The running patrol is stopped first, so only the new one moves the boss.
+			StopCoroutine("Patrol");
            	StartCoroutine(BeforePatrol());
 		}
 	}
@@ -293,6 +296,7 @@ public class SkateClownEnemy : MonoBehaviour
 	public virtual void  OnEnable ()
 	{
 		myAnimation.Play("Skate");	
+		chargeTimerOn = false;
 		StartCoroutine(BeforePatrol());
 	}
 
@@ -343,7 +347,8 @@ public class SkateClownEnemy : MonoBehaviour
 		Vector3 localPosition = myTransform.localPosition;
 		localPosition.y = -0.5f;
 		myTransform.localPosition = localPosition;
-		StartCoroutine(Patrol());
+		// Started by name, so the cake timeout can stop it with StopCoroutine("Patrol").
+		StartCoroutine("Patrol");
 	}
 
 	/// <summary>
@@ -622,8 +627,8 @@ public virtual void SpawnTime()
         Flame.EndFlame();
 }
 	/// <summary>
-	/// Ends a charge after 5 seconds and queues a run to an elevator. Each charge or fight frame
-	/// starts another one of these timers.
+	/// Ends a charge after 5 seconds and queues a run to an elevator. Each fight frame starts
+	/// another one of these timers, while a charge starts only one.
 	/// </summary>
 	public virtual IEnumerator  AttackTime ()
 	{
@@ -636,11 +641,16 @@ public virtual void SpawnTime()
 		SkateFirePlay = false;
 		RunToSpawn = true;
         Flame.EndFlame();
+		chargeTimerOn = false;
 
 	}
 	public virtual void  ChargePlayer ()
 	{
+        if(!chargeTimerOn)
+        {
+        chargeTimerOn = true;
         StartCoroutine(AttackTime());
+        }
         speed = MaxSpeed;
 		myAnimation.CrossFade("SkateFire", 0.3f);
 		SkateFireSoundPlay();
@@ -852,8 +862,8 @@ public virtual void SpawnTime()
 		myAudio.Play();
 		yield return new WaitForSeconds(0.5f);
 		
-		// The distance was measured before the 0.5 second wind-up, so a player who moves away
-		// during it is still hit.
+		// Measured again after the 0.5 second wind-up, so a player who moved away is not hit.
+		distance = Vector3.Distance(myTransform.position, target.position);
 		if(distance < 7)
 		{
 			target.SendMessageUpwards("ApplyDamageToPlayer", 2, SendMessageOptions.DontRequireReceiver);
@@ -881,6 +891,7 @@ public virtual void SpawnTime()
 	{
        myTransform.Translate(Vector3.zero);
     StopAllCoroutines();
+    chargeTimerOn = false;
 	}
 
 	/// <summary>
