@@ -272,11 +272,10 @@ public class StatsBroadcast : MonoBehaviour
     // have any effect, the caller must set UpgradeBuy before starting this coroutine.
     if(UpgradeBuy)
     {
-      // At stage 3 this blink still turns the price group back on after one second, even though
-      // the stage block had hidden it.
+      // At stage 3 the price group stays hidden after the blink, as the stage block left it.
       UpgradeTextGroup.transform.gameObject.SetActiveRecursively(false);
       yield return new WaitForSeconds(1f);
-      UpgradeTextGroup.transform.gameObject.SetActiveRecursively(true);
+      UpgradeTextGroup.transform.gameObject.SetActiveRecursively(WeaponUpgradeStage != 3);
       // The flag is cleared here, so a later call without a purchase does not blink the price
       // group.
       UpgradeBuy = false;
