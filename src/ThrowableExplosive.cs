@@ -32,6 +32,7 @@ public class ThrowableExplosive : MonoBehaviour
     public float MaxDamage;
     public float ScaleValue;
     public bool PlayerHit;
+    bool Impacted;
     public virtual void Awake()
     {
         myTransform = transform;
@@ -64,6 +65,11 @@ public class ThrowableExplosive : MonoBehaviour
     }
     public virtual void OnEnable()
     {
+        // A fireball's renderer stays hidden after its impact (as Grenade's does), so
+        // OnBecameVisible does not come again for it: its explosion is re-armed here.
+        OneSpawned = false;
+        PlayerHit = false;
+        Impacted = false;
         // Fireballs skip this and keep their inspector values, since they do not read charge from
         // EnemyShoot.
         if (!ClownFireBall)
@@ -129,6 +135,8 @@ public class ThrowableExplosive : MonoBehaviour
         Vector3 HitPosition;
         Quaternion rotation;
         Vector3 explosionPosition;
+        if (Impacted) yield break;
+        Impacted = true;
         if (!ClownFireBall)
         {
             myAudio.Stop();
@@ -153,7 +161,7 @@ public class ThrowableExplosive : MonoBehaviour
                     HeadDeathAnimation = 11;
                     HitPosition = contact.point + new Vector3(0, 4, 2);
                     // OneSpawned stops a second collision from spawning another explosion; it is
-                    // reset when the object becomes visible again.
+                    // reset when the object is enabled or becomes visible again.
                     if (!OneSpawned)
                     {
                         ccExplode.StartCoroutine(ccExplode.SpawnPrefab(HitPosition, rotation));
@@ -229,8 +237,8 @@ public class ThrowableExplosive : MonoBehaviour
                 {
                     var collider = playerList[playerIndex];
                     {
-                        // PlayerHit makes the fireball hurt the player at most once; nothing here
-                        // resets it.
+                        // PlayerHit makes the fireball hurt the player at most once; it is reset
+                        // when the object is enabled again.
                         if (!PlayerHit)
                         {
                             collider.collider.SendMessageUpwards("ApplyDamageToPlayer", 10, SendMessageOptions.DontRequireReceiver);
