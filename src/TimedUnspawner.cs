@@ -3,16 +3,25 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// Returns this object to its controller DestroyTime seconds after Start.
+/// Returns this object to its controller DestroyTime seconds after Start and after each later enable.
 /// </summary>
 [Serializable]
 public class TimedUnspawner : MonoBehaviour
 {
 	public CentralController ccGameObject;
 	public int DestroyTime;
+	private bool started;
 	public virtual void Start()
 	{
+		started = true;
 		StartCoroutine(UnSpawn());
+	}
+	private void OnEnable()
+	{
+		if (started)
+		{
+			StartCoroutine(UnSpawn());
+		}
 	}
 	public virtual IEnumerator UnSpawn()
 	{
