@@ -326,7 +326,7 @@ public class WeaponAnimator : MonoBehaviour
 		SpriteFire.PlayAnim(0);
 		if (NoAmmo)
 		{
-			SpriteSwitch.SetAnimCompleteDelegate(IdleAnimationNoAmmo);
+			SpriteFire.SetAnimCompleteDelegate(IdleAnimationNoAmmo);
 		}
 		if (!NoAmmo)
 		{
