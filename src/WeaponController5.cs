@@ -228,21 +228,21 @@ if (Physics.Raycast (Gunposition.position,direction ,out hit, range, EnemylayerM
 		Quaternion rotation;
 		// An impact effect is placed only when the enemy ray finds nothing in range, so a shot
 		// that hits an enemy never also marks the surface behind it.
-		if (Physics.Raycast (Gunposition.position,direction ,out hit, range, geometrylayerMask) && !Physics.Raycast (Gunposition.position,direction ,out hit, range, EnemylayerMask))
+		if (Physics.Raycast (Gunposition.position,direction ,out hit, range, geometrylayerMask) && !Physics.Raycast (Gunposition.position,direction , range, EnemylayerMask))
 		{
 		rotation = Quaternion.FromToRotation(Vector3.forward, hit.normal);
 		SpawnController.StartCoroutine(SpawnController.SpawnPrefab(hit.point, rotation));
 		
 		}
 		
-		if (Physics.Raycast (Gunposition.position,direction ,out hit, range, DestructiblelayerMask) && !Physics.Raycast (Gunposition.position,direction ,out hit, range, EnemylayerMask))
+		if (Physics.Raycast (Gunposition.position,direction ,out hit, range, DestructiblelayerMask) && !Physics.Raycast (Gunposition.position,direction , range, EnemylayerMask))
 		{
 		rotation = Quaternion.FromToRotation(Vector3.forward, hit.normal);
 		SpawnController.StartCoroutine(SpawnController.SpawnPrefab(hit.point, rotation));
 		
 		
 		}	
-		if (Physics.Raycast (Gunposition.position,direction ,out hit, range, DestructiblelayerMaskBrown) && !Physics.Raycast (Gunposition.position,direction ,out hit, range, EnemylayerMask))
+		if (Physics.Raycast (Gunposition.position,direction ,out hit, range, DestructiblelayerMaskBrown) && !Physics.Raycast (Gunposition.position,direction , range, EnemylayerMask))
 		{
 		rotation = Quaternion.FromToRotation(Vector3.forward, hit.normal);
 		SpawnController.StartCoroutine(SpawnController.SpawnPrefab(hit.point, rotation));
