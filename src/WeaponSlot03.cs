@@ -205,7 +205,7 @@ public class WeaponSlot03 : MonoBehaviour {
 						SlotActiveTopBroadcast.WeaponSlotActive3();
 					}
 				}
-				// While the buy dialog is open, any touch outside both buttons cancels it.
+				// While the buy dialog is open, a new touch outside both buttons cancels it.
 				if (ForSale && EnoughMoney && SelectedButton) {
 					foreach (Touch buyTouch in Input.touches) {
 						if (YesBoundary.Contains(buyTouch.position)) {
@@ -214,7 +214,7 @@ public class WeaponSlot03 : MonoBehaviour {
 						if (NoBoundary.Contains(buyTouch.position)) {
 							BuyNo();
 						}
-						if (!NoBoundary.Contains(buyTouch.position) && !YesBoundary.Contains(buyTouch.position) && !touched) {
+						if (buyTouch.phase == TouchPhase.Began && !NoBoundary.Contains(buyTouch.position) && !YesBoundary.Contains(buyTouch.position) && !touched) {
 							SlotBought = false;
 							ForSale = true;
 							SelectedButton = false;

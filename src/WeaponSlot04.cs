@@ -115,7 +115,16 @@ public class WeaponSlot04 : MonoBehaviour {
 		YesBoundary = new Rect(16, 86, 55, 35);
 		NoBoundary = new Rect(106, 86, 55, 35);
 		bunnyExplainGameObject.renderer.enabled = false;
-	
+		// A slot bought on an earlier visit stays bought; -1 (or no key) means not bought.
+		SlotBoughtSave = PlayerPrefs.GetInt("SlotBought04", -1);
+		if (SlotBoughtSave != -1){
+			SlotBought = true;
+			ForSale = false;
+			NotForSale = false;
+			transform.GetChild(1).renderer.enabled = false;
+			WeaponSlotPic04.renderer.enabled = true;
+			WeaponSlotPicSprite.PlayAnim(PlayerPrefs.GetInt("weapon4"));
+		}
 	}
 	
 	// Update is called once per frame
@@ -212,7 +221,9 @@ public class WeaponSlot04 : MonoBehaviour {
 			SelectedButton = false;
 			bunnyExplainGameObject.renderer.enabled = false;
 			}
-			if(!NoBoundary.Contains(j.position) && !YesBoundary.Contains(j.position) && selected == false){
+			// Only a new touch outside both buttons closes the panel, not the finger lifting off
+			// the slot that opened it.
+			if(j.phase == TouchPhase.Began && !NoBoundary.Contains(j.position) && !YesBoundary.Contains(j.position) && selected == false){
 				SlotBought = false;
 			ForSale = true;
 			SelectedButton = false;

@@ -138,10 +138,10 @@ public class WeaponSlot04B : MonoBehaviour {
 		//////////////////SAVES & BOUGHT/////////////
 		//we need default values as you cannot have playerprefs without any value set.
 		//default
-		SlotUnlocked = -1;
-		// Both fields are set to -1 just before they are tested. That means the branches below
-		// always leave the slot locked, unsold and not bought at start.
-		SlotBoughtSave = -1;
+		SlotUnlocked = PlayerPrefs.GetInt("SlotUnlocked04", -1);
+		// Both fields fall back to -1 when nothing has been saved. That means the branches below
+		// leave the slot locked, unsold and not bought at start unless a saved flag exists.
+		SlotBoughtSave = PlayerPrefs.GetInt("SlotBought04", -1);
 		if (SlotUnlocked != -1){
 			ForSale = true;
 			NotForSale = false;
@@ -246,9 +246,9 @@ public class WeaponSlot04B : MonoBehaviour {
 			foreach(Touch j in Input.touches){
 			if (YesBoundary.Contains(j.position)) StartCoroutine( BuyYes() );
 			if (NoBoundary.Contains(j.position)) BuyNo();
-			// A touch outside both buttons on a frame where the slot itself was not tapped closes
+			// A new touch outside both buttons on a frame where the slot itself was not tapped closes
 			// the panel without buying.
-			if(!NoBoundary.Contains(j.position) && !YesBoundary.Contains(j.position) && selected == false){
+			if(j.phase == TouchPhase.Began && !NoBoundary.Contains(j.position) && !YesBoundary.Contains(j.position) && selected == false){
 				SlotBought = false;
 			ForSale = true;
 			SelectedButton = false;
