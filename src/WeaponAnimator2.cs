@@ -331,9 +331,8 @@ public class WeaponAnimator2 : MonoBehaviour
 			SpriteReload03.gameObject.active = false;
 			SpriteReload04.gameObject.active = false;
 			FireAnim = false;
-			// SpriteFire02 is not hidden here, so if it was active it stays visible next to the
-			// switch sprite.
 			SpriteFire.gameObject.active = false;
+			SpriteFire02.gameObject.active = false;
 			SpriteSwitch.gameObject.active = true;
 			SpriteSwitch.PlayAnim(0);
 		}

@@ -297,8 +297,8 @@ public bool Night;
 
 
 	/// <summary>
-	/// FireAnimation has no check on gameObject.active and does not hide SpriteReload05. Firing
-	/// during the last reload stage leaves that sprite active.
+	/// FireAnimation has no check on gameObject.active. It hides every reload stage, including
+	/// SpriteReload05.
 	/// </summary>
 	public virtual void FireAnimation ()
 	{
@@ -311,6 +311,7 @@ public bool Night;
 		SpriteReload02.gameObject.active = false;
 		SpriteReload03.gameObject.active = false;
 		SpriteReload04.gameObject.active = false;
+		SpriteReload05.gameObject.active = false;
 		SpriteSwitch.gameObject.active = false;
 
 		SpriteFire.PlayAnim (0);
@@ -321,7 +322,7 @@ public bool Night;
 
 	/// <summary>
 	/// This leaves only the switch sprite shown, and nothing moves on to idle when it finishes.
-	/// Stage 05 is not hidden here, unlike in SwitchAnimation.
+	/// Stage 05 is hidden here, as in SwitchAnimation.
 	/// </summary>
 	public virtual void SwitchAnimationEnd ()
 	{
@@ -334,6 +335,7 @@ public bool Night;
 		SpriteReload02.gameObject.active = false;
 		SpriteReload03.gameObject.active = false;
 		SpriteReload04.gameObject.active = false;
+		SpriteReload05.gameObject.active = false;
 		FireAnim = false;
 		SpriteFire.gameObject.active = false;
 		SpriteSwitch.gameObject.active = true;
