@@ -224,7 +224,8 @@ public class WinScreen : MonoBehaviour
 		UnlockPlay = false;
 		UnlockSurvivalPlay = false;
 		// All unlock visuals are hidden above before the first pause, so nothing shows until a
-		// card enables its own parts.
+		// card enables its own parts. Unlock holds off a skip until the results are read below.
+		Unlock = true;
 		yield return new WaitForSeconds(0.4f);
 		ButtonSprite.PlayAnim(0);
 		Continue = false;
@@ -1106,9 +1107,9 @@ public class WinScreen : MonoBehaviour
 		// Achievements are reported once, after a 0.3 s pause, whichever route arrives first.
 		if (!AchivmentsSubmited)
 		{
+			AchivmentsSubmited = true;
 			yield return new WaitForSeconds(0.3f);
 			Achivments.Achivments();
-			AchivmentsSubmited = true;
 		}
 		// The continue button only accepts a press after the counting is finished or skipped.
 		Continue = true;
@@ -1150,9 +1151,9 @@ public class WinScreen : MonoBehaviour
 		}
 		if (!AchivmentsSubmited)
 		{
+			AchivmentsSubmited = true;
 			yield return new WaitForSeconds(0.3f);
 			Achivments.Achivments();
-			AchivmentsSubmited = true;
 		}
 		Continue = true;
 		ButtonSprite.PlayAnim(2);
@@ -1170,8 +1171,8 @@ public class WinScreen : MonoBehaviour
 		{
 			Ray ray = Camera.main.ScreenPointToRay(touch.position);
 			RaycastHit raycastHit = default(RaycastHit);
-			// Unlock is true while any unlock coroutine runs, so touches cannot skip during an
-			// unlock card. Each new touch starts another SkipCount. The Submited and
+			// Unlock is true while any unlock coroutine runs and before the results are read, so
+			// touches cannot skip then. Each new touch starts another SkipCount. The Submited and
 			// AchivmentsSubmited flags keep the submission steps from repeating.
 			if (touch.phase == TouchPhase.Began && !Unlock)
 			{
