@@ -221,6 +221,21 @@ public class EnemyDeathTests : SceneTest
         Assert.False(puppet.gameObject.active);
         Assert.Empty(EngineLoop.exceptions);
     }
+
+    [Fact]
+    public void ABodyShotAndAHeadShotThatBothKillCountOneKill()
+    {
+        GameManager manager = Launch();
+        EnemySpawn spawner = EnemyScene.Spawner(EnemyScene.Puppets(EnemyScene.Player(Vector3.zero)));
+        spawner.SpawnType01(0);
+        EnemyController puppet = EnemyScene.OnScreen<EnemyController>().Single();
+
+        EnemyScene.Shoot(puppet, "ApplyDamage", 100);
+        EnemyScene.Shoot(puppet, "ApplyHeadDamage", 25);
+        EngineLoop.Run(3f);
+        Assert.Equal((1, 0, 1), (manager.kills, manager.EnemysOnScreen, manager.OverallKills));
+        Assert.Empty(EngineLoop.exceptions);
+    }
 }
 
 public class DamageColorTests : SceneTest
@@ -305,6 +320,29 @@ public class EnemyAiTests : SceneTest
         puppet.gameObject.SendMessage("EnemyAiDie", SendMessageOptions.DontRequireReceiver);
         EngineLoop.Run(3f);
         Assert.Equal(4f, EnemyScene.Taken(player));
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void APuppetShotDeadWhileLaughingChargesAgainWhenItComesBackFromThePool()
+    {
+        Launch();
+        GameObject player = EnemyScene.Player(Vector3.zero);
+        FirstScene.AddScript<AutoCoverPoint>("Cover", c => c.transform.position = new Vector3(0, 0, 90));
+        EnemySpawn spawner = EnemyScene.Spawner(EnemyScene.Puppets(player, null, true));
+        spawner.SpawnType01(0);
+        EnemyAi puppet = EnemyScene.OnScreen<EnemyAi>().Single();
+        puppet.gameObject.SendMessage("Laugh");
+        EngineLoop.Run(1.5f);
+        Assert.True(EnemyScene.Shoot(puppet, "ApplyDamage", 100));
+        EngineLoop.Run(3f);
+        Assert.False(puppet.gameObject.active);
+
+        spawner.SpawnType01(0);
+        Assert.Same(puppet, EnemyScene.OnScreen<EnemyAi>().Single());
+        Vector3 back = puppet.transform.position;
+        EngineLoop.Run(1f);
+        Assert.True(Vector3.Distance(back, player.transform.position) - Vector3.Distance(puppet.transform.position, player.transform.position) > 5);
         Assert.Empty(EngineLoop.exceptions);
     }
 
@@ -435,6 +473,29 @@ public class BossTests : SceneTest
         Assert.Equal((1, 1000, 0), (manager.BossKills, manager.Score, manager.EnemysOnScreen));
         Assert.True(manager.LevelComplete);
         Assert.False(boss.gameObject.active);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void AfterTheCakeTimesOutTheBossWalksOnAtItsOwnPace()
+    {
+        Launch();
+        EnemyScene.Player(new Vector3(0, 0, -300));
+        FirstScene.AddScript<AutoCoverPoint>("Cover", c => c.transform.position = new Vector3(0, 0, 600));
+        EnemyAI08BossLite boss = FirstScene.AddScript<EnemyAI08BossLite>("Boss", b =>
+        {
+            b.gameObject.AddComponent<Animation>();
+            b.gameObject.AddComponent<AudioSource>();
+            b.DamageReciver = b.gameObject.AddComponent<DamageReciverBoss>();
+        });
+        new GameObject("Cake") { tag = "Cake" }.transform.position = new Vector3(300, 0, 0);
+        EngineLoop.Run(1f);
+
+        boss.gameObject.SendMessage("DynamitCake");
+        EngineLoop.Run(10.5f);
+        float z = boss.transform.position.z;
+        EngineLoop.Run(1f);
+        Assert.InRange(boss.transform.position.z - z, 7, 11);
         Assert.Empty(EngineLoop.exceptions);
     }
 }
@@ -612,6 +673,26 @@ public class CoverEnemyTests : SceneTest
         Assert.Equal(5f, EnemyScene.Taken(player));
         Assert.Empty(EngineLoop.exceptions);
     }
+
+    [Fact]
+    public void TheGuardDucksAtItsCoverOnceThenHeadsForTheNext()
+    {
+        Launch();
+        EnemyScene.Player(Vector3.zero);
+        foreach (float z in new[] { 55f, 35f })
+            FirstScene.AddScript<AutoCoverPoint>("Cover", c => c.transform.position = new Vector3(0, 0, z));
+        EnemyCoverAi guard = Melee<EnemyCoverAi>("Guard", new Vector3(0, 0, 57), 1);
+
+        int ducks = 0;
+        for (int frame = 0; frame < 450; frame++)
+        {
+            bool ducking = guard.animation.IsPlaying("duck");
+            EngineLoop.Frame();
+            if (!ducking && guard.animation.IsPlaying("duck")) ducks++;
+        }
+        Assert.Equal(1, ducks);
+        Assert.Empty(EngineLoop.exceptions);
+    }
 }
 
 public class GrenadeTests : SceneTest
@@ -654,6 +735,37 @@ public class GrenadeTests : SceneTest
         EngineLoop.Run(3f);
         Assert.Equal(2, EnemyScene.OnScreen<Transform>().Count(t => t.name == "Explosion(Clone)"));
         Assert.Equal(2f, EnemyScene.Taken(player));
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void AGrenadeThatDropsOnThePlayerAndThenTheGroundHurtsOnce_ItsNextThrowFromThePoolHurtsAgain()
+    {
+        GameManager manager = Launch();
+        manager.Chapter01 = true;
+        GameObject player = EnemyScene.Player(Vector3.zero);
+        GameObject ground = new GameObject("Ground") { layer = 12 };
+        (ground.transform.position, ground.AddComponent<BoxCollider>().size) = (new Vector3(0, -1, 0), new Vector3(400, 1, 400));
+        EnemyShootGrenade thrower = FirstScene.AddScript<EnemyShootGrenade>("Thrower", s => (s.initialSpeed, s.Hight) = (0, 0));
+        CentralController grenades = EnemyScene.Pool("Grenade", pool =>
+        {
+            GameObject template = EnemyScene.Template("Grenade");
+            template.AddComponent<Rigidbody>();
+            template.AddComponent<SphereCollider>();
+            template.AddComponent<MeshRenderer>();
+            GrenadeProjectile projectile = template.AddComponent<GrenadeProjectile>();
+            (projectile.EnemyShoot, projectile.ccThrown, projectile.ccExplode, projectile.Lobby) = (thrower, pool, EnemyScene.Drops("Explosion"), true);
+            return template;
+        }, null, false);
+
+        grenades.StartCoroutine(grenades.SpawnPrefab(new Vector3(0, 3, 0), Quaternion.identity));
+        GrenadeProjectile grenade = EnemyScene.OnScreen<GrenadeProjectile>().Single();
+        EngineLoop.Run(3.5f);
+        Assert.Equal((8f, false), (EnemyScene.Taken(player), grenade.gameObject.active));
+        grenades.StartCoroutine(grenades.SpawnPrefab(new Vector3(0, 3, 0), Quaternion.identity));
+        Assert.Same(grenade, EnemyScene.OnScreen<GrenadeProjectile>().Single());
+        EngineLoop.Run(3.5f);
+        Assert.Equal(16f, EnemyScene.Taken(player));
         Assert.Empty(EngineLoop.exceptions);
     }
 }

@@ -363,6 +363,18 @@ public class LevelCompleteTests : SceneTest
         Assert.Equal(new[] { 1, 15 }, Application.levelsLoaded);
         Assert.Empty(EngineLoop.exceptions);
     }
+
+    [Fact]
+    public void MoneyEarnedInALevelIsSavedWhenTheAppQuits()
+    {
+        Level l = Level.Start(m => { m.Chapter01 = true; m.Level = 1; });
+        EngineLoop.Run(0.5f);
+        int before = l.manager.Money;
+        l.manager.singleKillScore(100);
+        l.manager.OnApplicationQuit();             // no frame runs after the quit
+        Assert.Equal(before + 100, PlayerPrefs.GetInt("Player Money"));
+        Assert.Empty(EngineLoop.exceptions);
+    }
 }
 
 public class LevelDressingTests : WeaponTest

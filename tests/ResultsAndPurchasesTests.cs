@@ -105,6 +105,25 @@ public class LevelWonTests : ResultSceneTest
         Assert.Empty(EngineLoop.exceptions);
     }
 
+    [Fact]
+    public void ATouchBeforeTheResultsAreReadSkipsNothing_TheScoreIsSavedForTheDifficulty()
+    {
+        GameManager manager = Launch();
+        PlayerPrefs.SetInt("Difficult", 1);
+        PlayerPrefs.SetInt("Player Score", 45000);
+        WinScreen(manager);
+        EngineLoop.frameTime = 1f / 60;            // a phone at 60 fps
+        try
+        {
+            EngineLoop.Frame();
+            Tap(Nowhere);
+            EngineLoop.Run(12);
+        }
+        finally { EngineLoop.frameTime = 1f / 30; }
+        Assert.Equal(45000, PlayerPrefs.GetInt("L03"));
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
     /// <summary>A level won: the stats skipped by a touch, then Continue.</summary>
     private static void WinLevel(GameManager manager)
     {

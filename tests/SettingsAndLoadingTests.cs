@@ -157,6 +157,21 @@ public class SettingsTests : MenuSceneTest
         Assert.Equal((true, 0.8f), (game.isPlaying, game.volume));
         Assert.Empty(EngineLoop.exceptions);
     }
+
+    [Fact]
+    public void LevelMusicSwitchedOffDuringItsIntroStaysOffWhenTheIntroEnds()
+    {
+        Launch();
+        Cam();
+        AudioSource game = Put<Music>().audio;
+        Put<MusicToggle>(100, 100, t => t.GameMusic = game.GetComponent<Music>());
+        EngineLoop.Run(1.5f);                      // the intro (a 1 s placeholder clip) is playing
+        Assert.Equal(("Music/Game0", true), (game.clip.name, game.isPlaying));
+        Tap(100, 100);
+        EngineLoop.Run(1.5f);
+        Assert.Equal((false, 0f), (game.isPlaying, game.volume));
+        Assert.Empty(EngineLoop.exceptions);
+    }
 }
 
 public class CutSceneTests : MenuSceneTest

@@ -465,6 +465,22 @@ public class StoreSlotTests : SceneTest
         Assert.Equal("0$", store.money.text);
         Assert.Empty(EngineLoop.exceptions);
     }
+
+    [Fact]
+    public void TheFingerLiftingOffASlotLeavesItsBuyPanelOpen_ABoughtSlotIsStillBoughtOnTheNextVisit()
+    {
+        Store store = Store.Open(Launch(), level: 7, money: 1000);
+        store.slots.BroadcastMessage("SlotForSale", 4, SendMessageOptions.DontRequireReceiver);
+        store.Tap(store.slot4B);
+        Store.Touch(new Vector2(450, 60), TouchPhase.Ended);   // the tap ends where it began
+        Assert.True(store.slot4B.StatBuyGameObject.active);
+        Store.Touch(Store.SlotYes, TouchPhase.Ended, 0.5f);
+        Assert.Equal((200, 1), (PlayerPrefs.GetInt("Player Money"), PlayerPrefs.GetInt("SlotBought04")));
+
+        store = Store.Visit(Launch(), level: 7);
+        Assert.Equal((true, false), (store.slot4B.SlotBought, store.slot4B.ForSale));
+        Assert.Empty(EngineLoop.exceptions);
+    }
 }
 
 public class StoreExitTests : SceneTest

@@ -589,6 +589,21 @@ public class ShotgunAndUziTests : WeaponTest
         Assert.Equal(5, manager.ShotsFired);
         Assert.Empty(EngineLoop.exceptions);
     }
+
+    [Fact]
+    public void AShotDuringTheShotgunsLastReloadStageShowsOnlyTheFireSprite()
+    {
+        SpritePrefab<WeaponSpriteAnimator3>("WPrefabs/03 ShootGun");
+        Play(3, -1, -1, a => a.Weapon<ShotGun>(3, g => (g.bulletsPerClip, g.clips) = (1, 3)));
+        EngineLoop.Run(1f);
+        var shotgun = Animator<WeaponSpriteAnimator3>(3);
+
+        Tap(Level.FireAt);
+        for (int i = 0; i < 300 && !shotgun.SpriteReload05.gameObject.active; i++) EngineLoop.Frame();
+        Tap(Level.FireAt);
+        Assert.True(shotgun.FireAnim && shotgun.SpriteFire.gameObject.active && !shotgun.SpriteReload05.gameObject.active);
+        Assert.Empty(EngineLoop.exceptions);
+    }
 }
 
 public class BatAndPincersTests : WeaponTest
