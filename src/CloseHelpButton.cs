@@ -80,7 +80,7 @@ bool buttonPress = false;
 //Coroutine for ButtonPressed
 public virtual IEnumerator  ButtonPress (){
 
-UnityEngine.AudioSource.PlayClipAtPoint(ButtonSound, (UnityEngine.Camera.main as UnityEngine.Component).transform.position);
+UnityEngine.AudioSource.PlayClipAtPoint(ButtonSound, UnityEngine.Camera.main.transform.position);
 
 ButtonSprite.PlayAnim(1);
 

@@ -82,7 +82,7 @@ public class CutSceneController : MonoBehaviour
 				{
 					// The raycast only sees the button if it has a collider within 1000 units of
 					// the main camera; other colliders in the way block it.
-					if (Physics.Raycast(ray, out hitInfo, 1000f) && (UnityEngine.Object)hitInfo.collider.gameObject == (UnityEngine.Object)Button)
+					if (Physics.Raycast(ray, out hitInfo, 1000f) && hitInfo.collider.gameObject == Button)
 					{
 						// Each new touch on the button starts its own coroutine, so two touches in
 						// the same frame also reach the skip.

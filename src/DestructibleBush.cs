@@ -37,14 +37,14 @@ public class DestructibleBush : UnityEngine.MonoBehaviour
 	{
 		// Once a part is at or below zero, later hits are ignored, so its break logic runs only
 		// once.
-		System.Boolean hasHealth = (System.Boolean)(bool)(LefthitPoints > 0);
+		System.Boolean hasHealth = LefthitPoints > 0;
 		if (!hasHealth) return;
 		LefthitPoints = LefthitPoints - damage;
-		System.Boolean isDepleted = (System.Boolean)(bool)(!(LefthitPoints > 0));
+		System.Boolean isDepleted = !(LefthitPoints > 0);
 		if (!isDepleted) return;
 		// Requires a BoxCollider on this object; the cast leaves box null if the collider is
 		// another type.
-		UnityEngine.BoxCollider box = (object)gameObject.collider as UnityEngine.BoxCollider;
+		UnityEngine.BoxCollider box = gameObject.collider as UnityEngine.BoxCollider;
 		UnityEngine.Vector3 size = box.size;
 		UnityEngine.Vector3 center = box.center;
 		// First loss of the left part halves the collider's width and shifts it right by 1. For
@@ -87,13 +87,13 @@ public class DestructibleBush : UnityEngine.MonoBehaviour
 
 	public virtual void DestroyMid(System.Single damage)
 	{
-		System.Boolean hasHealth = (System.Boolean)(bool)(MiddlehitPoints > 0);
+		System.Boolean hasHealth = MiddlehitPoints > 0;
 		if (!hasHealth) return;
 		MiddlehitPoints = MiddlehitPoints - damage;
-		System.Boolean isDepleted = (System.Boolean)(bool)(!(MiddlehitPoints > 0));
+		System.Boolean isDepleted = !(MiddlehitPoints > 0);
 		if (!isDepleted) return;
 		// Same BoxCollider requirement as DestroyLeft.
-		UnityEngine.BoxCollider box = (object)gameObject.collider as UnityEngine.BoxCollider;
+		UnityEngine.BoxCollider box = gameObject.collider as UnityEngine.BoxCollider;
 		UnityEngine.Vector3 size = box.size;
 		UnityEngine.Vector3 center = box.center;
 		if (!middle && !destroyed)
@@ -135,13 +135,13 @@ public class DestructibleBush : UnityEngine.MonoBehaviour
 
 	public virtual void DestroyRight(System.Single damage)
 	{
-		System.Boolean hasHealth = (System.Boolean)(bool)(RighthitPoints > 0);
+		System.Boolean hasHealth = RighthitPoints > 0;
 		if (!hasHealth) return;
 		RighthitPoints = RighthitPoints - damage;
-		System.Boolean isDepleted = (System.Boolean)(bool)(!(RighthitPoints > 0));
+		System.Boolean isDepleted = !(RighthitPoints > 0);
 		if (!isDepleted) return;
 		// Same BoxCollider requirement as DestroyLeft.
-		UnityEngine.BoxCollider box = (object)gameObject.collider as UnityEngine.BoxCollider;
+		UnityEngine.BoxCollider box = gameObject.collider as UnityEngine.BoxCollider;
 		UnityEngine.Vector3 size = box.size;
 		UnityEngine.Vector3 center = box.center;
 		// Mirror of DestroyLeft: halves the width and shifts the centre left by 1.

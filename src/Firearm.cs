@@ -63,9 +63,9 @@ public class Firearm : MonoBehaviour
 		SetBulletsBarHeight(1f);
 		SetBulletsBarHeight(1f);
 
-		if (BulletsBar.transform.localScale.y > (float)1)
+		if (BulletsBar.transform.localScale.y > 1)
 			SetBulletsBarHeight(1f);
-		if (BulletsBar.transform.localScale.y < (float)1)
+		if (BulletsBar.transform.localScale.y < 1)
 			SetBulletsBarHeight(1f);
 
 		this.Player.forwardSpeed = WeaponSpeed;

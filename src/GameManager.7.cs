@@ -254,10 +254,10 @@ public partial class GameManager : MonoBehaviour
 		var random02 = UnityEngine.Random.Range(0, arrayLength);
 		// Waves 1 to 3 read the same draw, so they always share one enemy index. Wave 4 has its
 		// own draw and may match or differ.
-		EnemySpawner.EnemyIndex01 = (int) RuntimeServices.UnboxInt32((object) list01[random01]);
-		EnemySpawner.EnemyIndex02 = (int) RuntimeServices.UnboxInt32((object) list01[random01]);
-		EnemySpawner.EnemyIndex03 = (int) RuntimeServices.UnboxInt32((object) list01[random01]);
-		EnemySpawner.EnemyIndex04 = (int) RuntimeServices.UnboxInt32((object) list01[random02]);
+		EnemySpawner.EnemyIndex01 = RuntimeServices.UnboxInt32(list01[random01]);
+		EnemySpawner.EnemyIndex02 = RuntimeServices.UnboxInt32(list01[random01]);
+		EnemySpawner.EnemyIndex03 = RuntimeServices.UnboxInt32(list01[random01]);
+		EnemySpawner.EnemyIndex04 = RuntimeServices.UnboxInt32(list01[random02]);
 		EnemySpawner.RandomSelection01 = UnityEngine.Random.Range(1, 2);
 		EnemySpawner.RandomSelection02 = UnityEngine.Random.Range(1, 2);
 		EnemySpawner.RandomSelection03 = UnityEngine.Random.Range(1, 2);
@@ -307,10 +307,10 @@ public partial class GameManager : MonoBehaviour
 		var random02 = UnityEngine.Random.Range(0, arrayLength);
 		// Waves 1, 2 and 4 share random01 and always get the same index. Only wave 3 uses
 		// random02.
-		EnemySpawner.EnemyIndex01 = (int) RuntimeServices.UnboxInt32((object) list01[random01]);
-		EnemySpawner.EnemyIndex02 = (int) RuntimeServices.UnboxInt32((object) list01[random01]);
-		EnemySpawner.EnemyIndex03 = (int) RuntimeServices.UnboxInt32((object) list01[random02]);
-		EnemySpawner.EnemyIndex04 = (int) RuntimeServices.UnboxInt32((object) list01[random01]);
+		EnemySpawner.EnemyIndex01 = RuntimeServices.UnboxInt32(list01[random01]);
+		EnemySpawner.EnemyIndex02 = RuntimeServices.UnboxInt32(list01[random01]);
+		EnemySpawner.EnemyIndex03 = RuntimeServices.UnboxInt32(list01[random02]);
+		EnemySpawner.EnemyIndex04 = RuntimeServices.UnboxInt32(list01[random01]);
 		EnemySpawner.RandomSelection01 = UnityEngine.Random.Range(1, 2);
 		EnemySpawner.RandomSelection02 = UnityEngine.Random.Range(1, 2);
 		EnemySpawner.RandomSelection03 = UnityEngine.Random.Range(1, 2);

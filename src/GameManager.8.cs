@@ -104,7 +104,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
                             // example, 7 hits out of 9 shots gives 700 / 9 = 77. It is capped at
                             // 100 because hits can be counted above shots fired. The ShotsFired
                             // check above guards against division by zero.
-                            Owner.AccuracyKills = (int)(Owner.ShotsHit * 100 / Owner.ShotsFired);
+                            Owner.AccuracyKills = Owner.ShotsHit * 100 / Owner.ShotsFired;
                             if (Owner.AccuracyKills > 100)
                             {
                                 Owner.AccuracyKills = 100;
@@ -345,7 +345,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
                             UnityEngine.PlayerPrefs.SetInt("HeadKills", Owner.HeadKills);
                             if (Owner.ShotsFired != 0)
                             {
-                                Owner.AccuracyKills = (int)(Owner.ShotsHit * 100 / Owner.ShotsFired);
+                                Owner.AccuracyKills = Owner.ShotsHit * 100 / Owner.ShotsFired;
                                 if (Owner.AccuracyKills > 100)
                                 {
                                     Owner.AccuracyKills = 100;

@@ -451,12 +451,12 @@ public partial class GameManager : MonoBehaviour
                         // LoadChapter02 and then LoadMoney are awaited in that order. The HUD
                         // texts below read Score, Level02 and Money, so they must come after both
                         // loads finish.
-                        _current = (YieldInstruction)ChapterTwoOwner.StartCoroutine(ChapterTwoOwner.LoadChapter02());
+                        _current = ChapterTwoOwner.StartCoroutine(ChapterTwoOwner.LoadChapter02());
                         _state = 3;
                         return true;
 
                     case 3:
-                        _current = (YieldInstruction)ChapterTwoOwner.StartCoroutine(ChapterTwoOwner.LoadMoney());
+                        _current = ChapterTwoOwner.StartCoroutine(ChapterTwoOwner.LoadMoney());
                         _state = 4;
                         return true;
 

@@ -291,7 +291,7 @@ public partial class GameManager : MonoBehaviour
         PlayerPrefs.SetInt("SFXOn", 1);
         PlayerPrefs.SetInt("Hud", 4);
         PlayerPrefs.SetInt("MusicVolume", 4);
-        AudioListener.volume = (float)(PlayerPrefs.GetInt("MusicVolume") / 4f);
+        AudioListener.volume = PlayerPrefs.GetInt("MusicVolume") / 4f;
         PlayerPrefs.SetInt("LeftHand", -1);
         PlayerPrefs.SetInt("InvertAim", -1);
         OverallKills = PlayerPrefs.GetInt("Overall Kills");

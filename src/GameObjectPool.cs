@@ -39,7 +39,7 @@ public class GameObjectPool {
     /// </summary>
     public virtual GameObject Spawn ( Vector3 position , Quaternion rotation ) {
         GameObjectPool pool = this;
-        GameObject o = (null as GameObject);
+        GameObject o = null;
         if ( ( available ).Count == 0 )
         {
             o = UnityEngine.Object.Instantiate ( prefab , position , rotation ) as GameObject ;

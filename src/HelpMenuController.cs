@@ -27,24 +27,24 @@ public class HelpMenuController : MonoBehaviour
 		PressIndex = 0;
 		HelpSprite.PlayAnim(0);
 		manager = (GameManager)(FindObjectOfType(typeof(GameManager)));
-		((UnityEngine.Component)HelpSprite).renderer.enabled = true;
-		((UnityEngine.Component)HelpSprite02).renderer.enabled = false;
+		HelpSprite.renderer.enabled = true;
+		HelpSprite02.renderer.enabled = false;
 	}
 
 	public virtual void Update()
 	{
-		if (((bool)(UnityEngine.Object)Button))
+		if (((bool)Button))
 		{
 			int index = 0;
 			Touch[] touches = Input.touches;
-			int length = ((System.Array)touches).Length;
+			int length = touches.Length;
 			while (index < length)
 			{
 				Ray ray = Camera.main.ScreenPointToRay(touches[index].position);
 				RaycastHit hitInfo = default(RaycastHit);
 				if (touches[index].phase == TouchPhase.Began)
 				{
-					if (Physics.Raycast(ray, out hitInfo, 1000) && ((UnityEngine.Object)hitInfo.collider.gameObject == (UnityEngine.Object)Button))
+					if (Physics.Raycast(ray, out hitInfo, 1000) && (hitInfo.collider.gameObject == Button))
 					{
 						StartCoroutine(ButtonPress());
 					}
@@ -62,22 +62,22 @@ public class HelpMenuController : MonoBehaviour
 		PressIndex++;
 		if (PressIndex == 1)
 		{
-			((UnityEngine.Component)HelpSprite).renderer.enabled = true;
-			((UnityEngine.Component)HelpSprite02).renderer.enabled = false;
+			HelpSprite.renderer.enabled = true;
+			HelpSprite02.renderer.enabled = false;
 			HelpSprite.PlayAnim(1);
 		}
 		if (PressIndex == 2)
 		{
-			((UnityEngine.Component)HelpSprite).renderer.enabled = false;
-			((UnityEngine.Component)HelpSprite02).renderer.enabled = true;
+			HelpSprite.renderer.enabled = false;
+			HelpSprite02.renderer.enabled = true;
 			HelpSprite02.PlayAnim(0);
 		}
 		// Turning HelpMenu off may also stop this coroutine if the button sits under it. The reset
 		// after that line still runs because the deactivation does not interrupt the current step.
 		if (PressIndex == 3)
 		{
-			((UnityEngine.Component)HelpSprite).renderer.enabled = true;
-			((UnityEngine.Component)HelpSprite02).renderer.enabled = false;
+			HelpSprite.renderer.enabled = true;
+			HelpSprite02.renderer.enabled = false;
 			HelpMenu.transform.gameObject.SetActiveRecursively(false);
 			PauseMenu.transform.gameObject.SetActiveRecursively(true);
 			PressIndex = 0;

@@ -157,30 +157,30 @@ public class Lasergun : MonoBehaviour
 		float num2 = bulletsPerClip;
 		AmmoBar = num / num2;
 		float num3 = AmmoBar;
-		Vector3 localScale = ((Component)BulletsBar).transform.localScale;
+		Vector3 localScale = BulletsBar.transform.localScale;
 		float y;
 		localScale.y = (y = num3);
 		Vector3 localScale2;
-		((Component)BulletsBar).transform.localScale = (localScale2 = localScale);
+		BulletsBar.transform.localScale = (localScale2 = localScale);
 		// The bar scale is held to 0..1 because bulletsLeft can briefly overshoot bulletsPerClip
 		// or drop below zero between checks.
-		if (!(((Component)BulletsBar).transform.localScale.y <= 1f))
+		if (!(BulletsBar.transform.localScale.y <= 1f))
 		{
 			int num4 = 1;
-			Vector3 val = ((Component)BulletsBar).transform.localScale;
+			Vector3 val = BulletsBar.transform.localScale;
 			float y2;
 			val.y = (y2 = num4);
 			Vector3 localScale3;
-			((Component)BulletsBar).transform.localScale = (localScale3 = val);
+			BulletsBar.transform.localScale = (localScale3 = val);
 		}
-		if (!(((Component)BulletsBar).transform.localScale.y >= 0f))
+		if (!(BulletsBar.transform.localScale.y >= 0f))
 		{
 			int num5 = 0;
-			Vector3 val2 = ((Component)BulletsBar).transform.localScale;
+			Vector3 val2 = BulletsBar.transform.localScale;
 			float y3;
 			val2.y = (y3 = num5);
 			Vector3 localScale4;
-			((Component)BulletsBar).transform.localScale = (localScale4 = val2);
+			BulletsBar.transform.localScale = (localScale4 = val2);
 		}
 		Player.forwardSpeed = WeaponSpeed;
 		Player.backwardSpeed = WeaponSpeed - 2f;
@@ -209,7 +209,7 @@ public class Lasergun : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		((Component)this).audio.Stop();
+		this.audio.Stop();
 		MinDamage = 75f;
 		MaxDamage = 300f;
 		WeaponSpeed = 10f;
@@ -225,7 +225,7 @@ public class Lasergun : MonoBehaviour
 		clipsLeft = clips;
 		// Stats come only from the saved upgrade stage, and only for the ChainSaw mode; a stage
 		// outside 0-3 keeps the values set in Awake.
-		if (((Component)this).gameObject.active == active && ChainSaw)
+		if (this.gameObject.active == active && ChainSaw)
 		{
 			LoopSound = (AudioClip)Resources.Load("sound/newsound/17_Laser_Charge_Loop06", typeof(AudioClip));
 			StartSound = (AudioClip)Resources.Load("sound/newsound/17_Laser_Charge_Start", typeof(AudioClip));
@@ -275,8 +275,8 @@ public class Lasergun : MonoBehaviour
 			reloadTime = 4f;
 		}
 		AmmoBarDrain();
-		myTransform = ((Component)this).transform;
-		myAudio = ((Component)this).audio;
+		myTransform = this.transform;
+		myAudio = this.audio;
 		timeSinceLastPlay = Time.time;
 		Charge = 0f;
 	}
@@ -284,7 +284,7 @@ public class Lasergun : MonoBehaviour
 	public virtual void LoopSound01()
 	{
 		bool active = true;
-		if (((Component)this).gameObject.active == active)
+		if (this.gameObject.active == active)
 		{
 			myAudio.Stop();
 			if (ChainSaw && SFX != -1 && !StartSoundPlaying && !ShotSoundPlaying)
@@ -389,7 +389,7 @@ public class Lasergun : MonoBehaviour
 		myAudio.clip = ShotSound;
 		myAudio.loop = false;
 		myAudio.Play();
-		Vector3 direction = ((Component)this).transform.TransformDirection(Vector3.forward);
+		Vector3 direction = this.transform.TransformDirection(Vector3.forward);
 		RaycastHit hit = default(RaycastHit);
 		int layerMask3 = 8192;
 		int layerMask4 = 16384;
@@ -402,7 +402,7 @@ public class Lasergun : MonoBehaviour
 		// the upper; each ray can hit on its own, so a single shot can damage both.
 		if (Physics.Raycast(Gunposition.position, direction, out hit, range, layerMask3))
 		{
-			Transform transform = ((Component)hit.collider).transform;
+			Transform transform = hit.collider.transform;
 			Vector3 val = transform.InverseTransformPoint(hit.point);
 			Quaternion val2 = Quaternion.FromToRotation(Vector3.forward, hit.normal);
 			vector = hit.point + new Vector3(UnityEngine.Random.Range(-0.5f, 0.5f), 0.3f, 0f);
@@ -410,17 +410,17 @@ public class Lasergun : MonoBehaviour
 			// left, strictly between -0.5 and 0.5 is mid, and 0.5 or more is right.
 			if (!(val.x > -0.5f))
 			{
-				((Component)hit.collider).SendMessageUpwards("DestroyLeft", damage, SendMessageOptions.DontRequireReceiver);
+				hit.collider.SendMessageUpwards("DestroyLeft", damage, SendMessageOptions.DontRequireReceiver);
 				LowerImpactSpawner.StartCoroutine_Auto(LowerImpactSpawner.SpawnPrefab(vector, val2));
 			}
 			if (!(val.x <= -0.5f) && !(val.x >= 0.5f))
 			{
-				((Component)hit.collider).SendMessageUpwards("DestroyMid", damage, SendMessageOptions.DontRequireReceiver);
+				hit.collider.SendMessageUpwards("DestroyMid", damage, SendMessageOptions.DontRequireReceiver);
 				LowerImpactSpawner.StartCoroutine_Auto(LowerImpactSpawner.SpawnPrefab(vector, val2));
 			}
 			if (!(val.x < 0.5f))
 			{
-				((Component)hit.collider).SendMessageUpwards("DestroyRight", damage, SendMessageOptions.DontRequireReceiver);
+				hit.collider.SendMessageUpwards("DestroyRight", damage, SendMessageOptions.DontRequireReceiver);
 				LowerImpactSpawner.StartCoroutine_Auto(LowerImpactSpawner.SpawnPrefab(vector, val2));
 			}
 			int num3 = 5;
@@ -434,7 +434,7 @@ public class Lasergun : MonoBehaviour
 		}
 		if (Physics.Raycast(Gunposition.position, direction, out hit, range, layerMask4))
 		{
-			Transform transform2 = ((Component)hit.collider).transform;
+			Transform transform2 = hit.collider.transform;
 			Vector3 val3 = transform2.InverseTransformPoint(hit.point);
 			Quaternion val4 = Quaternion.FromToRotation(Vector3.forward, hit.normal);
 			Vector3 val5 = hit.point + new Vector3(UnityEngine.Random.Range(-0.5f, 0.5f), 1f, 0f);
@@ -442,17 +442,17 @@ public class Lasergun : MonoBehaviour
 			// side hits there do no damage.
 			if (!(val3.x > -0.5f) && !(val3.y <= 1.2f))
 			{
-				((Component)hit.collider).SendMessageUpwards("DestroyLeft", damage, SendMessageOptions.DontRequireReceiver);
+				hit.collider.SendMessageUpwards("DestroyLeft", damage, SendMessageOptions.DontRequireReceiver);
 				UpperImpactSpawner.StartCoroutine_Auto(UpperImpactSpawner.SpawnPrefab(val5, val4));
 			}
 			if (!(val3.x <= -0.5f) && !(val3.x >= 0.5f))
 			{
-				((Component)hit.collider).SendMessageUpwards("DestroyMid", damage, SendMessageOptions.DontRequireReceiver);
+				hit.collider.SendMessageUpwards("DestroyMid", damage, SendMessageOptions.DontRequireReceiver);
 				UpperImpactSpawner.StartCoroutine_Auto(UpperImpactSpawner.SpawnPrefab(val5, val4));
 			}
 			if (!(val3.x < 0.5f) && !(val3.y <= 1.2f))
 			{
-				((Component)hit.collider).SendMessageUpwards("DestroyRight", damage, SendMessageOptions.DontRequireReceiver);
+				hit.collider.SendMessageUpwards("DestroyRight", damage, SendMessageOptions.DontRequireReceiver);
 				UpperImpactSpawner.StartCoroutine_Auto(UpperImpactSpawner.SpawnPrefab(val5, val4));
 			}
 			int num6 = 5;
@@ -529,11 +529,11 @@ public class Lasergun : MonoBehaviour
 			// gives a negative wait, which ends at once. At stage setup reloadTime is 4.
 			yield return new WaitForSeconds(reloadTime - 3f);
 			int num = 1;
-			Vector3 val = ((Component)BulletsBar).transform.localScale;
+			Vector3 val = BulletsBar.transform.localScale;
 			float y;
 			val.y = (y = num);
 			Vector3 localScale;
-			((Component)BulletsBar).transform.localScale = (localScale = val);
+			BulletsBar.transform.localScale = (localScale = val);
 			bulletsLeft = bulletsPerClip;
 			clips = MaxClipsAmmo;
 			AmmoBarDrain();
@@ -555,11 +555,11 @@ public class Lasergun : MonoBehaviour
 	public virtual void AmmoFill()
 	{
 		int num = 1;
-		Vector3 val = ((Component)BulletsBar).transform.localScale;
+		Vector3 val = BulletsBar.transform.localScale;
 		float y;
 		val.y = (y = num);
 		Vector3 localScale;
-		((Component)BulletsBar).transform.localScale = (localScale = val);
+		BulletsBar.transform.localScale = (localScale = val);
 		// bulletsLeft is assigned twice; the second assignment has no extra effect.
 		bulletsLeft = bulletsPerClip;
 		clips = MaxClipsAmmo;

@@ -57,7 +57,7 @@ public class LeftHandSwitch : MonoBehaviour
 				{
 					// Only a touch that begins on this button's collider counts; each such touch
 					// starts its own press.
-					if (Physics.Raycast(ray, out hitInfo, 1000f) && (UnityEngine.Object)hitInfo.collider.gameObject == (UnityEngine.Object)Button)
+					if (Physics.Raycast(ray, out hitInfo, 1000f) && hitInfo.collider.gameObject == Button)
 					{
 						StartCoroutine(ButtonPress());
 					}

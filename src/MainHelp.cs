@@ -86,7 +86,7 @@ bool buttonPress = false;
 //Coroutine for ButtonPressed
 public virtual IEnumerator  ButtonPress (){
 
-UnityEngine.AudioSource.PlayClipAtPoint(ButtonSound, (UnityEngine.Camera.main as UnityEngine.Component).transform.position);
+UnityEngine.AudioSource.PlayClipAtPoint(ButtonSound, UnityEngine.Camera.main.transform.position);
 
 // 1 and 2 show the two pages, and 3 closes the help and resets to 0, so the value stays within 0
 // to 3.

@@ -77,7 +77,7 @@ bool buttonPress = false;
 //Handle ButtonPressed
 public virtual void  ButtonPress (){
 
-UnityEngine.AudioSource.PlayClipAtPoint(ButtonSound, (UnityEngine.Camera.main as UnityEngine.Component).transform.position);
+UnityEngine.AudioSource.PlayClipAtPoint(ButtonSound, UnityEngine.Camera.main.transform.position);
 
 if(Site){
 // The first argument is the title shown on the in-app web view.

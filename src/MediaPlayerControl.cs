@@ -88,15 +88,15 @@ public class MediaPlayerControl : MonoBehaviour
 				{
 					if (Physics.Raycast(ray, out hitInfo, 1000f))
 					{
-						if ((UnityEngine.Object)hitInfo.collider.gameObject == (UnityEngine.Object)Button)
+						if (hitInfo.collider.gameObject == Button)
 						{
 							StartCoroutine(ButtonPress());
 						}
-						if ((UnityEngine.Object)hitInfo.collider.gameObject == (UnityEngine.Object)OnButton)
+						if (hitInfo.collider.gameObject == OnButton)
 						{
 							StartCoroutine(OnOffButtonPress());
 						}
-						if ((UnityEngine.Object)hitInfo.collider.gameObject == (UnityEngine.Object)VolumeButton)
+						if (hitInfo.collider.gameObject == VolumeButton)
 						{
 							StartCoroutine(VolumeButtonPress());
 						}

@@ -13,10 +13,10 @@ public class MopPickup : UnityEngine.MonoBehaviour
 	public virtual void InstantiateSprite()
 	{
 		// Skipped on an inactive pickup, so nothing is spawned.
-		System.Boolean isActive = (System.Boolean)(bool)(gameObject.active == true);
+		System.Boolean isActive = gameObject.active == true;
 		if (isActive)
 		{
-			UnityEngine.GameObject weapon = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)(UnityEngine.GameObject)(object)UnityEngine.Resources.Load("WPrefabs/07 MOP", typeof(UnityEngine.GameObject)));
+			UnityEngine.GameObject weapon = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("WPrefabs/07 MOP", typeof(UnityEngine.GameObject)));
 			weapon.transform.parent = this.transform;
 			weapon.transform.localPosition = new UnityEngine.Vector3(101.5234f, -9.743729f, 29.9204f);
 		}
@@ -28,11 +28,11 @@ public class MopPickup : UnityEngine.MonoBehaviour
 
 	public virtual void ActivateChild()
 	{
-		System.Boolean isActive = (System.Boolean)(bool)(gameObject.active == true);
+		System.Boolean isActive = gameObject.active == true;
 		if (isActive)
 		{
 			// Expects the spawned sprite to be child 0.
-			UnityEngine.Transform child = (UnityEngine.Transform)(object)transform.GetChild(0);
+			UnityEngine.Transform child = transform.GetChild(0);
 			child.gameObject.active = true;
 		}
 	}

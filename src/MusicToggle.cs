@@ -58,7 +58,7 @@ public class MusicToggle : MonoBehaviour
 				RaycastHit hitInfo = default(RaycastHit);
 				if (touches[i].phase == TouchPhase.Began)
 				{
-					if (Physics.Raycast(ray, out hitInfo, 1000f) && (UnityEngine.Object)hitInfo.collider.gameObject == (UnityEngine.Object)Button)
+					if (Physics.Raycast(ray, out hitInfo, 1000f) && hitInfo.collider.gameObject == Button)
 					{
 						StartCoroutine(ButtonPress());
 					}

@@ -66,7 +66,7 @@ public class MusicVolumeControl : MonoBehaviour
 				RaycastHit hitInfo = default(RaycastHit);
 				if (touches[i].phase == TouchPhase.Began)
 				{
-					if (Physics.Raycast(ray, out hitInfo, 1000f) && (UnityEngine.Object)hitInfo.collider.gameObject == (UnityEngine.Object)Button)
+					if (Physics.Raycast(ray, out hitInfo, 1000f) && hitInfo.collider.gameObject == Button)
 					{
 						StartCoroutine(ButtonPress());
 					}

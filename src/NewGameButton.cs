@@ -100,7 +100,7 @@ bool buttonPress = false;
 //Coroutine for ButtonPressed
 public virtual IEnumerator  ButtonPress (){
 
-UnityEngine.AudioSource.PlayClipAtPoint(ButtonSound, (UnityEngine.Camera.main as UnityEngine.Component).transform.position);
+UnityEngine.AudioSource.PlayClipAtPoint(ButtonSound, UnityEngine.Camera.main.transform.position);
 
 if (Chapter01) {
 // A stored value of -1 means no save exists for that chapter; any other value, including the

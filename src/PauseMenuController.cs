@@ -28,24 +28,24 @@ public class PauseMenuController : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator PauseStart()
 	{
-		yield return new WaitForSeconds((float)2);
+		yield return new WaitForSeconds(2);
 		PauseEnabled = true;
 	}
 
 	public virtual void Update()
 	{
-		if (((bool)(UnityEngine.Object)Button))
+		if (((bool)Button))
 		{
 			int index = 0;
 			Touch[] touches = Input.touches;
-			int length = ((System.Array)touches).Length;
+			int length = touches.Length;
 			while (index < length)
 			{
 				Ray ray = Camera.main.ScreenPointToRay(touches[index].position);
 				RaycastHit hitInfo = default(RaycastHit);
 				if (touches[index].phase == TouchPhase.Began)
 				{
-					if (PauseEnabled && Physics.Raycast(ray, out hitInfo, 1000) && ((UnityEngine.Object)hitInfo.collider.gameObject == (UnityEngine.Object)Button))
+					if (PauseEnabled && Physics.Raycast(ray, out hitInfo, 1000) && (hitInfo.collider.gameObject == Button))
 					{
 						StartCoroutine(ButtonPress());
 					}
@@ -61,6 +61,6 @@ public class PauseMenuController : MonoBehaviour
 		// Shows the pause menu and hides MainMenu. The 1 s wait afterwards blocks nothing.
 		PauseMenu.transform.gameObject.SetActiveRecursively(true);
 		MainMenu.transform.gameObject.SetActiveRecursively(false);
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1);
 	}
 }

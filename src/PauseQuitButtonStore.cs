@@ -32,11 +32,11 @@ public class PauseQuitButtonStore : MonoBehaviour
 	public virtual void Update()
 	{
 		// Skips touch handling once Button is destroyed or unassigned.
-		if (((bool)(UnityEngine.Object)Button))
+		if (((bool)Button))
 		{
 			int index = 0;
 			Touch[] touches = Input.touches;
-			int length = ((System.Array)touches).Length;
+			int length = touches.Length;
 			while (index < length)
 			{
 				Ray ray = Camera.main.ScreenPointToRay(touches[index].position);
@@ -45,7 +45,7 @@ public class PauseQuitButtonStore : MonoBehaviour
 				// starting on Button in one frame each start a press.
 				if (touches[index].phase == TouchPhase.Began)
 				{
-					if (Physics.Raycast(ray, out hitInfo, 1000) && ((UnityEngine.Object)hitInfo.collider.gameObject == (UnityEngine.Object)Button))
+					if (Physics.Raycast(ray, out hitInfo, 1000) && (hitInfo.collider.gameObject == Button))
 					{
 						StartCoroutine(ButtonPress());
 					}

@@ -28,7 +28,7 @@ public class PauseResumeButton : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (((bool)(UnityEngine.Object)Button))
+		if (((bool)Button))
 		{
 			// While PauseMenu is false this forces the idle frame every frame, which overrides the
 			// pressed frame set by ButtonPress.
@@ -38,7 +38,7 @@ public class PauseResumeButton : MonoBehaviour
 			}
 			int index = 0;
 			Touch[] touches = Input.touches;
-			int length = ((System.Array)touches).Length;
+			int length = touches.Length;
 			while (index < length)
 			{
 				Ray ray = camSpm2.ScreenPointToRay(touches[index].position);
@@ -46,7 +46,7 @@ public class PauseResumeButton : MonoBehaviour
 				if (touches[index].phase == TouchPhase.Began)
 				{
 					// The ray reaches 10000 units here, against 1000 in the quit buttons.
-					if (Physics.Raycast(ray, out hitInfo, 10000) && ((UnityEngine.Object)hitInfo.collider.gameObject == (UnityEngine.Object)Button))
+					if (Physics.Raycast(ray, out hitInfo, 10000) && (hitInfo.collider.gameObject == Button))
 					{
 						StartCoroutine(ButtonPress());
 					}

@@ -26,18 +26,18 @@ public class PauseResumeButtonStore : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (((bool)(UnityEngine.Object)Button))
+		if (((bool)Button))
 		{
 			int index = 0;
 			Touch[] touches = Input.touches;
-			int length = ((System.Array)touches).Length;
+			int length = touches.Length;
 			while (index < length)
 			{
 				Ray ray = Camera.main.ScreenPointToRay(touches[index].position);
 				RaycastHit hitInfo = default(RaycastHit);
 				if (touches[index].phase == TouchPhase.Began)
 				{
-					if (Physics.Raycast(ray, out hitInfo, 10000) && ((UnityEngine.Object)hitInfo.collider.gameObject == (UnityEngine.Object)Button))
+					if (Physics.Raycast(ray, out hitInfo, 10000) && (hitInfo.collider.gameObject == Button))
 					{
 						StartCoroutine(ButtonPress());
 					}

@@ -61,7 +61,7 @@ public class ShotGun : MonoBehaviour
         BulletsText.text = (bulletsLeftText).ToString();
         BulletsTextShadow.text = (bulletsLeftText).ToString();
 
-        float x = (float)AllBullets;
+        float x = AllBullets;
         // AllMaxBullets is zero if bulletsPerClip or MaxClipsAmmo is zero; the float division then
         // yields NaN or infinity before the clamps.
         float y = AllMaxBullets;

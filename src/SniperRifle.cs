@@ -301,7 +301,7 @@ public class SniperRifle : MonoBehaviour{
 			}
 			// A break sound plays with 70 % chance when the throttle window has passed and SFX is
 			// not -1.
-			if (UnityEngine.Random.value < 0.7f && Time.time > (float)breakSoundDelay + timeSinceLastPlay && SFX != -1)
+			if (UnityEngine.Random.value < 0.7f && Time.time > breakSoundDelay + timeSinceLastPlay && SFX != -1)
 			{
 				AudioSource.PlayClipAtPoint(BreakSound, wallEffectPoint, 0.5f);
 				timeSinceLastPlay = Time.time;
@@ -331,7 +331,7 @@ public class SniperRifle : MonoBehaviour{
 				hitInfo.collider.SendMessageUpwards("DestroyRight", damage, SendMessageOptions.DontRequireReceiver);
 				UpperWallSpawner.StartCoroutine(UpperWallSpawner.SpawnPrefab(breakableEffectPoint, wallRotation));
 			}
-			if (UnityEngine.Random.value < 0.5f && Time.time > (float)breakSoundDelay + timeSinceLastPlay && SFX != -1)
+			if (UnityEngine.Random.value < 0.5f && Time.time > breakSoundDelay + timeSinceLastPlay && SFX != -1)
 			{
 				AudioSource.PlayClipAtPoint(BreakSound, breakableEffectPoint, 0.5f);
 				timeSinceLastPlay = Time.time;

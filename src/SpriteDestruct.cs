@@ -55,7 +55,7 @@ public class SpriteDestruct : MonoBehaviour
 		{
 			// Assumes the collider on this object is a BoxCollider. The size and center are read
 			// once, so every shift below is relative to the box as it was before this hit.
-			BoxCollider boxCollider = ((Component)((Component)this).gameObject.collider as BoxCollider);
+			BoxCollider boxCollider = ((Component)this.gameObject.collider as BoxCollider);
 			Vector3 size = boxCollider.size;
 			Vector3 center = boxCollider.center;
 			// Stages are checked in order and each one sets flags that later checks test, so a
@@ -107,7 +107,7 @@ public class SpriteDestruct : MonoBehaviour
 		MiddlehitPoints -= damage;
 		if (!(MiddlehitPoints > 0))
 		{
-			BoxCollider boxCollider = ((Component)((Component)this).gameObject.collider as BoxCollider);
+			BoxCollider boxCollider = ((Component)this.gameObject.collider as BoxCollider);
 			Vector3 size = boxCollider.size;
 			Vector3 center = boxCollider.center;
 			if (!middle && !destroyed)
@@ -168,7 +168,7 @@ public class SpriteDestruct : MonoBehaviour
 		RighthitPoints -= damage;
 		if (!(RighthitPoints > 0))
 		{
-			BoxCollider boxCollider = ((Component)((Component)this).gameObject.collider as BoxCollider);
+			BoxCollider boxCollider = ((Component)this.gameObject.collider as BoxCollider);
 			Vector3 size = boxCollider.size;
 			Vector3 center = boxCollider.center;
 			if (!right && !destroyed)

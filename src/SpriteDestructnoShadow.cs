@@ -32,7 +32,7 @@ public class SpriteDestructnoShadow : MonoBehaviour
 	/// </summary>
 	public virtual void DestroyLeft()
 	{
-		BoxCollider boxCollider = ((Component)((Component)this).gameObject.collider as BoxCollider);
+		BoxCollider boxCollider = ((Component)this.gameObject.collider as BoxCollider);
 		Vector3 size = boxCollider.size;
 		Vector3 center = boxCollider.center;
 		if (!left && !destroyed)
@@ -69,7 +69,7 @@ public class SpriteDestructnoShadow : MonoBehaviour
 	/// </summary>
 	public virtual void DestroyMid()
 	{
-		BoxCollider boxCollider = ((Component)((Component)this).gameObject.collider as BoxCollider);
+		BoxCollider boxCollider = ((Component)this.gameObject.collider as BoxCollider);
 		Vector3 size = boxCollider.size;
 		Vector3 center = boxCollider.center;
 		if (!middle && !destroyed)
@@ -104,7 +104,7 @@ public class SpriteDestructnoShadow : MonoBehaviour
 
 	public virtual void DestroyRight()
 	{
-		BoxCollider boxCollider = ((Component)((Component)this).gameObject.collider as BoxCollider);
+		BoxCollider boxCollider = ((Component)this.gameObject.collider as BoxCollider);
 		Vector3 size = boxCollider.size;
 		Vector3 center = boxCollider.center;
 		if (!right && !destroyed)

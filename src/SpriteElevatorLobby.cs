@@ -31,14 +31,14 @@ public class SpriteElevatorLobby : MonoBehaviour
 	/// </summary>
 	public virtual void Awake()
 	{
-		myAudio = ((Component)this).audio;
-		OpenSound = (AudioClip)(object)Resources.Load("sound/newsound/ElevatorOpen01", typeof(AudioClip));
+		myAudio = this.audio;
+		OpenSound = (AudioClip)Resources.Load("sound/newsound/ElevatorOpen01", typeof(AudioClip));
 	}
 
 	public virtual void Start()
 	{
 		countTime = 0;
-		((SpriteBase)Elavator).Hide(true);
+		Elavator.Hide(true);
 		ElevatorOpenTrue = false;
 		ElevatorCloseTrue = true;
 		Elavator.PlayAnim(1);
@@ -56,7 +56,7 @@ public class SpriteElevatorLobby : MonoBehaviour
 			if (!ElevatorOpenTrue)
 			{
 				yield return new WaitForSeconds(0.2f);
-				((SpriteBase)Elavator).Hide(false);
+				Elavator.Hide(false);
 				Elavator.PlayAnim(0);
 				myAudio.clip = OpenSound;
 				myAudio.Play();
@@ -139,7 +139,7 @@ public class SpriteElevatorLobby : MonoBehaviour
 		DoorClosing = true;
 		yield return new WaitForSeconds(0.5f);
 		Elavator.PlayAnim(1);
-		((SpriteBase)Elavator).Hide(true);
+		Elavator.Hide(true);
 		ElavatorEnd();
 	}
 
@@ -154,10 +154,10 @@ public class SpriteElevatorLobby : MonoBehaviour
 		SecondTime = false;
 		ElevatorOpenTrue = false;
 		ElevatorCloseTrue = true;
-		((SpriteBase)Elavator).Hide(true);
+		Elavator.Hide(true);
 		countTime = 0;
 		DoorEnd = false;
-		((Component)this).gameObject.active = false;
+		this.gameObject.active = false;
 	}
 
 	public virtual void Main()

@@ -14,7 +14,7 @@ public class SpriteFade : MonoBehaviour
 		// stepper grows 2 per second with no wrap. Different frequencies keep the channels out of
 		// phase.
 		stepper += 2 * Time.deltaTime;
-		((SpriteBase)Sprite).SetColor(new Color(Mathf.Sin(stepper * 0.5f), Mathf.Cos(stepper * 0.1f), Mathf.Sin(stepper * 0.3f), 0.8f + Mathf.Sin(stepper * 0.2f)));
+		Sprite.SetColor(new Color(Mathf.Sin(stepper * 0.5f), Mathf.Cos(stepper * 0.1f), Mathf.Sin(stepper * 0.3f), 0.8f + Mathf.Sin(stepper * 0.2f)));
 	}
 
 	public virtual void Main()

@@ -11,10 +11,10 @@ public class TaserPickup : UnityEngine.MonoBehaviour
 
 	public virtual void InstantiateSprite()
 	{
-		System.Boolean isActive = (System.Boolean)(bool)(gameObject.active == true);
+		System.Boolean isActive = gameObject.active == true;
 		if (isActive)
 		{
-			UnityEngine.GameObject weapon = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)(UnityEngine.GameObject)(object)UnityEngine.Resources.Load("WPrefabs/24 Taser", typeof(UnityEngine.GameObject)));
+			UnityEngine.GameObject weapon = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("WPrefabs/24 Taser", typeof(UnityEngine.GameObject)));
 			weapon.transform.parent = this.transform;
 			weapon.transform.localPosition = new UnityEngine.Vector3(101.5234f, -9.743729f, 29.9204f);
 		}
@@ -29,7 +29,7 @@ public class TaserPickup : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void ActivateChild()
 	{
-		UnityEngine.Transform child = (UnityEngine.Transform)(object)transform.GetChild(0);
+		UnityEngine.Transform child = transform.GetChild(0);
 		child.gameObject.active = true;
 	}
 

@@ -26,7 +26,7 @@ public class TimedUnspawner : MonoBehaviour
 	public virtual IEnumerator UnSpawn()
 	{
 		// DestroyTime is whole seconds. A value of zero still waits one frame.
-		yield return new WaitForSeconds((float)DestroyTime);
+		yield return new WaitForSeconds(DestroyTime);
 		ccGameObject.UnspawnPrefab(this.gameObject);
 	}
 }

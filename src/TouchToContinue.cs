@@ -15,7 +15,7 @@ public class TouchToContinue : MonoBehaviour
 	{
 		int index = 0;
 		Touch[] touches = Input.touches;
-		int length = ((System.Array)touches).Length;
+		int length = touches.Length;
 		while (index < length)
 		{
 			// A cancelled touch counts as a tap too. The scene load happens after the frame ends,

@@ -11,11 +11,11 @@ public class UziPickup : UnityEngine.MonoBehaviour
 
 	public virtual void InstantiateSprite()
 	{
-		System.Boolean isActive = (System.Boolean)(bool)(gameObject.active == true);
+		System.Boolean isActive = gameObject.active == true;
 		if (isActive)
 		{
-			UnityEngine.GameObject weapon = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)(UnityEngine.GameObject)(object)UnityEngine.Resources.Load("WPrefabs/21 UZI", typeof(UnityEngine.GameObject)));
-			UnityEngine.GameObject leftWeapon = (UnityEngine.GameObject)(object)UnityEngine.Object.Instantiate((UnityEngine.Object)(UnityEngine.GameObject)(object)UnityEngine.Resources.Load("WPrefabs/21 UZI Left", typeof(UnityEngine.GameObject)));
+			UnityEngine.GameObject weapon = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("WPrefabs/21 UZI", typeof(UnityEngine.GameObject)));
+			UnityEngine.GameObject leftWeapon = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("WPrefabs/21 UZI Left", typeof(UnityEngine.GameObject)));
 			// The right sprite is parented first, so it becomes child 0 and the left one child 1.
 			weapon.transform.parent = this.transform;
 			weapon.transform.localPosition = new UnityEngine.Vector3(101.5234f, -9.743729f, 29.9204f);
@@ -32,9 +32,9 @@ public class UziPickup : UnityEngine.MonoBehaviour
 	public virtual void ActivateChild()
 	{
 		// Relies on the parenting order in InstantiateSprite: index 0 is right, 1 is left.
-		UnityEngine.Transform child = (UnityEngine.Transform)(object)transform.GetChild(0);
+		UnityEngine.Transform child = transform.GetChild(0);
 		child.gameObject.active = true;
-		UnityEngine.Transform leftChild = (UnityEngine.Transform)(object)transform.GetChild(1);
+		UnityEngine.Transform leftChild = transform.GetChild(1);
 		leftChild.gameObject.active = true;
 	}
 

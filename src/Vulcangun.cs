@@ -79,8 +79,8 @@ public class Vulcangun : MonoBehaviour
 				}
 		// Bar height is the fill fraction, clamped to 0..1 below; e.g. 15 of 60 bullets gives a
 		// scale of 0.25.
-		var BarScale = (float)bulletsLeft;
-		var LabsScale = (float)bulletsPerClip;
+		var BarScale = bulletsLeft;
+		var LabsScale = bulletsPerClip;
 		var finish = BarScale / LabsScale;
 		var result = (float)finish;
 		Vector3 barLocalScale = BulletsBar.transform.localScale;

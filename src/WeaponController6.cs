@@ -116,8 +116,8 @@ public class WeaponController6 : MonoBehaviour
 		// Player move speeds follow the weapon stat on every ammo update; backward and sideways
 		// run 2 slower, e.g. 9 forward gives 7.
 		Player.forwardSpeed = WeaponSpeed;
-		Player.backwardSpeed = (float)(WeaponSpeed - 2);
-		Player.sidestepSpeed = (float)(WeaponSpeed - 2);
+		Player.backwardSpeed = WeaponSpeed - 2;
+		Player.sidestepSpeed = WeaponSpeed - 2;
 	}
 
 	public virtual void Start()

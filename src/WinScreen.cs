@@ -176,13 +176,13 @@ public class WinScreen : MonoBehaviour
 	{
 		myAudio = audio;
 		Music = PlayerPrefs.GetInt("MusicOn");
-		manager = (GameManager)((UnityEngine.Object)UnityEngine.Object.FindObjectOfType(typeof(GameManager)));
+		manager = (GameManager)UnityEngine.Object.FindObjectOfType(typeof(GameManager));
 		return;
 	}
 
 	public virtual void Start()
 	{
-		manager = (GameManager)((UnityEngine.Object)UnityEngine.Object.FindObjectOfType(typeof(GameManager)));
+		manager = (GameManager)UnityEngine.Object.FindObjectOfType(typeof(GameManager));
 		StartCoroutine_Auto(WeaponCutScene());
 		return;
 	}
@@ -280,7 +280,7 @@ public class WinScreen : MonoBehaviour
 				TwoUnlocks = true;
 				if (UnlockPlay)
 				{
-					yield return new WaitForSeconds((float)4);
+					yield return new WaitForSeconds(4);
 				}
 				StartCoroutine_Auto(OpenForSale(29));
 				StartCoroutine_Auto(SurvivalUnlockMap(0));
@@ -332,7 +332,7 @@ public class WinScreen : MonoBehaviour
 				TwoUnlocks = true;
 				if (UnlockPlay)
 				{
-					yield return new WaitForSeconds((float)4);
+					yield return new WaitForSeconds(4);
 				}
 				StartCoroutine_Auto(OpenForSale(30));
 			}
@@ -420,7 +420,7 @@ public class WinScreen : MonoBehaviour
 				UnlockPlay = true;
 				if (UnlockPlay)
 				{
-					yield return new WaitForSeconds((float)4);
+					yield return new WaitForSeconds(4);
 				}
 				StartCoroutine_Auto(OpenForSale(29));
 				StartCoroutine_Auto(SurvivalUnlockMap02(0));
@@ -450,7 +450,7 @@ public class WinScreen : MonoBehaviour
 				UnlockPlay = true;
 				if (UnlockPlay)
 				{
-					yield return new WaitForSeconds((float)4);
+					yield return new WaitForSeconds(4);
 				}
 				StartCoroutine_Auto(OpenForSale(31));
 				UnlockPlay = true;
@@ -484,7 +484,7 @@ public class WinScreen : MonoBehaviour
 				UnlockPlay = true;
 				if (UnlockPlay)
 				{
-					yield return new WaitForSeconds((float)4);
+					yield return new WaitForSeconds(4);
 				}
 				StartCoroutine_Auto(OpenForSale(30));
 				UnlockPlay = true;
@@ -639,7 +639,7 @@ public class WinScreen : MonoBehaviour
 		Unlock = true;
 		if (UnlockPlay)
 		{
-			yield return new WaitForSeconds((float)6);
+			yield return new WaitForSeconds(6);
 		}
 		// Music holds the saved MusicOn value. A value of -1 mutes the unlock sound.
 		if (Music != -1)
@@ -724,7 +724,7 @@ public class WinScreen : MonoBehaviour
 			ScaleSize += Mathf.Sin(25 * Time.deltaTime) * 0.1f;
 			yield return new WaitForSeconds(0.001f);
 		}
-		yield return new WaitForSeconds((float)4);
+		yield return new WaitForSeconds(4);
 		SurvivalUnlock.renderer.enabled = false;
 		WeaponUnlockBK.renderer.enabled = false;
 		SurvivalTextUnlock.renderer.enabled = false;
@@ -787,7 +787,7 @@ public class WinScreen : MonoBehaviour
 			ScaleSize += Mathf.Sin(25 * Time.deltaTime) * 0.1f;
 			yield return new WaitForSeconds(0.001f);
 		}
-		yield return new WaitForSeconds((float)4);
+		yield return new WaitForSeconds(4);
 		SurvivalUnlock02.renderer.enabled = false;
 		WeaponUnlockBK.renderer.enabled = false;
 		SurvivalTextUnlock.renderer.enabled = false;
@@ -847,7 +847,7 @@ public class WinScreen : MonoBehaviour
 			ScaleSize += Mathf.Sin(25 * Time.deltaTime) * 0.1f;
 			yield return new WaitForSeconds(0.001f);
 		}
-		yield return new WaitForSeconds((float)4);
+		yield return new WaitForSeconds(4);
 		SurvivalUnlock02.renderer.enabled = false;
 		WeaponUnlockBK.renderer.enabled = false;
 		BossTextUnlock.renderer.enabled = false;
@@ -955,14 +955,14 @@ public class WinScreen : MonoBehaviour
 				yield return new WaitForSeconds(0.001f);
 			}
 		}
-		yield return new WaitForSeconds((float)5);
+		yield return new WaitForSeconds(5);
 		if (!TwoUnlocks)
 		{
 			HideOpenForSale();
 		}
 		else if (TwoUnlocks)
 		{
-			yield return new WaitForSeconds((float)4);
+			yield return new WaitForSeconds(4);
 			HideOpenForSale();
 		}
 		// The rotating background is left on when a survival card follows, since that card reuses
@@ -1015,7 +1015,7 @@ public class WinScreen : MonoBehaviour
 		}
 		else
 		{
-			yield return new WaitForSeconds((float)1);
+			yield return new WaitForSeconds(1);
 		}
 		HeadShotsText02.text = HeadShots02.ToString();
 		// Counts at a rate per second, not per frame. At 60 fps, 100·dt ≈ 1.67 rounds to 2 per
@@ -1023,7 +1023,7 @@ public class WinScreen : MonoBehaviour
 		// and 100000 per second the same way.
 		while (HeadShots02 < HeadShots)
 		{
-			HeadShots02 += Mathf.Round((float)100 * Time.deltaTime * 1);
+			HeadShots02 += Mathf.Round(100 * Time.deltaTime * 1);
 			if (HeadShots02 > HeadShots)
 			{
 				HeadShots02 = HeadShots;
@@ -1049,7 +1049,7 @@ public class WinScreen : MonoBehaviour
 		}
 		while (LevelScore04 < LevelScore)
 		{
-			LevelScore04 += Mathf.Round((float)10000 * Time.deltaTime * 1);
+			LevelScore04 += Mathf.Round(10000 * Time.deltaTime * 1);
 			if (LevelScore04 > LevelScore)
 			{
 				LevelScore04 = LevelScore;
@@ -1059,7 +1059,7 @@ public class WinScreen : MonoBehaviour
 		}
 		while (PuppetsDown01 < PuppetsDown)
 		{
-			PuppetsDown01 += Mathf.Round((float)1000 * Time.deltaTime * 1);
+			PuppetsDown01 += Mathf.Round(1000 * Time.deltaTime * 1);
 			if (PuppetsDown01 > PuppetsDown)
 			{
 				PuppetsDown01 = PuppetsDown;
@@ -1069,7 +1069,7 @@ public class WinScreen : MonoBehaviour
 		}
 		while (OverallScore05 < OverallScore)
 		{
-			OverallScore05 += Mathf.Round((float)100000 * Time.deltaTime * 1);
+			OverallScore05 += Mathf.Round(100000 * Time.deltaTime * 1);
 			if (OverallScore05 > OverallScore)
 			{
 				OverallScore05 = OverallScore;
@@ -1079,7 +1079,7 @@ public class WinScreen : MonoBehaviour
 		}
 		while (MoneyEarned06 < MoneyEarned)
 		{
-			MoneyEarned06 += Mathf.Round((float)10000 * Time.deltaTime * 1);
+			MoneyEarned06 += Mathf.Round(10000 * Time.deltaTime * 1);
 			if (MoneyEarned06 > MoneyEarned)
 			{
 				MoneyEarned06 = MoneyEarned;
@@ -1089,7 +1089,7 @@ public class WinScreen : MonoBehaviour
 		}
 		while (TotalMoney07 < TotalMoney)
 		{
-			TotalMoney07 += Mathf.Round((float)100000 * Time.deltaTime * 1);
+			TotalMoney07 += Mathf.Round(100000 * Time.deltaTime * 1);
 			if (TotalMoney07 > TotalMoney)
 			{
 				TotalMoney07 = TotalMoney;
@@ -1166,7 +1166,7 @@ public class WinScreen : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		WeaponUnlockBK.transform.Rotate(Vector3.forward * Time.deltaTime * (float)RotateAmount);
+		WeaponUnlockBK.transform.Rotate(Vector3.forward * Time.deltaTime * RotateAmount);
 		foreach (Touch touch in Input.touches)
 		{
 			Ray ray = Camera.main.ScreenPointToRay(touch.position);

@@ -7,9 +7,9 @@ using Boo.Lang;
 
 public class ZombieEnemy : MonoBehaviour
 {
-	public float hitPoints = (float) 100;
+	public float hitPoints = 100;
 	public float MaxHitpoints = 100;
-	public float HeadhitPoints = (float) 25;
+	public float HeadhitPoints = 25;
 	public float MaxHeadHitpoints = 25;
 	public float detonationDelay;
 	public PackedSprite HeadExplosionSprite;
@@ -54,9 +54,9 @@ public class ZombieEnemy : MonoBehaviour
 	/// </summary>
 	public virtual void BigZombie()
 	{
-		hitPoints = (float) 600;
+		hitPoints = 600;
 		MaxHitpoints = 600;
-		HeadhitPoints = (float) 600;
+		HeadhitPoints = 600;
 		MaxHeadHitpoints = 600;	
 		
 	}
@@ -838,7 +838,7 @@ public class ZombieEnemy : MonoBehaviour
 		// pooled zombie always comes back with 200 body and 25 head points.
 		hitPoints = 200;
 		MaxHitpoints = 200;
-		HeadhitPoints = (float) 25;
+		HeadhitPoints = 25;
 		MaxHeadHitpoints = 25;	
 		hitPoints = MaxHitpoints;
 		HeadhitPoints = MaxHeadHitpoints;	

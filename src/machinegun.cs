@@ -104,8 +104,8 @@ public class machinegun : MonoBehaviour
 		BulletsTextShadow.text = bulletsLeftText.ToString();
 		// The bar's y scale is the fraction of all ammo left, e.g. 450 of 900 gives 0.5; the
 		// checks below clamp it to 0..1.
-		float num = (float)AllBullets;
-		float num2 = (float)AllMaxBullets;
+		float num = AllBullets;
+		float num2 = AllMaxBullets;
 		float num3 = num / num2;
 		float z = num3;
 		Vector3 localScale = BulletsBar.transform.localScale;
@@ -369,7 +369,7 @@ public class machinegun : MonoBehaviour
 			int minTimeBetweenPlays = 5;
 			// A break sound plays with 30% chance, only if at least 5 s have passed since the last
 			// one and SFX is not -1; both wall types share timeSinceLastPlay.
-			if (!(UnityEngine.Random.value >= 0.7f) && !(Time.time <= (float)minTimeBetweenPlays + timeSinceLastPlay) && SFX != -1)
+			if (!(UnityEngine.Random.value >= 0.7f) && !(Time.time <= minTimeBetweenPlays + timeSinceLastPlay) && SFX != -1)
 			{
 				AudioSource.PlayClipAtPoint(BreakSound, HitPosition, 0.5f);
 				timeSinceLastPlay = Time.time;
@@ -400,7 +400,7 @@ public class machinegun : MonoBehaviour
 				BrownDestructibleHitSpawner.StartCoroutine(BrownDestructibleHitSpawner.SpawnPrefab(HitPosition, rotation2));
 			}
 			int minTimeBetweenPlays = 5;
-			if (!(UnityEngine.Random.value >= 0.5f) && !(Time.time <= (float)minTimeBetweenPlays + timeSinceLastPlay) && SFX != -1)
+			if (!(UnityEngine.Random.value >= 0.5f) && !(Time.time <= minTimeBetweenPlays + timeSinceLastPlay) && SFX != -1)
 			{
 				AudioSource.PlayClipAtPoint(BreakSound, HitPosition, 0.5f);
 				timeSinceLastPlay = Time.time;
