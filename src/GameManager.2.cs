@@ -228,7 +228,7 @@ public partial class GameManager:MonoBehaviour
 			{
 				yield return this.StartCoroutine(this.ReduceOnePerkAmount(WeaponChoice3));
 			}
-			yield return new WaitForSeconds((float)0.5f);
+			yield return new WaitForSeconds(0.5f);
 			Application.LoadLevel(15);
 		}
 		else
@@ -414,8 +414,8 @@ public partial class GameManager:MonoBehaviour
 		{
 			PlayerPrefs.SetInt("Report Puppet Lover", -1);
 		}
-		int Int = PlayerPrefs.GetInt("Report Puppet Lover");
-		if (Int != 0)
+		int ReportPuppetLover = PlayerPrefs.GetInt("Report Puppet Lover");
+		if (ReportPuppetLover != 0)
 		{
 			PlayerPrefs.SetInt("Report Puppet Lover", 1);
 		}
@@ -452,7 +452,7 @@ public partial class GameManager:MonoBehaviour
 		// Random.Range with int arguments excludes the upper bound, so CountToTrash is 10 to 14
 		// here.
 		this.CountToTrash = UnityEngine.Random.Range(10, 15);
-		yield return new WaitForSeconds((float)0.1f);
+		yield return new WaitForSeconds(0.1f);
 		if (Street || Lobby)
 		{
 			this.TrashCount = CountToTrash;
@@ -494,7 +494,7 @@ public partial class GameManager:MonoBehaviour
 	{
 		// This range gives 9 to 13, because the upper bound is exclusive.
 		this.CountToTrash = UnityEngine.Random.Range(9, 14);
-		yield return new WaitForSeconds((float)0.1f);
+		yield return new WaitForSeconds(0.1f);
 		if (Street || Lobby)
 		{
 			this.TrashCount = CountToTrash;

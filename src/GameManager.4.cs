@@ -11,9 +11,8 @@ public partial class GameManager : MonoBehaviour
         // Kill goals in the later stages rise from 60 here to 100 by Level30.
         this.KillsNeeded = 60;
         this.AmmoDropInLevel = 4;
-        // 0x19 is 25. Every level stage uses this cap with 10 for the next one and zero for the
-        // rest.
-        this.Enemys00Max = 0x19;
+        // Every level stage uses this cap with 10 for the next one and zero for the rest.
+        this.Enemys00Max = 25;
         this.Enemys01Max = 10;
         this.Enemys02Max = 0;
         this.Enemys03Max = 0;
@@ -36,8 +35,7 @@ public partial class GameManager : MonoBehaviour
         this.EnemySpawner.EnemysTypeAvailable02 = 3;
         this.EnemySpawner.MaxEnemysOnScreen02 = 8;
         this.EnemySpawner.SpawnTime02 = 2;
-        // 0x16 is 22 enemies for wave three.
-        this.EnemySpawner.Amount03 = 0x16;
+        this.EnemySpawner.Amount03 = 22;
         this.EnemySpawner.SpawnTypeWave03 = 2;
         this.EnemySpawner.EnemyIndex03 = 1;
         this.EnemySpawner.RandomSelection03 = 1;
@@ -61,7 +59,7 @@ public partial class GameManager : MonoBehaviour
     {
         this.KillsNeeded = 60;
         this.AmmoDropInLevel = 4;
-        this.Enemys00Max = 0x19;
+        this.Enemys00Max = 25;
         this.Enemys01Max = 10;
         this.Enemys02Max = 0;
         this.Enemys03Max = 0;
@@ -105,7 +103,7 @@ public partial class GameManager : MonoBehaviour
     {
         this.KillsNeeded = 70;
         this.AmmoDropInLevel = 4;
-        this.Enemys00Max = 0x19;
+        this.Enemys00Max = 25;
         this.Enemys01Max = 10;
         this.Enemys02Max = 0;
         this.Enemys03Max = 0;
@@ -149,7 +147,7 @@ public partial class GameManager : MonoBehaviour
     {
         this.KillsNeeded = 70;
         this.AmmoDropInLevel = 3;
-        this.Enemys00Max = 0x19;
+        this.Enemys00Max = 25;
         this.Enemys01Max = 10;
         this.Enemys02Max = 0;
         this.Enemys03Max = 0;
@@ -164,15 +162,15 @@ public partial class GameManager : MonoBehaviour
         this.EnemySpawner.EnemysTypeAvailable01 = 5;
         this.EnemySpawner.MaxEnemysOnScreen01 = 3;
         this.EnemySpawner.SpawnTime01 = 2;
-        // 0x19 is 25; waves two and three are both that size here.
-        this.EnemySpawner.Amount02 = 0x19;
+        // Waves two and three are both 25 here.
+        this.EnemySpawner.Amount02 = 25;
         this.EnemySpawner.SpawnTypeWave02 = 2;
         this.EnemySpawner.EnemyIndex02 = 5;
         this.EnemySpawner.RandomSelection02 = 1;
         this.EnemySpawner.EnemysTypeAvailable02 = 5;
         this.EnemySpawner.MaxEnemysOnScreen02 = 8;
         this.EnemySpawner.SpawnTime02 = 2;
-        this.EnemySpawner.Amount03 = 0x19;
+        this.EnemySpawner.Amount03 = 25;
         this.EnemySpawner.SpawnTypeWave03 = 2;
         this.EnemySpawner.EnemyIndex03 = 1;
         this.EnemySpawner.RandomSelection03 = 2;
@@ -194,15 +192,15 @@ public partial class GameManager : MonoBehaviour
     {
         this.KillsNeeded = 80;
         this.AmmoDropInLevel = 4;
-        this.Enemys00Max = 0x19;
+        this.Enemys00Max = 25;
         this.Enemys01Max = 10;
         this.Enemys02Max = 0;
         this.Enemys03Max = 0;
         this.Enemys04Max = 0;
         this.EnemySpawner.Numbers01 = new UnityScript.Lang.Array(new object[] { 2, 3, 5 });
         this.EnemySpawner.Numbers02 = new UnityScript.Lang.Array(new object[] { 2, 4, 5 });
-        // 0x19 is 25, the wave size most later stages use.
-        this.EnemySpawner.Amount01 = 0x19;
+        // 25 is the wave size most later stages use.
+        this.EnemySpawner.Amount01 = 25;
         this.EnemySpawner.SpawnTypeWave01 = 3;
         this.EnemySpawner.EnemyIndex01 = 5;
         this.EnemySpawner.RandomSelection01 = 1;
@@ -216,7 +214,7 @@ public partial class GameManager : MonoBehaviour
         this.EnemySpawner.EnemysTypeAvailable02 = 5;
         this.EnemySpawner.MaxEnemysOnScreen02 = 8;
         this.EnemySpawner.SpawnTime02 = 1;
-        this.EnemySpawner.Amount03 = 0x19;
+        this.EnemySpawner.Amount03 = 25;
         this.EnemySpawner.SpawnTypeWave03 = 2;
         this.EnemySpawner.EnemyIndex03 = 1;
         this.EnemySpawner.RandomSelection03 = 2;
@@ -238,7 +236,7 @@ public partial class GameManager : MonoBehaviour
     {
         this.KillsNeeded = 90;
         this.AmmoDropInLevel = 5;
-        this.Enemys00Max = 0x19;
+        this.Enemys00Max = 25;
         this.Enemys01Max = 10;
         this.Enemys02Max = 0;
         this.Enemys03Max = 0;
@@ -299,7 +297,7 @@ public partial class GameManager : MonoBehaviour
     {
         this.KillsNeeded = 100;
         this.AmmoDropInLevel = 4;
-        this.Enemys00Max = 0x19;
+        this.Enemys00Max = 25;
         this.Enemys01Max = 10;
         this.Enemys02Max = 0;
         this.Enemys03Max = 0;
@@ -323,28 +321,28 @@ public partial class GameManager : MonoBehaviour
             this.EnemySpawner.Numbers01 = new UnityScript.Lang.Array(new object[] { 3, 4, 6, 5, 7, 7 });
             this.EnemySpawner.Numbers02 = new UnityScript.Lang.Array(new object[] { 0, 1, 2, 3, 4, 5, 6, 7 });
         }
-        this.EnemySpawner.Amount01 = 0x19;
+        this.EnemySpawner.Amount01 = 25;
         this.EnemySpawner.SpawnTypeWave01 = 2;
         this.EnemySpawner.EnemyIndex01 = 5;
         this.EnemySpawner.RandomSelection01 = 2;
         this.EnemySpawner.EnemysTypeAvailable01 = 6;
         this.EnemySpawner.MaxEnemysOnScreen01 = 8;
         this.EnemySpawner.SpawnTime01 = 2;
-        this.EnemySpawner.Amount02 = 0x19;
+        this.EnemySpawner.Amount02 = 25;
         this.EnemySpawner.SpawnTypeWave02 = 2;
         this.EnemySpawner.EnemyIndex02 = 5;
         this.EnemySpawner.RandomSelection02 = 1;
         this.EnemySpawner.EnemysTypeAvailable02 = 5;
         this.EnemySpawner.MaxEnemysOnScreen02 = 8;
         this.EnemySpawner.SpawnTime02 = 1;
-        this.EnemySpawner.Amount03 = 0x19;
+        this.EnemySpawner.Amount03 = 25;
         this.EnemySpawner.SpawnTypeWave03 = 2;
         this.EnemySpawner.EnemyIndex03 = 1;
         this.EnemySpawner.RandomSelection03 = 2;
         this.EnemySpawner.EnemysTypeAvailable03 = 5;
         this.EnemySpawner.MaxEnemysOnScreen03 = 7;
         this.EnemySpawner.SpawnTime03 = 1;
-        this.EnemySpawner.Amount04 = 0x19;
+        this.EnemySpawner.Amount04 = 25;
         this.EnemySpawner.SpawnTypeWave04 = 2;
         this.EnemySpawner.EnemyIndex04 = 4;
         this.EnemySpawner.RandomSelection04 = 2;
@@ -359,7 +357,7 @@ public partial class GameManager : MonoBehaviour
     {
         this.KillsNeeded = 100;
         this.AmmoDropInLevel = 4;
-        this.Enemys00Max = 0x19;
+        this.Enemys00Max = 25;
         this.Enemys01Max = 10;
         this.Enemys02Max = 0;
         this.Enemys03Max = 0;
@@ -381,28 +379,28 @@ public partial class GameManager : MonoBehaviour
             this.EnemySpawner.Numbers01 = new UnityScript.Lang.Array(new object[] { 2, 5, 7, 7 });
             this.EnemySpawner.Numbers02 = new UnityScript.Lang.Array(new object[] { 0, 1, 2, 3, 4, 5, 6, 7 });
         }
-        this.EnemySpawner.Amount01 = 0x19;
+        this.EnemySpawner.Amount01 = 25;
         this.EnemySpawner.SpawnTypeWave01 = 2;
         this.EnemySpawner.EnemyIndex01 = 5;
         this.EnemySpawner.RandomSelection01 = 1;
         this.EnemySpawner.EnemysTypeAvailable01 = 6;
         this.EnemySpawner.MaxEnemysOnScreen01 = 8;
         this.EnemySpawner.SpawnTime01 = 2;
-        this.EnemySpawner.Amount02 = 0x19;
+        this.EnemySpawner.Amount02 = 25;
         this.EnemySpawner.SpawnTypeWave02 = 2;
         this.EnemySpawner.EnemyIndex02 = 5;
         this.EnemySpawner.RandomSelection02 = 2;
         this.EnemySpawner.EnemysTypeAvailable02 = 5;
         this.EnemySpawner.MaxEnemysOnScreen02 = 10;
         this.EnemySpawner.SpawnTime02 = 1;
-        this.EnemySpawner.Amount03 = 0x19;
+        this.EnemySpawner.Amount03 = 25;
         this.EnemySpawner.SpawnTypeWave03 = 1;
         this.EnemySpawner.EnemyIndex03 = 3;
         this.EnemySpawner.RandomSelection03 = 2;
         this.EnemySpawner.EnemysTypeAvailable03 = 5;
         this.EnemySpawner.MaxEnemysOnScreen03 = 7;
         this.EnemySpawner.SpawnTime03 = 1;
-        this.EnemySpawner.Amount04 = 0x19;
+        this.EnemySpawner.Amount04 = 25;
         this.EnemySpawner.SpawnTypeWave04 = 2;
         this.EnemySpawner.EnemyIndex04 = 4;
         this.EnemySpawner.RandomSelection04 = 2;
@@ -417,7 +415,7 @@ public partial class GameManager : MonoBehaviour
     {
         this.KillsNeeded = 100;
         this.AmmoDropInLevel = 5;
-        this.Enemys00Max = 0x19;
+        this.Enemys00Max = 25;
         this.Enemys01Max = 10;
         this.Enemys02Max = 0;
         this.Enemys03Max = 0;
@@ -439,7 +437,7 @@ public partial class GameManager : MonoBehaviour
             this.EnemySpawner.Numbers02 = new UnityScript.Lang.Array(new object[] { 0, 1, 2, 3, 4, 5, 6, 7 });
         }
         // All four waves here have 25 enemies. The randomness comes only from the calls below.
-        this.EnemySpawner.Amount01 = 0x19;
+        this.EnemySpawner.Amount01 = 25;
         // The int overload of UnityEngine.Random.Range excludes its upper bound, so this yields 1
         // or 2, never 3.
         this.EnemySpawner.SpawnTypeWave01 = UnityEngine.Random.Range(1, 3);
@@ -451,7 +449,7 @@ public partial class GameManager : MonoBehaviour
         this.EnemySpawner.EnemysTypeAvailable01 = 6;
         this.EnemySpawner.MaxEnemysOnScreen01 = 8;
         this.EnemySpawner.SpawnTime01 = 1;
-        this.EnemySpawner.Amount02 = 0x19;
+        this.EnemySpawner.Amount02 = 25;
         this.EnemySpawner.SpawnTypeWave02 = 2;
         this.EnemySpawner.EnemyIndex02 = 5;
         this.EnemySpawner.RandomSelection02 = 2;
@@ -460,7 +458,7 @@ public partial class GameManager : MonoBehaviour
         // Range(1, 2) with ints always returns 1, so this spawn time is fixed at 1 despite the
         // random call.
         this.EnemySpawner.SpawnTime02 = UnityEngine.Random.Range(1, 2);
-        this.EnemySpawner.Amount03 = 0x19;
+        this.EnemySpawner.Amount03 = 25;
         this.EnemySpawner.SpawnTypeWave03 = 2;
         // The exclusive upper bound gives an index from 1 to 4.
         this.EnemySpawner.EnemyIndex03 = UnityEngine.Random.Range(1, 5);
@@ -468,7 +466,7 @@ public partial class GameManager : MonoBehaviour
         this.EnemySpawner.EnemysTypeAvailable03 = 6;
         this.EnemySpawner.MaxEnemysOnScreen03 = 8;
         this.EnemySpawner.SpawnTime03 = 2;
-        this.EnemySpawner.Amount04 = 0x19;
+        this.EnemySpawner.Amount04 = 25;
         this.EnemySpawner.SpawnTypeWave04 = 2;
         this.EnemySpawner.EnemyIndex04 = 4;
         this.EnemySpawner.RandomSelection04 = 2;
@@ -485,7 +483,7 @@ public partial class GameManager : MonoBehaviour
     {
         this.KillsNeeded = 100;
         this.AmmoDropInLevel = 5;
-        this.Enemys00Max = 0x19;
+        this.Enemys00Max = 25;
         this.Enemys01Max = 10;
         this.Enemys02Max = 0;
         this.Enemys03Max = 0;
@@ -508,7 +506,7 @@ public partial class GameManager : MonoBehaviour
             this.EnemySpawner.Numbers01 = new UnityScript.Lang.Array(new object[] { 0, 7, 7 });
             this.EnemySpawner.Numbers02 = new UnityScript.Lang.Array(new object[] { 0, 1, 2, 3, 4, 5, 6, 7 });
         }
-        this.EnemySpawner.Amount01 = 0x19;
+        this.EnemySpawner.Amount01 = 25;
         this.EnemySpawner.SpawnTypeWave01 = 2;
         // With the exclusive upper bound, EnemyIndex01 takes a value from 0 to 4, picked once each
         // time the stage is configured.
@@ -517,14 +515,14 @@ public partial class GameManager : MonoBehaviour
         this.EnemySpawner.EnemysTypeAvailable01 = 6;
         this.EnemySpawner.MaxEnemysOnScreen01 = 10;
         this.EnemySpawner.SpawnTime01 = 2;
-        this.EnemySpawner.Amount02 = 0x19;
+        this.EnemySpawner.Amount02 = 25;
         this.EnemySpawner.SpawnTypeWave02 = 2;
         this.EnemySpawner.EnemyIndex02 = 2;
         this.EnemySpawner.RandomSelection02 = 2;
         this.EnemySpawner.EnemysTypeAvailable02 = 5;
         this.EnemySpawner.MaxEnemysOnScreen02 = 9;
         this.EnemySpawner.SpawnTime02 = 1;
-        this.EnemySpawner.Amount03 = 0x19;
+        this.EnemySpawner.Amount03 = 25;
         this.EnemySpawner.SpawnTypeWave03 = 2;
         // Gives 1 to 4, rolled independently of the wave-four index below.
         this.EnemySpawner.EnemyIndex03 = UnityEngine.Random.Range(1, 5);
@@ -532,7 +530,7 @@ public partial class GameManager : MonoBehaviour
         this.EnemySpawner.EnemysTypeAvailable03 = 6;
         this.EnemySpawner.MaxEnemysOnScreen03 = 8;
         this.EnemySpawner.SpawnTime03 = 1;
-        this.EnemySpawner.Amount04 = 0x19;
+        this.EnemySpawner.Amount04 = 25;
         this.EnemySpawner.SpawnTypeWave04 = 1;
         // Also 1 to 4; the two rolls can match or differ.
         this.EnemySpawner.EnemyIndex04 = UnityEngine.Random.Range(1, 5);
@@ -546,9 +544,8 @@ public partial class GameManager : MonoBehaviour
 
     public virtual void SurvivalLevel()
     {
-        // 0x186a0 is 100000 kills, a goal set high enough that survival does not end by reaching
-        // it.
-        this.KillsNeeded = 0x186a0;
+        // 100000 kills is a goal set high enough that survival does not end by reaching it.
+        this.KillsNeeded = 100000;
         this.AmmoDropInLevel = 50;
         // Only survival sets AmmoCount directly. The level stages leave the player's current ammo
         // unchanged.

@@ -856,10 +856,10 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         internal sealed partial class BossDefeatEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
         {
             /// <summary>
-            /// div and BossLevelManager make up the state that the boss-defeat sequence keeps
-            /// between steps.
+            /// ReportYOURTHEBOSS and BossLevelManager make up the state that the boss-defeat
+            /// sequence keeps between steps.
             /// </summary>
-            internal int div;
+            internal int ReportYOURTHEBOSS;
             internal GameManager BossLevelManager;
             public BossDefeatEnumerator(GameManager self_) : base()
             {

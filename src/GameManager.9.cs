@@ -86,8 +86,8 @@ public partial class GameManager : MonoBehaviour
                                 {
                                     PlayerPrefs.SetInt("Report YOUR THE BOSS", -1);
                                 }
-                                div = PlayerPrefs.GetInt("Report YOUR THE BOSS");
-                                if (div != 0)
+                                ReportYOURTHEBOSS = PlayerPrefs.GetInt("Report YOUR THE BOSS");
+                                if (ReportYOURTHEBOSS != 0)
                                 {
                                     PlayerPrefs.SetInt("Report YOUR THE BOSS", 1);
                                 }
@@ -137,8 +137,8 @@ public partial class GameManager : MonoBehaviour
                                     {
                                         PlayerPrefs.SetInt("Report YOUR THE BOSS", -1);
                                     }
-                                    div = PlayerPrefs.GetInt("Report YOUR THE BOSS");
-                                    if (div != 0)
+                                    ReportYOURTHEBOSS = PlayerPrefs.GetInt("Report YOUR THE BOSS");
+                                    if (ReportYOURTHEBOSS != 0)
                                     {
                                         PlayerPrefs.SetInt("Report YOUR THE BOSS", 1);
                                     }

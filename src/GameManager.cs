@@ -188,11 +188,11 @@ public partial class GameManager : MonoBehaviour
                 PlayerPrefs.SetInt("SurvivalWeaponBought" + i, -1);
             }
         }
-        for (int i02 = 17; i02 < 28; i02++)
+        for (int i = 17; i < 28; i++)
         {
-            if (!PlayerPrefs.HasKey("SurvivalWeaponBought" + i02))
+            if (!PlayerPrefs.HasKey("SurvivalWeaponBought" + i))
             {
-                PlayerPrefs.SetInt("SurvivalWeaponBought" + i02, -1);
+                PlayerPrefs.SetInt("SurvivalWeaponBought" + i, -1);
             }
         }
         if (!PlayerPrefs.HasKey("BossUnlock"))
