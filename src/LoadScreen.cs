@@ -35,14 +35,12 @@ public class LoadScreen : MonoBehaviour
 
     public virtual void Start()
     {
-        bool flag;
-        flag = true;
         // Assumes a GameManager exists in the scene; without one every later manager access
         // throws.
         manager = (GameManager)UnityEngine.Object.FindObjectOfType(typeof(GameManager));
         // Chapter01 is tested first, so if both chapter flags are set the chapter one lists and
         // keys win.
-        if (manager.Chapter01 == flag)
+        if (manager.Chapter01)
         {
             Level = PlayerPrefs.GetInt("GameLevel");
             // Build indices of the four chapter one scenes that play in turn once Level reaches
@@ -60,7 +58,7 @@ public class LoadScreen : MonoBehaviour
                 LevelAfter = 4 - 1;
             }
         }
-        else if (manager.Chapter02 == flag)
+        else if (manager.Chapter02)
         {
             Level = PlayerPrefs.GetInt("GameLevelChapterTwo");
             // Five chapter two scenes, used once Level reaches 25; LevelAfter is clamped into 0 to
@@ -88,11 +86,11 @@ public class LoadScreen : MonoBehaviour
             // example chapter one Level 7 gives scene 12.
             if (((Level >= 1) && (Level <= 4)))
             {
-                if (manager.Chapter01 == flag)
+                if (manager.Chapter01)
                 {
                     LevelIndex = 5;
                 }
-                else if (manager.Chapter02 == flag)
+                else if (manager.Chapter02)
                 {
                     LevelIndex = 17;
                 }
@@ -100,11 +98,11 @@ public class LoadScreen : MonoBehaviour
 
             if (((Level >= 5) && (Level <= 9)))
             {
-                if (manager.Chapter01 == flag)
+                if (manager.Chapter01)
                 {
                     LevelIndex = 12;
                 }
-                else if (manager.Chapter02 == flag)
+                else if (manager.Chapter02)
                 {
                     LevelIndex = 18;
                 }
@@ -112,11 +110,11 @@ public class LoadScreen : MonoBehaviour
 
             if (((Level >= 10) && (Level <= 14)))
             {
-                if (manager.Chapter01 == flag)
+                if (manager.Chapter01)
                 {
                     LevelIndex = 13;
                 }
-                else if (manager.Chapter02 == flag)
+                else if (manager.Chapter02)
                 {
                     LevelIndex = 19;
                 }
@@ -124,25 +122,25 @@ public class LoadScreen : MonoBehaviour
 
             if (((Level >= 15) && (Level <= 19)))
             {
-                if (manager.Chapter01 == flag)
+                if (manager.Chapter01)
                 {
                     LevelIndex = 14;
                 }
-                else if (manager.Chapter02 == flag)
+                else if (manager.Chapter02)
                 {
                     LevelIndex = 20;
                     // With the boss flag at -1 the chapter two boss scene replaces level 15; at 1
                     // the normal scene stays; any other value also keeps scene 20.
                     if ((Level == 15))
                     {
-                        int num;
-                        num = PlayerPrefs.GetInt("BossChapterTwoOnLevel15");
-                        if (((Level == 15) && (num == -1)))
+                        int bossOnLevel15;
+                        bossOnLevel15 = PlayerPrefs.GetInt("BossChapterTwoOnLevel15");
+                        if (((Level == 15) && (bossOnLevel15 == -1)))
                         {
                             manager.BossMode = true;
                             LevelIndex = 23;
                         }
-                        else if (((Level == 15) && (num == 1)))
+                        else if (((Level == 15) && (bossOnLevel15 == 1)))
                         {
                             LevelIndex = 20;
                         }
@@ -152,21 +150,21 @@ public class LoadScreen : MonoBehaviour
 
             // Chapter one Levels 20 to 39 cycle through its four scenes every four levels, for
             // example Level 26 gives scene 13.
-            if (((((((Level == 20) || (Level == 24)) || (Level == 28)) || (Level == 32)) || (Level == 36)) && (manager.Chapter01 == flag)))
+            if (((((((Level == 20) || (Level == 24)) || (Level == 28)) || (Level == 32)) || (Level == 36)) && (manager.Chapter01)))
             {
                 LevelIndex = 5;
                 // Level 20 turns into the chapter one boss scene while its flag is -1, and sets
                 // BossMode for that scene.
                 if ((Level == 20))
                 {
-                    int num2;
-                    num2 = PlayerPrefs.GetInt("BossChapterOneOnLevel20");
-                    if (((Level == 20) && (num2 == -1)))
+                    int bossOnLevel20;
+                    bossOnLevel20 = PlayerPrefs.GetInt("BossChapterOneOnLevel20");
+                    if (((Level == 20) && (bossOnLevel20 == -1)))
                     {
                         manager.BossMode = true;
                         LevelIndex = 22;
                     }
-                    else if (((Level == 20) && (num2 == 1)))
+                    else if (((Level == 20) && (bossOnLevel20 == 1)))
                     {
                         LevelIndex = 5;
                     }
@@ -174,48 +172,48 @@ public class LoadScreen : MonoBehaviour
             }
 
             // Chapter two Levels 20 to 24 all use scene 28.
-            if ((((Level >= 20) && (Level <= 24)) && (manager.Chapter02 == flag)))
+            if ((((Level >= 20) && (Level <= 24)) && (manager.Chapter02)))
             {
                 LevelIndex = 28;
             }
 
-            if (((((((Level == 21) || (Level == 25)) || (Level == 29)) || (Level == 33)) || (Level == 37)) && (manager.Chapter01 == flag)))
+            if (((((((Level == 21) || (Level == 25)) || (Level == 29)) || (Level == 33)) || (Level == 37)) && (manager.Chapter01)))
             {
                 LevelIndex = 12;
             }
 
-            if (((((((Level == 22) || (Level == 26)) || (Level == 30)) || (Level == 34)) || (Level == 38)) && (manager.Chapter01 == flag)))
+            if (((((((Level == 22) || (Level == 26)) || (Level == 30)) || (Level == 34)) || (Level == 38)) && (manager.Chapter01)))
             {
                 LevelIndex = 13;
             }
 
-            if (((((((Level == 23) || (Level == 27)) || (Level == 31)) || (Level == 35)) || (Level == 39)) && (manager.Chapter01 == flag)))
+            if (((((((Level == 23) || (Level == 27)) || (Level == 31)) || (Level == 35)) || (Level == 39)) && (manager.Chapter01)))
             {
                 LevelIndex = 14;
             }
 
             // Past the fixed table the scene comes from the saved position in LevelsIndex, for
             // example LevelAfter 2 in chapter one gives scene 13.
-            if (((manager.Chapter01 == flag) && (Level >= 40)))
+            if (((manager.Chapter01) && (Level >= 40)))
             {
                 LevelIndex = RuntimeServices.UnboxInt32(LevelsIndex[LevelAfter]);
             }
 
             // Chapter two uses the saved rotation from Level 25 on, except the boss checks for
             // Levels 25 and 50 below may replace it.
-            if (((manager.Chapter02 == flag) && (Level >= 25)))
+            if (((manager.Chapter02) && (Level >= 25)))
             {
                 LevelIndex = RuntimeServices.UnboxInt32(LevelsIndex[LevelAfter]);
                 if ((Level == 25))
                 {
-                    int num3;
-                    num3 = PlayerPrefs.GetInt("BossChapterTwoOnLevel25");
-                    if (((Level == 25) && (num3 == -1)))
+                    int bossOnLevel25;
+                    bossOnLevel25 = PlayerPrefs.GetInt("BossChapterTwoOnLevel25");
+                    if (((Level == 25) && (bossOnLevel25 == -1)))
                     {
                         manager.BossMode = true;
                         LevelIndex = 24;
                     }
-                    else if (((Level == 25) && (num3 == 1)))
+                    else if (((Level == 25) && (bossOnLevel25 == 1)))
                     {
                         LevelIndex = RuntimeServices.UnboxInt32(LevelsIndex[LevelAfter]);
                     }
@@ -223,21 +221,21 @@ public class LoadScreen : MonoBehaviour
 
                 if ((Level == 50))
                 {
-                    int num4;
-                    num4 = PlayerPrefs.GetInt("BossChapterTwoOnLevel50");
-                    if (((Level == 50) && (num4 == -1)))
+                    int bossOnLevel50;
+                    bossOnLevel50 = PlayerPrefs.GetInt("BossChapterTwoOnLevel50");
+                    if (((Level == 50) && (bossOnLevel50 == -1)))
                     {
                         manager.BossMode = true;
                         LevelIndex = 25;
                     }
-                    else if (((Level == 50) && (num4 == 1)))
+                    else if (((Level == 50) && (bossOnLevel50 == 1)))
                     {
                         LevelIndex = RuntimeServices.UnboxInt32(LevelsIndex[LevelAfter]);
                     }
                 }
             }
         }
-        else if (manager.SurvivalMode == flag)
+        else if (manager.SurvivalMode)
         {
             if (manager.MapSelection == 1)
             {
@@ -351,11 +349,9 @@ public class LoadScreen : MonoBehaviour
     /// </summary>
     public virtual void LoadingImage()
     {
-        bool flag;
-        flag = true;
         // Hides the manager's text before the loading picture appears.
         manager.HideText();
-        if (manager.Chapter01 == flag)
+        if (manager.Chapter01)
         {
             // Chapter one Levels up to 23 use their own number as the picture number; later levels
             // take a picture from a saved rotation.
@@ -365,7 +361,7 @@ public class LoadScreen : MonoBehaviour
             }
             else if ((Level >= 24))
             {
-                if (manager.Chapter01 == flag)
+                if (manager.Chapter01)
                 {
                     // Sixteen picture numbers; ImageAfter is clamped into 0 to 15 so the lookup
                     // stays within the list.
@@ -385,7 +381,7 @@ public class LoadScreen : MonoBehaviour
                 LevelImage = RuntimeServices.UnboxInt32(ImagesIndex[ImageAfter]);
             }
         }
-        else if (manager.Chapter02 == flag)
+        else if (manager.Chapter02)
         {
             // Chapter two uses its own Level as the picture number up to 29 and the shared
             // rotation from 30 on.
@@ -412,13 +408,13 @@ public class LoadScreen : MonoBehaviour
                 // the boss picture.
                 if ((Level == 50))
                 {
-                    int num;
-                    num = PlayerPrefs.GetInt("BossChapterTwoOnLevel50");
-                    if (((Level == 50) && (num == -1)))
+                    int bossOnLevel50;
+                    bossOnLevel50 = PlayerPrefs.GetInt("BossChapterTwoOnLevel50");
+                    if (((Level == 50) && (bossOnLevel50 == -1)))
                     {
                         LevelImage = 30;
                     }
-                    else if (((Level == 50) && (num == 1)))
+                    else if (((Level == 50) && (bossOnLevel50 == 1)))
                     {
                         LevelImage = RuntimeServices.UnboxInt32(ImagesIndex[ImageAfter]);
                     }
@@ -430,11 +426,11 @@ public class LoadScreen : MonoBehaviour
         // may serve different numbers in each chapter.
         if ((LevelImage == 1))
         {
-            if (manager.Chapter01 == flag)
+            if (manager.Chapter01)
             {
                 UnityEngine.Object.Instantiate((UnityEngine.GameObject)Resources.Load("LoadImages/LoadImage 01", typeof(UnityEngine.GameObject)));
             }
-            else if (manager.Chapter02 == flag)
+            else if (manager.Chapter02)
             {
                 UnityEngine.Object.Instantiate((UnityEngine.GameObject)Resources.Load("LoadImages/LoadImage 21", typeof(UnityEngine.GameObject)));
             }
@@ -478,11 +474,11 @@ public class LoadScreen : MonoBehaviour
 
         if ((LevelImage == 5))
         {
-            if (manager.Chapter01 == flag)
+            if (manager.Chapter01)
             {
                 UnityEngine.Object.Instantiate((UnityEngine.GameObject)Resources.Load("LoadImages/LoadImage 04", typeof(UnityEngine.GameObject)));
             }
-            else if (manager.Chapter02 == flag)
+            else if (manager.Chapter02)
             {
                 UnityEngine.Object.Instantiate((UnityEngine.GameObject)Resources.Load("LoadImages/LoadImage 22", typeof(UnityEngine.GameObject)));
             }
@@ -490,11 +486,11 @@ public class LoadScreen : MonoBehaviour
 
         if ((LevelImage == 6))
         {
-            if (manager.Chapter01 == flag)
+            if (manager.Chapter01)
             {
                 UnityEngine.Object.Instantiate((UnityEngine.GameObject)Resources.Load("LoadImages/LoadImage 16", typeof(UnityEngine.GameObject)));
             }
-            else if (manager.Chapter02 == flag)
+            else if (manager.Chapter02)
             {
                 UnityEngine.Object.Instantiate((UnityEngine.GameObject)Resources.Load("LoadImages/LoadImage 30", typeof(UnityEngine.GameObject)));
             }
@@ -542,7 +538,7 @@ public class LoadScreen : MonoBehaviour
             {
                 UnityEngine.Object.Instantiate((UnityEngine.GameObject)Resources.Load("LoadImages/LoadImage 06", typeof(UnityEngine.GameObject)));
             }
-            else if (manager.Chapter02 == flag)
+            else if (manager.Chapter02)
             {
                 UnityEngine.Object.Instantiate((UnityEngine.GameObject)Resources.Load("LoadImages/LoadImage 23", typeof(UnityEngine.GameObject)));
             }
@@ -606,13 +602,13 @@ public class LoadScreen : MonoBehaviour
             {
                 // Chapter two picture 15 follows the level 15 boss flag so the picture matches the
                 // boss or normal scene chosen in Start.
-                int num2;
-                num2 = PlayerPrefs.GetInt("BossChapterTwoOnLevel15");
-                if ((num2 == -1))
+                int bossOnLevel15;
+                bossOnLevel15 = PlayerPrefs.GetInt("BossChapterTwoOnLevel15");
+                if ((bossOnLevel15 == -1))
                 {
                     UnityEngine.Object.Instantiate((UnityEngine.GameObject)Resources.Load("LoadImages/LoadImage 28", typeof(UnityEngine.GameObject)));
                 }
-                else if ((num2 == 1))
+                else if ((bossOnLevel15 == 1))
                 {
                     UnityEngine.Object.Instantiate((UnityEngine.GameObject)Resources.Load("LoadImages/LoadImage 24", typeof(UnityEngine.GameObject)));
                 }
@@ -663,22 +659,22 @@ public class LoadScreen : MonoBehaviour
 
         if ((LevelImage == 20))
         {
-            if (manager.Chapter01 == flag)
+            if (manager.Chapter01)
             {
-                int num3;
+                int bossOnLevel20;
                 // Chapter one picture 20 matches the level 20 boss choice; a flag other than -1 or
                 // 1 shows no picture.
-                num3 = PlayerPrefs.GetInt("BossChapterOneOnLevel20");
-                if ((num3 == -1))
+                bossOnLevel20 = PlayerPrefs.GetInt("BossChapterOneOnLevel20");
+                if ((bossOnLevel20 == -1))
                 {
                     UnityEngine.Object.Instantiate((UnityEngine.GameObject)Resources.Load("LoadImages/LoadImage 28", typeof(UnityEngine.GameObject)));
                 }
-                else if ((num3 == 1))
+                else if ((bossOnLevel20 == 1))
                 {
                     UnityEngine.Object.Instantiate((UnityEngine.GameObject)Resources.Load("LoadImages/LoadImage 01", typeof(UnityEngine.GameObject)));
                 }
             }
-            else if (manager.Chapter02 == flag)
+            else if (manager.Chapter02)
             {
                 UnityEngine.Object.Instantiate((UnityEngine.GameObject)Resources.Load("LoadImages/LoadImage 31", typeof(UnityEngine.GameObject)));
             }
@@ -686,11 +682,11 @@ public class LoadScreen : MonoBehaviour
 
         if ((LevelImage == 21))
         {
-            if (manager.Chapter01 == flag)
+            if (manager.Chapter01)
             {
                 UnityEngine.Object.Instantiate((UnityEngine.GameObject)Resources.Load("LoadImages/LoadImage 04", typeof(UnityEngine.GameObject)));
             }
-            else if (manager.Chapter02 == flag)
+            else if (manager.Chapter02)
             {
                 UnityEngine.Object.Instantiate((UnityEngine.GameObject)Resources.Load("LoadImages/LoadImage 32", typeof(UnityEngine.GameObject)));
             }
@@ -698,11 +694,11 @@ public class LoadScreen : MonoBehaviour
 
         if ((LevelImage == 22))
         {
-            if (manager.Chapter01 == flag)
+            if (manager.Chapter01)
             {
                 UnityEngine.Object.Instantiate((UnityEngine.GameObject)Resources.Load("LoadImages/LoadImage 06", typeof(UnityEngine.GameObject)));
             }
-            else if (manager.Chapter02 == flag)
+            else if (manager.Chapter02)
             {
                 UnityEngine.Object.Instantiate((UnityEngine.GameObject)Resources.Load("LoadImages/LoadImage 12", typeof(UnityEngine.GameObject)));
             }
@@ -710,11 +706,11 @@ public class LoadScreen : MonoBehaviour
 
         if ((LevelImage == 23))
         {
-            if (manager.Chapter01 == flag)
+            if (manager.Chapter01)
             {
                 UnityEngine.Object.Instantiate((UnityEngine.GameObject)Resources.Load("LoadImages/LoadImage 09", typeof(UnityEngine.GameObject)));
             }
-            else if (manager.Chapter02 == flag)
+            else if (manager.Chapter02)
             {
                 UnityEngine.Object.Instantiate((UnityEngine.GameObject)Resources.Load("LoadImages/LoadImage 19", typeof(UnityEngine.GameObject)));
             }
@@ -722,46 +718,46 @@ public class LoadScreen : MonoBehaviour
 
         // Numbers 24 to 30 are reached only in chapter two, since chapter one caps direct numbers
         // at 23 and its rotation holds at most 19.
-        if (((LevelImage == 24) && (manager.Chapter02 == flag)))
+        if (((LevelImage == 24) && (manager.Chapter02)))
         {
             UnityEngine.Object.Instantiate((UnityEngine.GameObject)Resources.Load("LoadImages/LoadImage 20", typeof(UnityEngine.GameObject)));
         }
 
-        if (((LevelImage == 25) && (manager.Chapter02 == flag)))
+        if (((LevelImage == 25) && (manager.Chapter02)))
         {
-            int num4;
-            num4 = PlayerPrefs.GetInt("BossChapterTwoOnLevel25");
-            if ((num4 == -1))
+            int bossOnLevel25;
+            bossOnLevel25 = PlayerPrefs.GetInt("BossChapterTwoOnLevel25");
+            if ((bossOnLevel25 == -1))
             {
                 UnityEngine.Object.Instantiate((UnityEngine.GameObject)Resources.Load("LoadImages/LoadImage 27", typeof(UnityEngine.GameObject)));
             }
-            else if ((num4 == 1))
+            else if ((bossOnLevel25 == 1))
             {
                 UnityEngine.Object.Instantiate((UnityEngine.GameObject)Resources.Load("LoadImages/LoadImage 21", typeof(UnityEngine.GameObject)));
             }
         }
 
-        if (((LevelImage == 26) && (manager.Chapter02 == flag)))
+        if (((LevelImage == 26) && (manager.Chapter02)))
         {
             UnityEngine.Object.Instantiate((UnityEngine.GameObject)Resources.Load("LoadImages/LoadImage 22", typeof(UnityEngine.GameObject)));
         }
 
-        if (((LevelImage == 27) && (manager.Chapter02 == flag)))
+        if (((LevelImage == 27) && (manager.Chapter02)))
         {
             UnityEngine.Object.Instantiate((UnityEngine.GameObject)Resources.Load("LoadImages/LoadImage 23", typeof(UnityEngine.GameObject)));
         }
 
-        if (((LevelImage == 28) && (manager.Chapter02 == flag)))
+        if (((LevelImage == 28) && (manager.Chapter02)))
         {
             UnityEngine.Object.Instantiate((UnityEngine.GameObject)Resources.Load("LoadImages/LoadImage 24", typeof(UnityEngine.GameObject)));
         }
 
-        if (((LevelImage == 29) && (manager.Chapter02 == flag)))
+        if (((LevelImage == 29) && (manager.Chapter02)))
         {
             UnityEngine.Object.Instantiate((UnityEngine.GameObject)Resources.Load("LoadImages/LoadImage 31", typeof(UnityEngine.GameObject)));
         }
 
-        if (((LevelImage == 30) && (manager.Chapter02 == flag)))
+        if (((LevelImage == 30) && (manager.Chapter02)))
         {
             UnityEngine.Object.Instantiate((UnityEngine.GameObject)Resources.Load("LoadImages/LoadImage 27", typeof(UnityEngine.GameObject)));
         }
