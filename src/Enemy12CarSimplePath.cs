@@ -609,13 +609,11 @@ using System;
 		public IEnumerator EscapeTowardsPatrol ()
 		{	
 			PlayerClose = false;
-			bool PatroMove=true; 
 			MoveToPlayer = false;
 			// With int arguments Random.Range picks a pause of 5 to 9 seconds, then the chase
 			// resumes.
 			yield return new WaitForSeconds (UnityEngine.Random.Range(5,10));
 			PlayerClose = true;
-			PatroMove = false;
  			MoveToPlayer = true;
 			 
 		}
@@ -635,12 +633,12 @@ using System;
             // both face broadly the same way, which is taken as the car coming from behind the
             // player.
             Vector3 Playerforward = target.transform.TransformDirection(new Vector3 (0,0,-1));
-            float angel = Vector3.Angle(Enemyforward, Playerforward);
+            float angle = Vector3.Angle(Enemyforward, Playerforward);
 
             myAudio.clip = CarHornSound;
             myAudio.loop = false;
             myAudio.Play();
-            if(angel < 180 && angel > 90)StartCoroutine(EnemyBehindWarning());
+            if(angle < 180 && angle > 90)StartCoroutine(EnemyBehindWarning());
            
                 yield return new WaitForSeconds(0.6f);
 		     // The distance was measured before the 0.6 second wait, so the explosion depends on

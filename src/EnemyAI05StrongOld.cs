@@ -107,12 +107,12 @@ public class EnemyAI05StrongOld : MonoBehaviour {
 		var result = currentCoverPoint;
 		var minCoverPointDistance = 100000.0f;		
 		foreach (AutoCoverPoint cp in currentCoverPoint.connected) {
-			var cpDirection = Vector3.Distance(cp.transform.position, transform.position);
-			if(cpDirection < minCoverPointDistance){
+			var cpDistance = Vector3.Distance(cp.transform.position, transform.position);
+			if(cpDistance < minCoverPointDistance){
 				// Only points with a lower world z than the enemy count. With none, the current
 				// cover point is returned.
 				if(cp.transform.position.z < transform.position.z){
-					minCoverPointDistance = cpDirection;
+					minCoverPointDistance = cpDistance;
 					result = cp;
 				}
 			}
@@ -196,8 +196,8 @@ public class EnemyAI05StrongOld : MonoBehaviour {
 		Vector3 Playerforward = target.transform.TransformDirection(new Vector3(0,0,-1));
 		// Between 90 and 180 degrees the enemy faces roughly the way the player faces, meaning it
 		// is coming at the player's back; exactly 180 is excluded.
-		float angel = Vector3.Angle(Enemyforward, Playerforward);
-		if (angel < 180 && angel > 90){
+		float angle = Vector3.Angle(Enemyforward, Playerforward);
+		if (angle < 180 && angle > 90){
 			StartCoroutine_Auto(EnemyBehindWarning());
 		}
 		animation.CrossFade("strong_attack", 0.3f);

@@ -118,7 +118,6 @@ public class EnemyAI08BossLite :  MonoBehaviour
         PlayerCapeCall  =  false;
     }
     public  virtual void  Awake (){
-        var foo  = true;
         // A target set in the Inspector is kept; the Player tag is looked up only when none is
         // set.
         if (target  ==  null && GameObject.FindWithTag("Player")) target  =  GameObject.FindWithTag("Player").transform;
@@ -133,7 +132,7 @@ public class EnemyAI08BossLite :  MonoBehaviour
             Difficulty  =  PlayerPrefs.GetInt("Difficult");
             Level  =  PlayerPrefs.GetInt("GameLevel");
         }
-        else if (manager.SurvivalMode==foo) {
+        else if (manager.SurvivalMode) {
             SurvivalMode  =  true;
             Difficulty  =  PlayerPrefs.GetInt("DifficultBoss");
         }
@@ -297,15 +296,15 @@ public class EnemyAI08BossLite :  MonoBehaviour
         }
     }
     public  virtual void  ShootDis (){
-        var Dis  =  Vector3 . Distance ( myTransform.position , target.position ) ;
+        var distance  =  Vector3 . Distance ( myTransform.position , target.position ) ;
         // Far throws take more off the speed but use a lower arc; a distance of exactly 18 matches
         // neither branch and keeps the previous grenade settings. For example, at a distance of 25
         // the speed becomes 25 minus 10 to 14, so 11 to 15.
-        if ( Dis  >  18 ) {
-            GrenadeStats.initialSpeed  =  Dis  -  Random.Range(10,15);
+        if ( distance  >  18 ) {
+            GrenadeStats.initialSpeed  =  distance  -  Random.Range(10,15);
             GrenadeStats.Hight  =  Random.Range(3,6);
-        } else if ( Dis  <  18 ) {
-            GrenadeStats.initialSpeed  =  Dis  -  Random.Range(5,10);
+        } else if ( distance  <  18 ) {
+            GrenadeStats.initialSpeed  =  distance  -  Random.Range(5,10);
             GrenadeStats.Hight  =  Random.Range(4,8);
         }
     }
@@ -387,8 +386,8 @@ public class EnemyAI08BossLite :  MonoBehaviour
         var Playerforward  =  target.transform.TransformDirection(new Vector3(0,0,-1));
         // The angle is taken against the reverse of the player's forward, so an angle between 90
         // and 180 means the boss is behind the player's view and the warning is shown.
-        var angel  = Vector3.Angle(Enemyforward,Playerforward);
-        if (angel<180&&angel>90) StartCoroutine_Auto ( EnemyBehindWarning() );
+        var angle  = Vector3.Angle(Enemyforward,Playerforward);
+        if (angle<180&&angle>90) StartCoroutine_Auto ( EnemyBehindWarning() );
         myAnimation.CrossFade("Punch",0.3f);
         yield return new WaitForSeconds(0.5f);
         distance  =  Vector3.Distance(myTransform.position,target.position);

@@ -313,9 +313,8 @@ public class EnemyAIShoterChicken : MonoBehaviour
 			target.SendMessageUpwards ("ApplyDamageToPlayer", damage, SendMessageOptions.DontRequireReceiver);
 			AudioSource.PlayClipAtPoint (hitSound, transform.position);
 		}
-		Transform GO = transform;
 		// Knock-back of one frame's worth, 50 units per second backwards.
-		GO.Translate (new Vector3 (0, 0, -1) * 50 * Time.deltaTime);
+		transform.Translate (new Vector3 (0, 0, -1) * 50 * Time.deltaTime);
 		yield return new WaitForSeconds (1);
 	}
 

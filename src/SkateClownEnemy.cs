@@ -245,7 +245,6 @@ public class SkateClownEnemy : MonoBehaviour
 	{ 
         
         
-		bool tru = true;
         
         // A target set in the Inspector is kept. Only an empty slot falls back to the Player tag.
         if (target == null && GameObject.FindWithTag("Player") )
@@ -268,7 +267,7 @@ public class SkateClownEnemy : MonoBehaviour
             if(Difficulty == 1){MinSpeed = 28;MaxSpeed = 35;damage = 6;}
             
 		}
-	            else if( manager.SurvivalMode == tru) SurvivalMode = true;		
+	            else if( manager.SurvivalMode) SurvivalMode = true;		
 		
 		AttackSound = (AudioClip)Resources.Load("sound/SoundsClown/clown_attack",typeof(AudioClip));	
 		BlowFireSound = (AudioClip)Resources.Load("sound/SoundsClown/clown_blowFire",typeof(AudioClip));
@@ -681,7 +680,6 @@ public virtual void SpawnTime()
 
             if (dot < SideAngle && dot > FrontAngle)
             {
-                bool HitEnemy = true;
                 collidersPlayer[i].collider.SendMessageUpwards("ApplyDamageToPlayer", 1, SendMessageOptions.DontRequireReceiver);
             }
         }
@@ -702,11 +700,11 @@ public virtual void SpawnTime()
 	/// </summary>
 	public virtual void  ShootDis ()
 	{
-	var Disdistance = Vector3.Distance(myTransform.position, target.position);
-	if(18 < Disdistance && Disdistance < 30){GrenadeStats.initialSpeed = Disdistance - Random.Range(5, 10);GrenadeStats.Hight = Random.Range(3, 6);}
-	else if(Disdistance < 18){GrenadeStats.initialSpeed = Disdistance - Random.Range(2, 5);GrenadeStats.Hight = Random.Range(5, 8);}
-	else if(30 < Disdistance && Disdistance < 60){GrenadeStats.initialSpeed = Disdistance - Random.Range(10, 15);GrenadeStats.Hight = Random.Range(5, 8);}
-	else if(Disdistance >= 60){GrenadeStats.initialSpeed = Disdistance - Random.Range(15, 20);GrenadeStats.Hight = Random.Range(6, 9);}
+	var distance = Vector3.Distance(myTransform.position, target.position);
+	if(18 < distance && distance < 30){GrenadeStats.initialSpeed = distance - Random.Range(5, 10);GrenadeStats.Hight = Random.Range(3, 6);}
+	else if(distance < 18){GrenadeStats.initialSpeed = distance - Random.Range(2, 5);GrenadeStats.Hight = Random.Range(5, 8);}
+	else if(30 < distance && distance < 60){GrenadeStats.initialSpeed = distance - Random.Range(10, 15);GrenadeStats.Hight = Random.Range(5, 8);}
+	else if(distance >= 60){GrenadeStats.initialSpeed = distance - Random.Range(15, 20);GrenadeStats.Hight = Random.Range(6, 9);}
 	}
 
     
@@ -814,7 +812,6 @@ public virtual void SpawnTime()
 
             if (dot < SideAngle && dot > FrontAngle)
             {
-                bool HitEnemy = true;
                 collidersPlayer[i].collider.SendMessageUpwards("ApplyDamageToPlayer", 1, SendMessageOptions.DontRequireReceiver);
             }
         }
@@ -846,8 +843,8 @@ public virtual void SpawnTime()
 		// This compares the boss's forward with the player's backward vector. An angle between 90
 		// and 180 means the player faces away from the boss, so the warning marker shows.
 		Vector3 Playerforward = target.transform.TransformDirection(new Vector3(0, 0, -1));
-		var angel = Vector3.Angle(Enemyforward, Playerforward);  
-		if(angel > 90 && angel < 180) 
+		var angle = Vector3.Angle(Enemyforward, Playerforward);  
+		if(angle > 90 && angle < 180) 
 		StartCoroutine(EnemyBehindWarning());
         
         Flame.EndFlame();
