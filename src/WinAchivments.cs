@@ -171,8 +171,8 @@ public class WinAchivments : UnityEngine.MonoBehaviour
     {
         // PlayerPrefs.GetInt returns 0 for an absent key, so a "Report" flag that was never
         // written counts as not requested.
-        var reported = UnityEngine.PlayerPrefs.GetInt("Report YOUR THE BOSS");
-        if (reported == 1)
+        var reportYourTheBoss = UnityEngine.PlayerPrefs.GetInt("Report YOUR THE BOSS");
+        if (reportYourTheBoss == 1)
         {
             // Only create the pending marker when the key is absent, so a stored 1 is never reset
             // to -1 and the achievement is not shown twice.
@@ -186,8 +186,8 @@ public class WinAchivments : UnityEngine.MonoBehaviour
                 reportAchievementFinished("1160372");
             }
         }
-        var reported0 = UnityEngine.PlayerPrefs.GetInt("Report Puppet Lover");
-        if (reported0 == 1)
+        var reportPuppetLover = UnityEngine.PlayerPrefs.GetInt("Report Puppet Lover");
+        if (reportPuppetLover == 1)
         {
             if (!UnityEngine.PlayerPrefs.HasKey("Puppet Lover"))
             {
@@ -200,8 +200,8 @@ public class WinAchivments : UnityEngine.MonoBehaviour
             }
         }
         // The unlock requires a "Health" value of exactly 1.
-        var reported1 = UnityEngine.PlayerPrefs.GetInt("Health");
-        if (reported1 == 1)
+        var health = UnityEngine.PlayerPrefs.GetInt("Health");
+        if (health == 1)
         {
             if (!UnityEngine.PlayerPrefs.HasKey("Untouchable"))
             {
@@ -216,8 +216,8 @@ public class WinAchivments : UnityEngine.MonoBehaviour
         // One kill total drives four tiers: 500, 1000, 5000 and 10000 (further down). Each tier is
         // checked on its own, so a save jumping from 0 to 6000 kills reports the first three in
         // one pass.
-        var reported2 = UnityEngine.PlayerPrefs.GetInt("Overall Kills");
-        if (reported2 >= 500)
+        var overallKills = UnityEngine.PlayerPrefs.GetInt("Overall Kills");
+        if (overallKills >= 500)
         {
             if (!UnityEngine.PlayerPrefs.HasKey("Puppet Slayer"))
             {
@@ -229,7 +229,7 @@ public class WinAchivments : UnityEngine.MonoBehaviour
                 reportAchievementFinished("468884");
             }
         }
-        if (reported2 >= 1000)
+        if (overallKills >= 1000)
         {
             if (!UnityEngine.PlayerPrefs.HasKey("Puppet Master"))
             {
@@ -241,7 +241,7 @@ public class WinAchivments : UnityEngine.MonoBehaviour
                 reportAchievementFinished("468894");
             }
         }
-        if (reported2 >= 5000)
+        if (overallKills >= 5000)
         {
             if (!UnityEngine.PlayerPrefs.HasKey("Legendary Puppeteer"))
             {
@@ -253,8 +253,8 @@ public class WinAchivments : UnityEngine.MonoBehaviour
                 reportAchievementFinished("468904");
             }
         }
-        var reported3 = UnityEngine.PlayerPrefs.GetInt("PlayerWeaponBought12");
-        if (reported3 == 1)
+        var boughtWeapon12 = UnityEngine.PlayerPrefs.GetInt("PlayerWeaponBought12");
+        if (boughtWeapon12 == 1)
         {
             if (!UnityEngine.PlayerPrefs.HasKey("Champion Of Janitors"))
             {
@@ -266,8 +266,8 @@ public class WinAchivments : UnityEngine.MonoBehaviour
                 reportAchievementFinished("468854");
             }
         }
-        var reported4 = UnityEngine.PlayerPrefs.GetInt("PlayerWeaponBought5");
-        if (reported4 == 1)
+        var boughtWeapon5 = UnityEngine.PlayerPrefs.GetInt("PlayerWeaponBought5");
+        if (boughtWeapon5 == 1)
         {
             if (!UnityEngine.PlayerPrefs.HasKey("Puppet Terminator"))
             {
@@ -279,8 +279,8 @@ public class WinAchivments : UnityEngine.MonoBehaviour
                 reportAchievementFinished("468864");
             }
         }
-        var reported5 = UnityEngine.PlayerPrefs.GetInt("WeaponUnlocked5");
-        if (reported5 == 1)
+        var unlockedWeapon5 = UnityEngine.PlayerPrefs.GetInt("WeaponUnlocked5");
+        if (unlockedWeapon5 == 1)
         {
             if (!UnityEngine.PlayerPrefs.HasKey("Fully Stocked"))
             {
@@ -294,8 +294,8 @@ public class WinAchivments : UnityEngine.MonoBehaviour
         }
         // Level tiers at 20, 50 and 100 are independent checks; reaching 100 at once reports all
         // three.
-        var reported6 = UnityEngine.PlayerPrefs.GetInt("GameLevel");
-        if (reported6 >= 20)
+        var gameLevel = UnityEngine.PlayerPrefs.GetInt("GameLevel");
+        if (gameLevel >= 20)
         {
             if (!UnityEngine.PlayerPrefs.HasKey("Survivor"))
             {
@@ -307,7 +307,7 @@ public class WinAchivments : UnityEngine.MonoBehaviour
                 reportAchievementFinished("468834");
             }
         }
-        if (reported6 >= 50)
+        if (gameLevel >= 50)
         {
             if (!UnityEngine.PlayerPrefs.HasKey("Floor Cleaner"))
             {
@@ -319,7 +319,7 @@ public class WinAchivments : UnityEngine.MonoBehaviour
                 reportAchievementFinished("468924");
             }
         }
-        if (reported6 >= 100)
+        if (gameLevel >= 100)
         {
             if (!UnityEngine.PlayerPrefs.HasKey("Janitor Of The Year"))
             {
@@ -333,8 +333,8 @@ public class WinAchivments : UnityEngine.MonoBehaviour
         }
         // This money value is reused later for Pot of gold at 1000000, so both checks read the
         // same snapshot.
-        var reported7 = UnityEngine.PlayerPrefs.GetInt("Player Money");
-        if (reported7 >= 100000)
+        var playerMoney = UnityEngine.PlayerPrefs.GetInt("Player Money");
+        if (playerMoney >= 100000)
         {
             if (!UnityEngine.PlayerPrefs.HasKey("Filthy Rich"))
             {
@@ -346,8 +346,8 @@ public class WinAchivments : UnityEngine.MonoBehaviour
                 reportAchievementFinished("468914");
             }
         }
-        var reported8 = UnityEngine.PlayerPrefs.GetInt("MoneyLevel");
-        if (reported8 >= 4000)
+        var moneyLevel = UnityEngine.PlayerPrefs.GetInt("MoneyLevel");
+        if (moneyLevel >= 4000)
         {
             if (!UnityEngine.PlayerPrefs.HasKey("Super Star"))
             {
@@ -361,8 +361,8 @@ public class WinAchivments : UnityEngine.MonoBehaviour
         }
         // Chapter-two tiers are spread through the method: 2, 20, 25, 50 and 100. Each uses its
         // own key, so their order only affects the order of the alerts.
-        var reported9 = UnityEngine.PlayerPrefs.GetInt("GameLevelChapterTwo");
-        if (reported9 >= 2)
+        var levelChapterTwo = UnityEngine.PlayerPrefs.GetInt("GameLevelChapterTwo");
+        if (levelChapterTwo >= 2)
         {
             if (!UnityEngine.PlayerPrefs.HasKey("Conquer the studio"))
             {
@@ -374,7 +374,7 @@ public class WinAchivments : UnityEngine.MonoBehaviour
                 reportAchievementFinished("1129632");
             }
         }
-        if (reported9 >= 20)
+        if (levelChapterTwo >= 20)
         {
             if (!UnityEngine.PlayerPrefs.HasKey("Studio is sparkly clean"))
             {
@@ -391,14 +391,14 @@ public class WinAchivments : UnityEngine.MonoBehaviour
         var perky = UnityEngine.PlayerPrefs.GetInt("Perky");
         if (perky != 1)
         {
-            var perk = UnityEngine.PlayerPrefs.GetInt("Perk" + 27);
-            var perk0 = UnityEngine.PlayerPrefs.GetInt("Perk" + 28);
-            var perk1 = UnityEngine.PlayerPrefs.GetInt("Perk" + 29);
-            var perk2 = UnityEngine.PlayerPrefs.GetInt("Perk" + 30);
-            var perk3 = UnityEngine.PlayerPrefs.GetInt("Perk" + 31);
+            var perk27 = UnityEngine.PlayerPrefs.GetInt("Perk" + 27);
+            var perk28 = UnityEngine.PlayerPrefs.GetInt("Perk" + 28);
+            var perk29 = UnityEngine.PlayerPrefs.GetInt("Perk" + 29);
+            var perk30 = UnityEngine.PlayerPrefs.GetInt("Perk" + 30);
+            var perk31 = UnityEngine.PlayerPrefs.GetInt("Perk" + 31);
             // The product is nonzero only when all of Perk27 through Perk31 are nonzero; for
             // example, values 1,1,1,1,0 give 0 and no unlock.
-            var perkCount = perk * perk0 * perk1 * perk2 * perk3;
+            var perkCount = perk27 * perk28 * perk29 * perk30 * perk31;
             if (perkCount != 0)
             {
                 if (!UnityEngine.PlayerPrefs.HasKey("Perky"))
@@ -413,7 +413,7 @@ public class WinAchivments : UnityEngine.MonoBehaviour
                 }
             }
         }
-        if (reported9 >= 25)
+        if (levelChapterTwo >= 25)
         {
             if (!UnityEngine.PlayerPrefs.HasKey("Fear no evil"))
             {
@@ -425,7 +425,7 @@ public class WinAchivments : UnityEngine.MonoBehaviour
                 reportAchievementFinished("1130012");
             }
         }
-        if (reported9 >= 50)
+        if (levelChapterTwo >= 50)
         {
             if (!UnityEngine.PlayerPrefs.HasKey("Whos the boss"))
             {
@@ -437,8 +437,8 @@ public class WinAchivments : UnityEngine.MonoBehaviour
                 reportAchievementFinished("1130052");
             }
         }
-        var reported10 = UnityEngine.PlayerPrefs.GetInt("PlayerWeaponBought18");
-        if (reported10 == 1)
+        var boughtWeapon18 = UnityEngine.PlayerPrefs.GetInt("PlayerWeaponBought18");
+        if (boughtWeapon18 == 1)
         {
             if (!UnityEngine.PlayerPrefs.HasKey("Smoking HOT"))
             {
@@ -450,8 +450,8 @@ public class WinAchivments : UnityEngine.MonoBehaviour
                 reportAchievementFinished("1130062");
             }
         }
-        var reported11 = UnityEngine.PlayerPrefs.GetInt("PlayerWeaponBought19");
-        if (reported11 == 1)
+        var boughtWeapon19 = UnityEngine.PlayerPrefs.GetInt("PlayerWeaponBought19");
+        if (boughtWeapon19 == 1)
         {
             if (!UnityEngine.PlayerPrefs.HasKey("Major Chaos"))
             {
@@ -463,9 +463,9 @@ public class WinAchivments : UnityEngine.MonoBehaviour
                 reportAchievementFinished("1130072");
             }
         }
-        var reported12 = UnityEngine.PlayerPrefs.GetInt("Report Pot of gold");
+        var reportPotOfGold = UnityEngine.PlayerPrefs.GetInt("Report Pot of gold");
         // Either an explicit report request or a balance of at least 1000000 qualifies.
-        if (reported12 == 1 || reported7 >= 1000000)
+        if (reportPotOfGold == 1 || playerMoney >= 1000000)
         {
             if (!UnityEngine.PlayerPrefs.HasKey("Pot of gold"))
             {
@@ -482,17 +482,17 @@ public class WinAchivments : UnityEngine.MonoBehaviour
         var supersoldier = UnityEngine.PlayerPrefs.GetInt("Super Soldier");
         if (supersoldier != 1)
         {
-            var s = 0;
+            var stageSum = 0;
             var i = 0;
             // Sums UpgradeStage0 through UpgradeStage26 (27 keys, one per weapon); absent stages add 0.
             while (i < 27)
             {
-                s += UnityEngine.PlayerPrefs.GetInt("UpgradeStage" + i);
+                stageSum += UnityEngine.PlayerPrefs.GetInt("UpgradeStage" + i);
                 i++;
             }
             // It unlocks only on an exact total of 81, so a sum above or below that does not
             // count.
-            if (s == 81)
+            if (stageSum == 81)
             {
                 if (!UnityEngine.PlayerPrefs.HasKey("Super Soldier"))
                 {
@@ -505,7 +505,7 @@ public class WinAchivments : UnityEngine.MonoBehaviour
             }
         }
         // Highest kill tier, reusing the kill total read above.
-        if (reported2 >= 10000)
+        if (overallKills >= 10000)
         {
             if (!UnityEngine.PlayerPrefs.HasKey("Professional Cleaner"))
             {
@@ -517,7 +517,7 @@ public class WinAchivments : UnityEngine.MonoBehaviour
                 reportAchievementFinished("1130102");
             }
         }
-        if (reported9 >= 100)
+        if (levelChapterTwo >= 100)
         {
             if (!UnityEngine.PlayerPrefs.HasKey("Employee of the year"))
             {
