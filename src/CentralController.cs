@@ -66,11 +66,11 @@ public class CentralController : MonoBehaviour {
             yield return new WaitForSeconds ( 0.2f );
             // The loaded flames object is parented here and left inactive, so it serves only as
             // the template the pool clones.
-            GameObject  temp = Instantiate ( Resources.Load ( "WPrefabs/18 FlameThrowerFlames" , typeof ( GameObject ) ) ) as GameObject ;
-            temp.transform.parent = transform ;
-            temp.transform.localPosition =  new Vector3 ( 15 , -25 , -150 ) ;
-            temp.gameObject.active = false;
-            Prefab = temp ;
+            GameObject  flames = Instantiate ( Resources.Load ( "WPrefabs/18 FlameThrowerFlames" , typeof ( GameObject ) ) ) as GameObject ;
+            flames.transform.parent = transform ;
+            flames.transform.localPosition =  new Vector3 ( 15 , -25 , -150 ) ;
+            flames.gameObject.active = false;
+            Prefab = flames ;
 			numberOfPrefabsToPreInstantiate = 6;
         }
         else

@@ -23,19 +23,19 @@ public class GUITouchScrollJS : MonoBehaviour {
 		if (Input.touchCount != 1) {
 			selected = -1;
 			if (scrollVelocity != 0) {
-				var t = default(float);
-				t = Time.time;
-				t -= timeTouchPhaseEnded;
-				t /= inertiaDuration;
-				// Lerp clamps t to 0..1, so the speed falls linearly to zero once inertiaDuration
-				// has passed.
-				var d = Mathf.Lerp (scrollVelocity, 0, t);
-				scrollPosition.y = scrollPosition.y + d * Time.deltaTime;
+				var elapsed = default(float);
+				elapsed = Time.time;
+				elapsed -= timeTouchPhaseEnded;
+				elapsed /= inertiaDuration;
+				// Lerp clamps elapsed to 0..1, so the speed falls linearly to zero once
+				// inertiaDuration has passed.
+				var velocity = Mathf.Lerp (scrollVelocity, 0, elapsed);
+				scrollPosition.y = scrollPosition.y + velocity * Time.deltaTime;
 				var y = Mathf.Clamp(scrollPosition.y, - 167, 175);
 				var objectTransformPos = ScrollObject.transform.localPosition;
 				objectTransformPos.y = y;
 				ScrollObject.transform.localPosition = objectTransformPos;
-				if (t >= inertiaDuration) {
+				if (elapsed >= inertiaDuration) {
 					scrollVelocity = 0;
 				}
 			}
@@ -80,8 +80,6 @@ public class GUITouchScrollJS : MonoBehaviour {
 	}
 
 	public virtual int TouchToRowIndex ( Vector2 touchPos  )  {
-		var screenPos = Screen.height - touchPos.y;
-		screenPos += scrollPosition.y;
 		return 0;
 	}
 

@@ -38,35 +38,33 @@ public class GameObjectPool {
     /// is moved and reactivated.
     /// </summary>
     public virtual GameObject Spawn ( Vector3 position , Quaternion rotation ) {
-        GameObjectPool pool = this;
-        GameObject o = null;
+        GameObject spawned = null;
         if ( ( available ).Count == 0 )
         {
-            o = UnityEngine.Object.Instantiate ( prefab , position , rotation ) as GameObject ;
+            spawned = UnityEngine.Object.Instantiate ( prefab , position , rotation ) as GameObject ;
             if ( ! ( RuntimeServices.EqualityOperator ( initializationFunction , null ) ) )
-                initializationFunction.Call ( new object[] { o } );
-            all.Add ( o );
+                initializationFunction.Call ( new object[] { spawned } );
+            all.Add ( spawned );
         }
         else
         {
-            object g = available.Pop ();
-            if ( !( ( g ) is GameObject ) ) g = RuntimeServices.Coerce ( g , typeof ( GameObject ) );
-            o = ( ( GameObject ) ( g ) );
-            Transform x = o.transform ;
-            x.position = position;
-            x.rotation = rotation;
-            pool.SetActive ( o , true );
+            object pooled = available.Pop ();
+            if ( !( ( pooled ) is GameObject ) ) pooled = RuntimeServices.Coerce ( pooled , typeof ( GameObject ) );
+            spawned = ( ( GameObject ) ( pooled ) );
+            Transform spawnedTransform = spawned.transform ;
+            spawnedTransform.position = position;
+            spawnedTransform.rotation = rotation;
+            SetActive ( spawned , true );
         }
-        return o;
+        return spawned;
     }
 	
     public virtual bool Unspawn ( GameObject obj ) {
-        GameObjectPool pool = this;
         // A double unspawn is a no-op returning false. Contains scans the whole stack.
         if ( !available.Contains ( obj ) )
         {
             available.Push ( obj );
-            pool.SetActive ( obj , false );
+            SetActive ( obj , false );
             return true;
         }
         return false;
@@ -77,12 +75,11 @@ public class GameObjectPool {
     /// reuse one clone each time.
     /// </summary>
     public virtual void PrePopulate ( int count ) {
-        GameObjectPool pool = this;
         GameObject[] objs = new GameObject[ count ];
         for ( var i = 0 ; i < count ; i++ )
         {
             objs [ i ] = Spawn ( Vector3.zero , Quaternion.identity );
-            pool.SetActive ( objs [ i ] , false );
+            SetActive ( objs [ i ] , false );
         }
         for ( var j = 0 ; j < count ; j++ )
             Unspawn ( objs [ j ] );
@@ -90,16 +87,16 @@ public class GameObjectPool {
 	
     public virtual void UnspawnAll () {
         GameObject gameObject;
-        IEnumerator iterator1 = UnityRuntimeServices.GetEnumerator ( all );
-        while ( iterator1.MoveNext () )
+        IEnumerator enumerator = UnityRuntimeServices.GetEnumerator ( all );
+        while ( enumerator.MoveNext () )
         {
-            object g = iterator1 .Current ;
-            if ( !( ( g ) is GameObject ) ) g = RuntimeServices.Coerce ( g , typeof ( GameObject ) );
-            gameObject = ( ( GameObject ) ( g ) );
+            object pooled = enumerator .Current ;
+            if ( !( ( pooled ) is GameObject ) ) pooled = RuntimeServices.Coerce ( pooled , typeof ( GameObject ) );
+            gameObject = ( ( GameObject ) ( pooled ) );
             if ( gameObject .active )
             {
                 Unspawn ( gameObject );
-                UnityRuntimeServices.Update ( iterator1 , gameObject );
+                UnityRuntimeServices.Update ( enumerator , gameObject );
             }
         }
     }
@@ -126,16 +123,16 @@ public class GameObjectPool {
     public virtual void ForEach ( ICallable func , bool activeOnly )
     {
         GameObject gameObject;
-        IEnumerator iterator1 = UnityRuntimeServices.GetEnumerator ( all );
-        while ( iterator1.MoveNext () )
+        IEnumerator enumerator = UnityRuntimeServices.GetEnumerator ( all );
+        while ( enumerator.MoveNext () )
         {
-            object g = iterator1 .Current ;
-            if ( !( ( g ) is GameObject ) ) g = RuntimeServices.Coerce ( g , typeof ( GameObject ) );
-            gameObject = ( ( GameObject ) ( g ) );
+            object pooled = enumerator .Current ;
+            if ( !( ( pooled ) is GameObject ) ) pooled = RuntimeServices.Coerce ( pooled , typeof ( GameObject ) );
+            gameObject = ( ( GameObject ) ( pooled ) );
             if ( !activeOnly  || gameObject .active )
             {
                 func.Call ( new object[] { gameObject } );
-                UnityRuntimeServices.Update ( iterator1 , gameObject );
+                UnityRuntimeServices.Update ( enumerator , gameObject );
             }
         }
     }

@@ -10,9 +10,9 @@ public class LightMachineGunSprite : MonoBehaviour
 		if ((this.gameObject.active == true))
 		{
 			// Each call adds another copy of the prefab under this holder.
-			GameObject temp = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load("WPrefabs/04 LmachineGun M60", typeof(GameObject)));
-			temp.transform.parent = this.transform;
-			temp.transform.localPosition = new Vector3(101.5234f, -9.743729f, 29.9204f);
+			GameObject weapon = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load("WPrefabs/04 LmachineGun M60", typeof(GameObject)));
+			weapon.transform.parent = this.transform;
+			weapon.transform.localPosition = new Vector3(101.5234f, -9.743729f, 29.9204f);
 		}
 	}
 	public virtual void DestroyWhenNextLevel()

@@ -87,20 +87,20 @@ public class MainMenuPlayController : MonoBehaviour
 	{
 		if (Button)
 		{
-			int num = 0;
+			int i = 0;
 			Touch[] touches = Input.touches;
 			int length = touches.Length;
-			while (num < length)
+			while (i < length)
 			{
-				Ray ray = Camera.main.ScreenPointToRay(touches[num].position);
+				Ray ray = Camera.main.ScreenPointToRay(touches[i].position);
 				RaycastHit hit = default(RaycastHit);
 				// Only a touch in its Began phase counts, so a held finger fires once; every touch
 				// that hits starts its own press.
-				if (touches[num].phase == TouchPhase.Began && Physics.Raycast(ray, out hit, 1000f) && hit.collider.gameObject == Button)
+				if (touches[i].phase == TouchPhase.Began && Physics.Raycast(ray, out hit, 1000f) && hit.collider.gameObject == Button)
 				{
 					StartCoroutine(ButtonPress());
 				}
-				num++;
+				i++;
 			}
 		}
 	}

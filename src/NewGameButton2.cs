@@ -43,18 +43,18 @@ public class NewGameButton2 : MonoBehaviour
 	{
 		if (Button && IsNewGame != -1)
 		{
-			int num = 0;
+			int i = 0;
 			Touch[] touches = Input.touches;
 			int length = touches.Length;
-			while (num < length)
+			while (i < length)
 			{
-				Ray ray = Camera.main.ScreenPointToRay(touches[num].position);
+				Ray ray = Camera.main.ScreenPointToRay(touches[i].position);
 				RaycastHit hit = default(RaycastHit);
-				if (touches[num].phase == TouchPhase.Began && Physics.Raycast(ray, out hit, 1000f) && hit.collider.gameObject == Button)
+				if (touches[i].phase == TouchPhase.Began && Physics.Raycast(ray, out hit, 1000f) && hit.collider.gameObject == Button)
 				{
 					StartCoroutine(ButtonPress());
 				}
-				num++;
+				i++;
 			}
 		}
 	}

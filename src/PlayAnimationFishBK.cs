@@ -17,12 +17,12 @@ public class PlayAnimationFishBK : MonoBehaviour {
     public virtual void OnBecameVisible () {
         // The integer overload gives 0 to 359, since the maximum is exclusive.
         var randomRotation = Random.Range ( 0 , 360 );
-        var temp = myTransform.rotation ;
-        var rtempEular = temp.eulerAngles ;
+        var rotation = myTransform.rotation ;
+        var euler = rotation.eulerAngles ;
         // Only z is replaced; x and y keep their current angles.
-        rtempEular.z = randomRotation;
-        temp.eulerAngles = rtempEular;
-        myTransform.rotation = temp;
+        euler.z = randomRotation;
+        rotation.eulerAngles = euler;
+        myTransform.rotation = rotation;
         Sprite.PlayAnim ( 0 );
         StartCoroutine ( Deactivate () );
     }
