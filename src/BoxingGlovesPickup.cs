@@ -12,8 +12,7 @@ public class BoxingGlovesPickup : UnityEngine.MonoBehaviour
 
 	public virtual void InstantiateSprite()
 	{
-		System.Boolean isActive = gameObject.active == true;
-		if (isActive)
+		if (gameObject.active)
 		{
 			UnityEngine.GameObject weapon = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("WPrefabs/23 BoxingGloves", typeof(UnityEngine.GameObject)));
 			UnityEngine.GameObject leftWeapon = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("WPrefabs/23 BoxingGloves Left", typeof(UnityEngine.GameObject)));

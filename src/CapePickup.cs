@@ -11,8 +11,7 @@ public class CapePickup : UnityEngine.MonoBehaviour
 
 	public virtual void InstantiateSprite()
 	{
-		System.Boolean isActive = gameObject.active == true;
-		if (isActive)
+		if (gameObject.active)
 		{
 			UnityEngine.GameObject weapon = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("WPrefabs/31 Cape", typeof(UnityEngine.GameObject)));
 			weapon.transform.parent = this.transform;

@@ -13,8 +13,7 @@ public class MopPickup : UnityEngine.MonoBehaviour
 	public virtual void InstantiateSprite()
 	{
 		// Skipped on an inactive pickup, so nothing is spawned.
-		System.Boolean isActive = gameObject.active == true;
-		if (isActive)
+		if (gameObject.active)
 		{
 			UnityEngine.GameObject weapon = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("WPrefabs/07 MOP", typeof(UnityEngine.GameObject)));
 			weapon.transform.parent = this.transform;
@@ -28,8 +27,7 @@ public class MopPickup : UnityEngine.MonoBehaviour
 
 	public virtual void ActivateChild()
 	{
-		System.Boolean isActive = gameObject.active == true;
-		if (isActive)
+		if (gameObject.active)
 		{
 			// Expects the spawned sprite to be child 0.
 			UnityEngine.Transform child = transform.GetChild(0);

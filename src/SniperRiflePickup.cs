@@ -8,8 +8,7 @@ public class SniperRiflePickup : UnityEngine.MonoBehaviour
 
 	public virtual void InstantiateSprite()
 	{
-		System.Boolean isActive = gameObject.active == true;
-		if (isActive)
+		if (gameObject.active)
 		{
 			UnityEngine.GameObject weapon = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("WPrefabs/22 SniperRifle", typeof(UnityEngine.GameObject)));
 			weapon.transform.parent = this.transform;

@@ -11,8 +11,7 @@ public class UziPickup : UnityEngine.MonoBehaviour
 
 	public virtual void InstantiateSprite()
 	{
-		System.Boolean isActive = gameObject.active == true;
-		if (isActive)
+		if (gameObject.active)
 		{
 			UnityEngine.GameObject weapon = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("WPrefabs/21 UZI", typeof(UnityEngine.GameObject)));
 			UnityEngine.GameObject leftWeapon = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("WPrefabs/21 UZI Left", typeof(UnityEngine.GameObject)));
