@@ -116,8 +116,7 @@ public class LaserWeapon : UnityEngine.MonoBehaviour
 	/// Does nothing while this object is inactive.
 	/// </summary>
 	public virtual  void  LaserBallAnimation ( float damage ){
-		 bool a = true;
-		 if ( gameObject.active == a ) {
+		 if ( gameObject.active ) {
 			LaserBall.gameObject.active =  true;
 			// Width is damage over MaxDamage times 4. For example, damage 25 with MaxDamage 100
 			// gives width 1 and height 0.5; full damage gives 4 by 2. If MaxDamage is still 0 the
@@ -132,8 +131,7 @@ public class LaserWeapon : UnityEngine.MonoBehaviour
 	/// It is skipped while the object is inactive.
 	/// </summary>
 	public virtual  void  SwitchAnimation (){
-		 bool a = true;
-		 if ( gameObject.active == a ) {
+		 if ( gameObject.active ) {
 			IdleAnim = false;
 			SpriteIdle.gameObject.active =  false;
 			ReloadAnim = false;
@@ -156,8 +154,7 @@ public class LaserWeapon : UnityEngine.MonoBehaviour
 	/// Final idle state that the switch, after-fire and reload chains all end in.
 	/// </summary>
 	public virtual  void  IdleAnimation01 (){
-		 bool a = true;
-		 if ( gameObject.active == a ) {
+		 if ( gameObject.active ) {
 			IdleAnim = true;
 			AfterFire = false;
 			SpriteIdle.gameObject.active =  true;
@@ -222,8 +219,7 @@ public class LaserWeapon : UnityEngine.MonoBehaviour
 	/// the switch sprite afterwards.
 	/// </summary>
 	public virtual  void  SwitchAnimationEnd (){
-		 bool a = true;
-		 if ( gameObject.active == a ) {
+		 if ( gameObject.active ) {
 			IdleAnim = false;
 			AfterFire = false;
 			SpriteIdle.gameObject.active =  false;
@@ -244,8 +240,7 @@ public class LaserWeapon : UnityEngine.MonoBehaviour
 	/// chains to idle.
 	/// </summary>
 	public virtual  void  ReloadAnimation (){
-		 bool a = true;
-		 if ( gameObject.active == a ) {
+		 if ( gameObject.active ) {
 			SpriteReload01.SetColor( new UnityEngine.Color ( 2, 0, 0) );
 			AfterFire = false;
 			ReloadAnim = true;

@@ -98,8 +98,7 @@ public class PlainWeapon : UnityEngine.MonoBehaviour
 	/// is skipped while the object is inactive.
 	/// </summary>
 	public virtual  void  SwitchAnimation (){
-		 bool a = true;
-		 if ( gameObject.active == a ) {
+		 if ( gameObject.active ) {
 			IdleAnim = false;
 			SpriteIdle.gameObject.active =  false;
 			ReloadAnim = false;
@@ -113,8 +112,7 @@ public class PlainWeapon : UnityEngine.MonoBehaviour
 		}
 	}
 	public virtual  void  IdleAnimation01 (){
-		 bool a = true;
-		 if ( gameObject.active == a ) {
+		 if ( gameObject.active ) {
 			IdleAnim = true;
 			SpriteIdle.gameObject.active =  true;
 			ReloadAnim = false;
@@ -194,8 +192,7 @@ public class PlainWeapon : UnityEngine.MonoBehaviour
 	/// switch sprite afterwards.
 	/// </summary>
 	public virtual  void  SwitchAnimationEnd (){
-		 bool a = true;
-		 if ( gameObject.active == a ) {
+		 if ( gameObject.active ) {
 			IdleAnim = false;
 			SpriteIdle.gameObject.active =  false;
 			ReloadAnim = false;

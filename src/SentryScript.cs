@@ -45,7 +45,6 @@ public class SentryScript : MonoBehaviour
 	// Use this for initialization
 	public void Start ()
 	{
-		bool thisActive = true;
 		manager = (GameManager)FindObjectOfType(typeof(GameManager));
 		// Each tagged controller must exist in the scene, otherwise Start fails on the null
 		// object.
@@ -57,7 +56,7 @@ public class SentryScript : MonoBehaviour
 		GreenController = (CentralController) sController03.GetComponent(typeof(CentralController));
 		GameObject sController04 = GameObject.FindWithTag("CCDBrown");
 		BrownController = (CentralController) sController04.GetComponent(typeof(CentralController));
-		if (this.gameObject.active == thisActive)
+		if (this.gameObject.active)
 		{
 			ShotSound = (AudioClip) Resources.Load("sound/05ShotSound", typeof(AudioClip));
 			StartSound = (AudioClip) Resources.Load("sound/05StartSound", typeof(AudioClip));

@@ -152,10 +152,9 @@ public class WeaponAnimator : MonoBehaviour
 	/// </summary>
 	public virtual void SwitchAnimation()
 	{
-		bool flag = true;
 		// While this object is inactive, the call does nothing, so a late animation callback
 		// cannot turn sprites back on.
-		if (gameObject.active == flag)
+		if (gameObject.active)
 		{
 			IdleAnim = false;
 			SpriteIdle.gameObject.active = false;
@@ -181,8 +180,7 @@ public class WeaponAnimator : MonoBehaviour
 
 	public virtual void IdleAnimation()
 	{
-		bool flag = true;
-		if (gameObject.active == flag)
+		if (gameObject.active)
 		{
 			// In the empty case, this runs IdleAnimationNoAmmo and then falls through to hide the
 			// reload, fire and switch sprites again. The second pass changes nothing.
@@ -208,8 +206,7 @@ public class WeaponAnimator : MonoBehaviour
 
 	public virtual void IdleAnimationNoAmmo()
 	{
-		bool flag = true;
-		if (gameObject.active == flag)
+		if (gameObject.active)
 		{
 			NoAmmo = true;
 			IdleAnim = false;
@@ -245,8 +242,7 @@ public class WeaponAnimator : MonoBehaviour
 	/// </summary>
 	public virtual void ReloadAnimation()
 	{
-		bool flag = true;
-		if (gameObject.active == flag)
+		if (gameObject.active)
 		{
 			if (NoAmmo)
 			{
@@ -291,8 +287,7 @@ public class WeaponAnimator : MonoBehaviour
 
 	public virtual void ReloadAnimation03()
 	{
-		bool flag = true;
-		if (gameObject.active == flag)
+		if (gameObject.active)
 		{
 			ReloadAnim = true;
 			SpriteReload01.gameObject.active = false;
@@ -340,8 +335,7 @@ public class WeaponAnimator : MonoBehaviour
 	/// </summary>
 	public virtual void SwitchAnimationEnd()
 	{
-		bool flag = true;
-		if (gameObject.active == flag)
+		if (gameObject.active)
 		{
 			IdleAnim = false;
 			SpriteIdle.gameObject.active = false;

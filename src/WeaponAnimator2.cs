@@ -150,10 +150,9 @@ public class WeaponAnimator2 : MonoBehaviour
 
 	public virtual void SwitchAnimation()
 	{
-		bool flag = true;
 		// Every stage checks the weapon object is active so a delegate firing after the weapon is
 		// hidden does not turn its sprites back on.
-		if (gameObject.active == flag)
+		if (gameObject.active)
 		{
 			IdleAnim = false;
 			SpriteIdle.gameObject.active = false;
@@ -175,8 +174,7 @@ public class WeaponAnimator2 : MonoBehaviour
 
 	public virtual void IdleAnimation()
 	{
-		bool flag = true;
-		if (gameObject.active == flag)
+		if (gameObject.active)
 		{
 			IdleAnim = true;
 			SpriteIdle.gameObject.active = true;
@@ -194,8 +192,7 @@ public class WeaponAnimator2 : MonoBehaviour
 
 	public virtual void ReloadAnimation()
 	{
-		bool flag = true;
-		if (gameObject.active == flag)
+		if (gameObject.active)
 		{
 			ReloadAnim = true;
 			SpriteReload01.gameObject.active = true;
@@ -236,8 +233,7 @@ public class WeaponAnimator2 : MonoBehaviour
 
 	public virtual void ReloadAnimation03()
 	{
-		bool flag = true;
-		if (gameObject.active == flag)
+		if (gameObject.active)
 		{
 			ReloadAnim = true;
 			SpriteReload01.gameObject.active = false;
@@ -256,8 +252,7 @@ public class WeaponAnimator2 : MonoBehaviour
 
 	public virtual void ReloadAnimation04()
 	{
-		bool flag = true;
-		if (gameObject.active == flag)
+		if (gameObject.active)
 		{
 			ReloadAnim = true;
 			SpriteReload01.gameObject.active = false;
@@ -320,8 +315,7 @@ public class WeaponAnimator2 : MonoBehaviour
 	/// </summary>
 	public virtual void SwitchAnimationEnd()
 	{
-		bool flag = true;
-		if (gameObject.active == flag)
+		if (gameObject.active)
 		{
 			IdleAnim = false;
 			SpriteIdle.gameObject.active = false;

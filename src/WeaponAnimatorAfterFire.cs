@@ -110,8 +110,7 @@ public class WeaponAnimatorAfterFire : MonoBehaviour
 	/// </summary>
 	public virtual void SwitchAnimation()
 	{
-		bool b = true;
-		if (gameObject.active == b) {
+		if (gameObject.active) {
 			IdleAnim = false;
 			SpriteIdle.gameObject.active = false;
 			ReloadAnim = false;
@@ -128,8 +127,7 @@ public class WeaponAnimatorAfterFire : MonoBehaviour
 
 	public virtual void IdleAnimation01()
 	{
-		bool b = true;
-		if (gameObject.active == b) {
+		if (gameObject.active) {
 			IdleAnim = true;
 			SpriteIdle.gameObject.active = true;
 			ReloadAnim = false;
@@ -180,8 +178,7 @@ public class WeaponAnimatorAfterFire : MonoBehaviour
 	/// </summary>
 	public virtual void SwitchAnimationEnd()
 	{
-		bool b = true;
-		if (gameObject.active == b) {
+		if (gameObject.active) {
 			IdleAnim = false;
 			SpriteIdle.gameObject.active = false;
 			ReloadAnim = false;

@@ -92,8 +92,7 @@ public class WeaponAnimatorDoubleFire : MonoBehaviour
 
 	public virtual void SwitchAnimation()
 	{
-		bool b = true;
-		if (gameObject.active == b) {
+		if (gameObject.active) {
 			IdleAnim = false;
 			SpriteIdle.gameObject.active = false;
 			ReloadAnim = false;
@@ -108,8 +107,7 @@ public class WeaponAnimatorDoubleFire : MonoBehaviour
 
 	public virtual void IdleAnimation()
 	{
-		bool b = true;
-		if (gameObject.active == b) {
+		if (gameObject.active) {
 			IdleAnim = true;
 			SpriteIdle.gameObject.active = true;
 			ReloadAnim = false;
@@ -161,8 +159,7 @@ public class WeaponAnimatorDoubleFire : MonoBehaviour
 	/// </summary>
 	public virtual void SwitchAnimationEnd()
 	{
-		bool b = true;
-		if (gameObject.active == b) {
+		if (gameObject.active) {
 			IdleAnim = false;
 			SpriteIdle.gameObject.active = false;
 			ReloadAnim = false;

@@ -91,8 +91,7 @@ public class WeaponAnimatorSingleFire : MonoBehaviour
 	/// </summary>
 	public virtual void SwitchAnimation()
 	{
-		bool b = true;
-		if (gameObject.active == b) {
+		if (gameObject.active) {
 			IdleAnim = false;
 			SpriteIdle.gameObject.active = false;
 			ReloadAnim = false;
@@ -106,8 +105,7 @@ public class WeaponAnimatorSingleFire : MonoBehaviour
 
 	public virtual void IdleAnimation()
 	{
-		bool b = true;
-		if (gameObject.active == b) {
+		if (gameObject.active) {
 			IdleAnim = true;
 			SpriteIdle.gameObject.active = true;
 			ReloadAnim = false;
@@ -139,8 +137,7 @@ public class WeaponAnimatorSingleFire : MonoBehaviour
 	/// </summary>
 	public virtual void SwitchAnimationEnd()
 	{
-		bool b = true;
-		if (gameObject.active == b) {
+		if (gameObject.active) {
 			IdleAnim = false;
 			SpriteIdle.gameObject.active = false;
 			ReloadAnim = false;

@@ -105,8 +105,7 @@ public class WeaponAnimatorTripleFire : MonoBehaviour
 
 	public virtual void SwitchAnimation()
 	{
-		bool b = true;
-		if (gameObject.active == b) {
+		if (gameObject.active) {
 			IdleAnim = false;
 			SpriteIdle.gameObject.active = false;
 			ReloadAnim = false;
@@ -150,8 +149,7 @@ public class WeaponAnimatorTripleFire : MonoBehaviour
 
 	public virtual void IdleAnimation()
 	{
-		bool b = true;
-		if (gameObject.active == b) {
+		if (gameObject.active) {
 			IdleAnim = true;
 			SpriteIdle.gameObject.active = true;
 			ReloadAnim = false;
@@ -222,8 +220,7 @@ public class WeaponAnimatorTripleFire : MonoBehaviour
 	/// </summary>
 	public virtual void SwitchAnimationEnd()
 	{
-		bool b = true;
-		if (gameObject.active == b) {
+		if (gameObject.active) {
 			IdleAnim = false;
 			SpriteIdle.gameObject.active = false;
 			ReloadAnim = false;

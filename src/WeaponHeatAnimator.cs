@@ -133,8 +133,7 @@ public class WeaponHeatAnimator : MonoBehaviour
 	/// </summary>
 	public virtual void SwitchAnimation()
 	{
-		bool flag = true;
-		if (gameObject.active == flag)
+		if (gameObject.active)
 		{
 			IdleAnim = false;
 			SpriteIdle.gameObject.active = false;
@@ -154,8 +153,7 @@ public class WeaponHeatAnimator : MonoBehaviour
 	/// </summary>
 	public virtual void IdleAnimation01()
 	{
-		bool flag = true;
-		if (gameObject.active == flag)
+		if (gameObject.active)
 		{
 			IdleAnim = true;
 			SpriteIdle.gameObject.active = true;
@@ -241,8 +239,7 @@ public class WeaponHeatAnimator : MonoBehaviour
 	/// </summary>
 	public virtual void SwitchAnimationEnd()
 	{
-		bool flag = true;
-		if (gameObject.active == flag)
+		if (gameObject.active)
 		{
 			IdleAnim = false;
 			SpriteIdle.gameObject.active = false;

@@ -123,8 +123,7 @@ public class WeaponSpriteAnimator : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void SwitchAnimation()
 	{
-		bool activeState = true;
-		if ((this.gameObject.active == activeState))
+		if (this.gameObject.active)
 		{
 			this.IdleAnim = false;
 			this.SpriteIdle.gameObject.active = false;
@@ -146,8 +145,7 @@ public class WeaponSpriteAnimator : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void IdleAnimation()
 	{
-		bool activeState = true;
-		if ((this.gameObject.active == activeState))
+		if (this.gameObject.active)
 		{
 			this.IdleAnim = true;
 			this.SpriteIdle.gameObject.active = true;
@@ -167,8 +165,7 @@ public class WeaponSpriteAnimator : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void ReloadAnimation()
 	{
-		bool activeState = true;
-		if ((this.gameObject.active == activeState))
+		if (this.gameObject.active)
 		{
 			this.ReloadAnim = true;
 			this.SpriteReload01.gameObject.active = true;
@@ -208,8 +205,7 @@ public class WeaponSpriteAnimator : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void ReloadAnimation03()
 	{
-		bool activeState = true;
-		if ((this.gameObject.active == activeState))
+		if (this.gameObject.active)
 		{
 			this.ReloadAnim = true;
 			this.SpriteReload01.gameObject.active = false;
@@ -249,8 +245,7 @@ public class WeaponSpriteAnimator : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void SwitchAnimationEnd()
 	{
-		bool activeState = true;
-		if ((this.gameObject.active == activeState))
+		if (this.gameObject.active)
 		{
 			this.IdleAnim = false;
 			this.SpriteIdle.gameObject.active = false;

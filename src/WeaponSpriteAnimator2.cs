@@ -119,8 +119,7 @@ using System.Collections;
   /// idle when that finishes.
   /// </summary>
   public virtual void SwitchAnimation() {
-    bool AnimEnabled = true;
-    if(gameObject.active == AnimEnabled) {
+    if(gameObject.active) {
       IdleAnim = false;
       SpriteIdle.gameObject.active = false;
       ReloadAnim = false ;
@@ -138,8 +137,7 @@ using System.Collections;
   }
   
   public virtual void IdleAnimation() {
-    bool AnimEnabled = true;
-    if(gameObject.active == AnimEnabled) {
+    if(gameObject.active) {
       IdleAnim = true;
       SpriteIdle.gameObject.active = true;
       ReloadAnim = false ;
@@ -256,8 +254,7 @@ using System.Collections;
   /// object is inactive.
   /// </summary>
   public virtual void SwitchAnimationEnd() {
-    bool AnimEnabled = true;
-    if(gameObject.active == AnimEnabled) {
+    if(gameObject.active) {
       IdleAnim = false;
       SpriteIdle.gameObject.active = false;
       ReloadAnim = false ;

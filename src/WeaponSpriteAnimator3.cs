@@ -135,8 +135,7 @@ public bool Night;
 
 	public virtual void SwitchAnimation ()
 	{
-		var Active = true;
-		if ( gameObject.active == Active) {
+		if ( gameObject.active ) {
 		IdleAnim = false;
 		SpriteIdle.gameObject.active = false;
 		ReloadAnim = false;
@@ -160,8 +159,7 @@ public bool Night;
 
 	public virtual void IdleAnimation ()
 	{
-		var Active = true;
-		if ( gameObject.active == Active) {
+		if ( gameObject.active ) {
 		IdleAnim = true;
 		SpriteIdle.gameObject.active = true;
 		ReloadAnim = false;
@@ -182,8 +180,7 @@ public bool Night;
 	/// </summary>
 	public virtual void ReloadAnimation ()
 	{
-		var Active = true;
-		if ( gameObject.active == Active) {
+		if ( gameObject.active ) {
 		ReloadAnim = true;
 		SpriteReload01.gameObject.active = true;
 		SpriteReload02.gameObject.active = false;
@@ -225,8 +222,7 @@ public bool Night;
 
 	public virtual void ReloadAnimation03 ()
 	{
-		var Active = true;
-		if ( gameObject.active == Active) {
+		if ( gameObject.active ) {
 		ReloadAnim = true;
 		SpriteReload01.gameObject.active = false;
 		SpriteReload02.gameObject.active = false;
@@ -253,8 +249,7 @@ public bool Night;
 
 	public virtual void ReloadAnimation04 ()
 	{
-		var Active = true;
-		if ( gameObject.active == Active) {
+		if ( gameObject.active ) {
 		// The loop count is reset here, on entering stage 04, and not when a reload starts. A
 		// reload cut off during the 02/03 loop leaves ReloadCount where it stopped, so the next
 		// reload loops fewer times.
@@ -277,8 +272,7 @@ public bool Night;
 
 	public virtual void ReloadAnimation05 ()
 	{
-		var Active = true;
-		if ( gameObject.active == Active) {
+		if ( gameObject.active ) {
 		ReloadAnim = true;
 		SpriteReload01.gameObject.active = false;
 		SpriteReload02.gameObject.active = false;
@@ -326,8 +320,7 @@ public bool Night;
 	/// </summary>
 	public virtual void SwitchAnimationEnd ()
 	{
-		var Active = true;
-		if ( gameObject.active == Active) {
+		if ( gameObject.active ) {
 		IdleAnim = false;
 		SpriteIdle.gameObject.active = false;
 		ReloadAnim = false;
