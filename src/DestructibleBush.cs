@@ -37,11 +37,9 @@ public class DestructibleBush : UnityEngine.MonoBehaviour
 	{
 		// Once a part is at or below zero, later hits are ignored, so its break logic runs only
 		// once.
-		System.Boolean hasHealth = LefthitPoints > 0;
-		if (!hasHealth) return;
+		if (!(LefthitPoints > 0)) return;
 		LefthitPoints = LefthitPoints - damage;
-		System.Boolean isDepleted = !(LefthitPoints > 0);
-		if (!isDepleted) return;
+		if (LefthitPoints > 0) return;
 		// Requires a BoxCollider on this object; the cast leaves box null if the collider is
 		// another type.
 		UnityEngine.BoxCollider box = gameObject.collider as UnityEngine.BoxCollider;
@@ -87,11 +85,9 @@ public class DestructibleBush : UnityEngine.MonoBehaviour
 
 	public virtual void DestroyMid(System.Single damage)
 	{
-		System.Boolean hasHealth = MiddlehitPoints > 0;
-		if (!hasHealth) return;
+		if (!(MiddlehitPoints > 0)) return;
 		MiddlehitPoints = MiddlehitPoints - damage;
-		System.Boolean isDepleted = !(MiddlehitPoints > 0);
-		if (!isDepleted) return;
+		if (MiddlehitPoints > 0) return;
 		// Same BoxCollider requirement as DestroyLeft.
 		UnityEngine.BoxCollider box = gameObject.collider as UnityEngine.BoxCollider;
 		UnityEngine.Vector3 size = box.size;
@@ -135,11 +131,9 @@ public class DestructibleBush : UnityEngine.MonoBehaviour
 
 	public virtual void DestroyRight(System.Single damage)
 	{
-		System.Boolean hasHealth = RighthitPoints > 0;
-		if (!hasHealth) return;
+		if (!(RighthitPoints > 0)) return;
 		RighthitPoints = RighthitPoints - damage;
-		System.Boolean isDepleted = !(RighthitPoints > 0);
-		if (!isDepleted) return;
+		if (RighthitPoints > 0) return;
 		// Same BoxCollider requirement as DestroyLeft.
 		UnityEngine.BoxCollider box = gameObject.collider as UnityEngine.BoxCollider;
 		UnityEngine.Vector3 size = box.size;

@@ -498,7 +498,6 @@ public class EnemyController : MonoBehaviour {
 	/// explosion, scoring and drops, and returns the enemy to the pool last.
 	/// </summary>
 	public IEnumerator Detonate () {
-bool Buddy = true;
 		// The collider is moved far off instead of being disabled, so further shots during the
 		// death sequence stop landing. ResetEnemy restores y and z from oldCenter when the enemy
 		// is reused.
@@ -569,8 +568,7 @@ bool Buddy = true;
 				AmmoSpawner.StartCoroutine_Auto(AmmoSpawner.SpawnPrefab(AmmoDropPosition, Quaternion.identity));
 				manager.AmmoDropInLevel--;
 			}
-			// Buddy is always true, so this is the survival mode check.
-			if(manager.SurvivalMode == Buddy) {
+			if(manager.SurvivalMode) {
 				if(manager.AmmoCount <= 1) {AmmoSpawner.StartCoroutine_Auto(AmmoSpawner.SpawnPrefab(AmmoDropPosition, Quaternion.identity));}
 			}
 			

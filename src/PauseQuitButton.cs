@@ -45,7 +45,6 @@ public class PauseQuitButton : MonoBehaviour
 	
 	public IEnumerator ButtonPress(  )
 	{
-		bool flag = true;
 		AudioSource.PlayClipAtPoint(ButtonSound, Camera.main.transform.position);
 		// Time scale is reset to 1 before the waits, because WaitForSeconds uses scaled time and a
 		// paused scale of 0 would stall here.
@@ -60,7 +59,7 @@ public class PauseQuitButton : MonoBehaviour
 		yield return new WaitForSeconds(0.01f);
 		// In survival mode the saved weapons are reset to 7 and 1 before loading, so the next
 		// scene reads those values.
-		if (manager.SurvivalMode == flag)
+		if (manager.SurvivalMode)
 		{
 			PlayerPrefs.SetInt("weapon1", 7);
 			PlayerPrefs.SetInt("weapon2", 1);

@@ -48,7 +48,6 @@ public class PauseQuitButtonSurvival : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator ButtonPress()
 	{
-		bool flag = true;
 		ButtonSprite.PlayAnim(1);
 		ButtonSprite.PlayAnim(0);
 		AudioSource.PlayClipAtPoint(ButtonSound, Camera.main.transform.position);
@@ -57,8 +56,7 @@ public class PauseQuitButtonSurvival : MonoBehaviour
 		yield return new WaitForSeconds(0.01f);
 		FadeSprite.StartCoroutine(FadeSprite.FadeToBlack());
 		yield return new WaitForSeconds(1.2f);
-		// Comparing with a true flag is the same as testing SurvivalMode directly.
-		if ((manager.SurvivalMode == flag))
+		if (manager.SurvivalMode)
 		{
 			// The reset is written after the 1.2 s fade wait, only in survival mode, and always
 			// before LoadLevel(8), so the next scene reads these saved values.

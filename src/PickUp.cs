@@ -51,8 +51,6 @@ public class PickUp : MonoBehaviour {
 	}
  	
 	void Start() { 
-		bool a = true; //for survivalmode.
-		 	
 		if (target == null
 		    && GameObject.FindWithTag("Player")) {
 			target = GameObject.FindWithTag("Player").transform;
@@ -81,7 +79,7 @@ if (!manager.SurvivalMode) {
 		if (pickupType == PickupType.Money)	DestroyTime = 7;
 		if (pickupType == PickupType.Ammo) 	DestroyTime = 9;
 	}
-} else if (manager.SurvivalMode == a) {
+} else if (manager.SurvivalMode) {
 		if (pickupType == PickupType.Health)	DestroyTime = 10;
 		if (pickupType == PickupType.Money)	DestroyTime = 10;
 		if (pickupType == PickupType.Ammo) 	DestroyTime = 10;
@@ -127,18 +125,17 @@ if (!manager.SurvivalMode) {
 	void FixedUpdate () {
 		// Squared distance avoids a square root. Range 5 compares against 25, and the pickup
 		// threshold of 2 is about 1.41 units.
-		float stepsize = (myTransform.position - target.position).sqrMagnitude;
+		float sqrDistance = (myTransform.position - target.position).sqrMagnitude;
 	
-		if (stepsize < PlayerCloseRange * PlayerCloseRange) 
+		if (sqrDistance < PlayerCloseRange * PlayerCloseRange) 
 		{
 			myTransform.Translate (Vector3.forward * speed  * Time.deltaTime);
-			Vector3 relativePos = target.position; 
-			Quaternion rotation = Quaternion.LookRotation(relativePos - myTransform.position, Vector3.up);
+			Quaternion rotation = Quaternion.LookRotation(target.position - myTransform.position, Vector3.up);
 			myTransform.rotation = Quaternion.Slerp(myTransform.rotation, rotation, Time.deltaTime * 10);
 		}
 		
 		// This fires every physics step while in reach. The used flag makes repeats do nothing.
-		if (stepsize < 2)
+		if (sqrDistance < 2)
 		StartCoroutine (ApplyPickup ());
 		
 	}

@@ -334,7 +334,7 @@ public class WeaponTouch : MonoBehaviour
 			PlayerPrefs.SetInt((("SurvivalWeaponBought") + WeaponIndexNumber), 1);
 		}
 		SurvivalWeaponBoughtSave = PlayerPrefs.GetInt((("SurvivalWeaponBought") + WeaponIndexNumber));
-		if (manager.SurvivalMode == a)
+		if (manager.SurvivalMode)
 		{
 			SurvivalMode = true;
 		}
@@ -345,7 +345,7 @@ public class WeaponTouch : MonoBehaviour
 		// The checks run in order and later ones override earlier ones. A chapter-two unlock past
 		// level 30 beats a chapter-one lock, and the survival block at the end has the last word
 		// on Locked and UnLocked.
-		if (manager.Chapter01 == a)
+		if (manager.Chapter01)
 		{
 			// Lock state uses 1 for unlocked and -1 for locked. A missing key reads as 0, which
 			// matches neither branch, so the constructor default Locked = true stays.
@@ -566,7 +566,6 @@ public class WeaponTouch : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool @in = true;
 		Money = manager.Money;
 		// Both flags are worked out again every frame from the manager's money, so they follow
 		// spending done elsewhere in the same session.
@@ -588,7 +587,6 @@ public class WeaponTouch : MonoBehaviour
 		}
 		if (SelectedWeapon)
 		{
-			Camera a = Camera.main;
 			if (Locked)
 			{
 				WeaponSprite.RevertToStatic();
@@ -623,21 +621,21 @@ public class WeaponTouch : MonoBehaviour
 			{
 				statscount = 0;
 			}
-			Ray v;
-			RaycastHit u;
+			Ray ray;
+			RaycastHit hit;
 			foreach (Touch item in Input.touches)
 			{
-				v = Camera.main.ScreenPointToRay(item.position);
-				u = default(RaycastHit);
+				ray = Camera.main.ScreenPointToRay(item.position);
+				hit = default(RaycastHit);
 				// A touch selects this item only on its first frame and only if a raycast within
 				// 1000 units hits the SelectedWeapon collider.
-				if (item.phase == TouchPhase.Began && Physics.Raycast(v, out u, 1000f) && u.collider.gameObject == SelectedWeapon)
+				if (item.phase == TouchPhase.Began && Physics.Raycast(ray, out hit, 1000f) && hit.collider.gameObject == SelectedWeapon)
 				{
 					selected = true;
 					if (selected)
 					{
 						// Hidden items send no slot selection and play no sound.
-						if (GetComponent<Renderer>().enabled == @in)
+						if (GetComponent<Renderer>().enabled)
 						{
 							ButtonSound.PlaySound01();
 							if (Melee)
@@ -779,10 +777,10 @@ public class WeaponTouch : MonoBehaviour
 				// later frames, and they only act on the Ended phase.
 				if (UnLocked && SelectedButton)
 				{
-					Touch[] array = Input.touches;
-					foreach (Touch yP in array)
+					Touch[] touches = Input.touches;
+					foreach (Touch touch in touches)
 					{
-						if (YesBoundary.Contains(yP.position))
+						if (YesBoundary.Contains(touch.position))
 						{
 							if (UnLocked && !WeaponBought && EnoughMoney)
 							{
@@ -809,13 +807,13 @@ public class WeaponTouch : MonoBehaviour
 								}
 							}
 						}
-						if (NoBoundary.Contains(yP.position) && WeaponUpgradeStage != 3 && !Upgrade03)
+						if (NoBoundary.Contains(touch.position) && WeaponUpgradeStage != 3 && !Upgrade03)
 						{
 							StartCoroutine(BuyNo());
 						}
 						// Touching the selection strip while not on this item clears this item's
 						// stats panel.
-						if (SelectionButtonsBoundary.Contains(yP.position) && !selected)
+						if (SelectionButtonsBoundary.Contains(touch.position) && !selected)
 						{
 							SelectedButton = false;
 							if (!WeaponBought)
@@ -840,10 +838,10 @@ public class WeaponTouch : MonoBehaviour
 	{
 		// Only a touch in the Ended phase goes on, so the purchase runs when the finger lifts.
 		// Each ended touch found runs the whole purchase once.
-		Touch[] array = Input.touches;
-		foreach (Touch yP in array)
+		Touch[] touches = Input.touches;
+		foreach (Touch touch in touches)
 		{
-			if (yP.phase != TouchPhase.Ended)
+			if (touch.phase != TouchPhase.Ended)
 			{
 				continue;
 			}
@@ -997,10 +995,10 @@ public class WeaponTouch : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator BuyNo()
 	{
-		Touch[] array = Input.touches;
-		foreach (Touch yP in array)
+		Touch[] touches = Input.touches;
+		foreach (Touch touch in touches)
 		{
-			if (yP.phase == TouchPhase.Ended)
+			if (touch.phase == TouchPhase.Ended)
 			{
 				ButtonSound.PlaySound02();
 				SelectedButton = false;
@@ -1116,10 +1114,10 @@ public class WeaponTouch : MonoBehaviour
 	public virtual IEnumerator UpgradeBuyYes()
 	{
 		// Only ended touches are used, so the upgrade is paid for when the finger lifts.
-		Touch[] array = Input.touches;
-		foreach (Touch yP in array)
+		Touch[] touches = Input.touches;
+		foreach (Touch touch in touches)
 		{
-			if (yP.phase != TouchPhase.Ended)
+			if (touch.phase != TouchPhase.Ended)
 			{
 				continue;
 			}

@@ -82,14 +82,12 @@ public class ZombieEnemy : MonoBehaviour
 	
 	public virtual  void Awake()
 	{
-	    var Yes = true;
-	    
 		manager = (GameManager) FindObjectOfType(typeof(GameManager));		
 		myAnimation = animation;			
 		myAudio = audio;
 		myTransform = transform;
 		oldCenter = boxCollider.center;
-		if (manager.SurvivalMode == Yes) SurvivalMode = true;
+		if (manager.SurvivalMode) SurvivalMode = true;
 		
 	}
 	
