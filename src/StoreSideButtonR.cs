@@ -210,49 +210,38 @@ public class StoreSideButtonR : MonoBehaviour
                     // Every panel that must not be visible is parked off screen first. An x of 400
                     // or more is the hidden position used throughout. Group02 is set to 400 and
                     // then to 420 a few lines later, so only the 420 value takes effect.
-                    int StepXValue01 = 400;
                     Vector3 StepPosition01 = this.Group02.transform.localPosition;
-                    StepPosition01.x = StepXValue01;
+                    StepPosition01.x = 400;
                     this.Group02.transform.localPosition = StepPosition01;
-                    int StepXValue02 = 400;
                     Vector3 StepPosition02 = this.Group05.transform.localPosition;
-                    StepPosition02.x = StepXValue02;
+                    StepPosition02.x = 400;
                     this.Group05.transform.localPosition = StepPosition02;
-                    int StepXValue03 = 400;
                     Vector3 StepPosition03 = this.Group06.transform.localPosition;
-                    StepPosition03.x = StepXValue03;
+                    StepPosition03.x = 400;
                     this.Group06.transform.localPosition = StepPosition03;
-                    int StepXValue04 = 420;
                     Vector3 StepPosition04 = this.Group02.transform.localPosition;
-                    StepPosition04.x = StepXValue04;
+                    StepPosition04.x = 420;
                     this.Group02.transform.localPosition = StepPosition04;
-                    int StepXValue05 = 730;
                     Vector3 StepPosition05 = this.Group03.transform.localPosition;
-                    StepPosition05.x = StepXValue05;
+                    StepPosition05.x = 730;
                     this.Group03.transform.localPosition = StepPosition05;
-                    int StepXValue06 = 850;
                     Vector3 StepPosition06 = this.Group04.transform.localPosition;
-                    StepPosition06.x = StepXValue06;
+                    StepPosition06.x = 850;
                     this.Group04.transform.localPosition = StepPosition06;
-                    int StepXValue07 = 400;
                     Vector3 StepPosition07 = this.Group05.transform.localPosition;
-                    StepPosition07.x = StepXValue07;
+                    StepPosition07.x = 400;
                     this.Group05.transform.localPosition = StepPosition07;
-                    int StepXValue08 = 400;
                     Vector3 StepPosition08 = this.Group06.transform.localPosition;
-                    StepPosition08.x = StepXValue08;
+                    StepPosition08.x = 400;
                     this.Group06.transform.localPosition = StepPosition08;
-                    int StepXValue09 = 400;
                     Vector3 StepPosition09 = this.Group07.transform.localPosition;
-                    StepPosition09.x = StepXValue09;
+                    StepPosition09.x = 400;
                     this.Group07.transform.localPosition = StepPosition09;
-                    int StepXValue10 = 400;
                     Vector3 StepPosition10 = this.Group08.transform.localPosition;
-                    StepPosition10.x = StepXValue10;
+                    StepPosition10.x = 400;
                     this.Group08.transform.localPosition = StepPosition10;
-                    int StepXValue11 = 400;
                     Vector3 StepPosition11 = this.Group09.transform.localPosition;
-                    StepPosition11.x = StepXValue11;
+                    StepPosition11.x = 400;
                     this.Group09.transform.localPosition = StepPosition11;
                     // The incoming panel is placed only after this wait. The outgoing panels get
                     // time to clear the view, so two pages never overlap.
@@ -260,9 +249,8 @@ public class StoreSideButtonR : MonoBehaviour
                     // This is the on-screen x for the first firearms page. Each panel has its own
                     // shown x (12, 34, 62, 72 here). The values must match the ones FireArmsRight2
                     // and BuyPress use for the same group.
-                    int StepXValue12 = 12;
                     Vector3 StepPosition12 = this.Group01.transform.localPosition;
-                    StepPosition12.x = StepXValue12;
+                    StepPosition12.x = 12;
                     this.Group01.transform.localPosition = StepPosition12;
                     // FirstPress is true only on firearms page 1. FireArmsRight and MeleeRight set
                     // it too, so other scripts can read it to tell the first page.
@@ -276,52 +264,41 @@ public class StoreSideButtonR : MonoBehaviour
                 }
                 if (this.PressIndex == 2)
                 {
-                    int StepXValue13 = 400;
                     Vector3 StepPosition13 = this.Group01.transform.localPosition;
-                    StepPosition13.x = StepXValue13;
+                    StepPosition13.x = 400;
                     this.Group01.transform.localPosition = StepPosition13;
-                    int StepXValue14 = 400;
                     Vector3 StepPosition14 = this.Group05.transform.localPosition;
-                    StepPosition14.x = StepXValue14;
+                    StepPosition14.x = 400;
                     this.Group05.transform.localPosition = StepPosition14;
-                    int StepXValue15 = 400;
                     Vector3 StepPosition15 = this.Group06.transform.localPosition;
-                    StepPosition15.x = StepXValue15;
+                    StepPosition15.x = 400;
                     this.Group06.transform.localPosition = StepPosition15;
-                    int StepXValue16 = 730;
                     Vector3 StepPosition16 = this.Group03.transform.localPosition;
-                    StepPosition16.x = StepXValue16;
+                    StepPosition16.x = 730;
                     this.Group03.transform.localPosition = StepPosition16;
-                    int StepXValue17 = 850;
                     Vector3 StepPosition17 = this.Group04.transform.localPosition;
-                    StepPosition17.x = StepXValue17;
+                    StepPosition17.x = 850;
                     this.Group04.transform.localPosition = StepPosition17;
-                    int StepXValue18 = 400;
                     Vector3 StepPosition18 = this.Group05.transform.localPosition;
-                    StepPosition18.x = StepXValue18;
+                    StepPosition18.x = 400;
                     this.Group05.transform.localPosition = StepPosition18;
-                    int StepXValue19 = 400;
                     Vector3 StepPosition19 = this.Group06.transform.localPosition;
-                    StepPosition19.x = StepXValue19;
+                    StepPosition19.x = 400;
                     this.Group06.transform.localPosition = StepPosition19;
-                    int StepXValue20 = 400;
                     Vector3 StepPosition20 = this.Group07.transform.localPosition;
-                    StepPosition20.x = StepXValue20;
+                    StepPosition20.x = 400;
                     this.Group07.transform.localPosition = StepPosition20;
-                    int StepXValue21 = 400;
                     Vector3 StepPosition21 = this.Group08.transform.localPosition;
-                    StepPosition21.x = StepXValue21;
+                    StepPosition21.x = 400;
                     this.Group08.transform.localPosition = StepPosition21;
-                    int StepXValue22 = 400;
                     Vector3 StepPosition22 = this.Group09.transform.localPosition;
-                    StepPosition22.x = StepXValue22;
+                    StepPosition22.x = 400;
                     this.Group09.transform.localPosition = StepPosition22;
                     yield return new WaitForSeconds(0.3f);
                     // Page 2 shows Group02 at x 34. FireArmsRight places the same group at 23, so
                     // the two paths leave it in slightly different spots.
-                    int StepXValue23 = 34;
                     Vector3 StepPosition23 = this.Group02.transform.localPosition;
-                    StepPosition23.x = StepXValue23;
+                    StepPosition23.x = 34;
                     this.Group02.transform.localPosition = StepPosition23;
                     this.FirstPress = false;
                     this.IndexText.text = "2 / 4";
@@ -331,52 +308,41 @@ public class StoreSideButtonR : MonoBehaviour
                 }
                 if (this.PressIndex == 3)
                 {
-                    int StepXValue24 = 400;
                     Vector3 StepPosition24 = this.Group01.transform.localPosition;
-                    StepPosition24.x = StepXValue24;
+                    StepPosition24.x = 400;
                     this.Group01.transform.localPosition = StepPosition24;
-                    int StepXValue25 = 400;
                     Vector3 StepPosition25 = this.Group06.transform.localPosition;
-                    StepPosition25.x = StepXValue25;
+                    StepPosition25.x = 400;
                     this.Group06.transform.localPosition = StepPosition25;
-                    int StepXValue26 = 400;
                     Vector3 StepPosition26 = this.Group02.transform.localPosition;
-                    StepPosition26.x = StepXValue26;
+                    StepPosition26.x = 400;
                     this.Group02.transform.localPosition = StepPosition26;
-                    int StepXValue27 = 420;
                     Vector3 StepPosition27 = this.Group02.transform.localPosition;
-                    StepPosition27.x = StepXValue27;
+                    StepPosition27.x = 420;
                     this.Group02.transform.localPosition = StepPosition27;
-                    int StepXValue28 = 730;
                     Vector3 StepPosition28 = this.Group03.transform.localPosition;
-                    StepPosition28.x = StepXValue28;
+                    StepPosition28.x = 730;
                     this.Group03.transform.localPosition = StepPosition28;
-                    int StepXValue29 = 850;
                     Vector3 StepPosition29 = this.Group04.transform.localPosition;
-                    StepPosition29.x = StepXValue29;
+                    StepPosition29.x = 850;
                     this.Group04.transform.localPosition = StepPosition29;
-                    int StepXValue30 = 400;
                     Vector3 StepPosition30 = this.Group06.transform.localPosition;
-                    StepPosition30.x = StepXValue30;
+                    StepPosition30.x = 400;
                     this.Group06.transform.localPosition = StepPosition30;
-                    int StepXValue31 = 400;
                     Vector3 StepPosition31 = this.Group07.transform.localPosition;
-                    StepPosition31.x = StepXValue31;
+                    StepPosition31.x = 400;
                     this.Group07.transform.localPosition = StepPosition31;
-                    int StepXValue32 = 400;
                     Vector3 StepPosition32 = this.Group08.transform.localPosition;
-                    StepPosition32.x = StepXValue32;
+                    StepPosition32.x = 400;
                     this.Group08.transform.localPosition = StepPosition32;
-                    int StepXValue33 = 400;
                     Vector3 StepPosition33 = this.Group09.transform.localPosition;
-                    StepPosition33.x = StepXValue33;
+                    StepPosition33.x = 400;
                     this.Group09.transform.localPosition = StepPosition33;
                     yield return new WaitForSeconds(0.3f);
                     // Firearms pages 3 and 4 belong to episode 2 and pages 1 and 2 to episode 1.
                     // Keep the episode labels in step with this mapping if pages are added.
-                    int StepXValue34 = 62;
                     Vector3 StepPosition34 = this.Group05.transform.localPosition;
-                    StepPosition34.x = StepXValue34;
+                    StepPosition34.x = 62;
                     this.Group05.transform.localPosition = StepPosition34;
                     this.FirstPress = false;
                     this.IndexText.text = "3 / 4";
@@ -386,50 +352,39 @@ public class StoreSideButtonR : MonoBehaviour
                 }
                 if (this.PressIndex == 4)
                 {
-                    int StepXValue35 = 400;
                     Vector3 StepPosition35 = this.Group01.transform.localPosition;
-                    StepPosition35.x = StepXValue35;
+                    StepPosition35.x = 400;
                     this.Group01.transform.localPosition = StepPosition35;
-                    int StepXValue36 = 400;
                     Vector3 StepPosition36 = this.Group02.transform.localPosition;
-                    StepPosition36.x = StepXValue36;
+                    StepPosition36.x = 400;
                     this.Group02.transform.localPosition = StepPosition36;
-                    int StepXValue37 = 400;
                     Vector3 StepPosition37 = this.Group05.transform.localPosition;
-                    StepPosition37.x = StepXValue37;
+                    StepPosition37.x = 400;
                     this.Group05.transform.localPosition = StepPosition37;
-                    int StepXValue38 = 420;
                     Vector3 StepPosition38 = this.Group02.transform.localPosition;
-                    StepPosition38.x = StepXValue38;
+                    StepPosition38.x = 420;
                     this.Group02.transform.localPosition = StepPosition38;
-                    int StepXValue39 = 730;
                     Vector3 StepPosition39 = this.Group03.transform.localPosition;
-                    StepPosition39.x = StepXValue39;
+                    StepPosition39.x = 730;
                     this.Group03.transform.localPosition = StepPosition39;
-                    int StepXValue40 = 850;
                     Vector3 StepPosition40 = this.Group04.transform.localPosition;
-                    StepPosition40.x = StepXValue40;
+                    StepPosition40.x = 850;
                     this.Group04.transform.localPosition = StepPosition40;
-                    int StepXValue41 = 400;
                     Vector3 StepPosition41 = this.Group05.transform.localPosition;
-                    StepPosition41.x = StepXValue41;
+                    StepPosition41.x = 400;
                     this.Group05.transform.localPosition = StepPosition41;
-                    int StepXValue42 = 400;
                     Vector3 StepPosition42 = this.Group07.transform.localPosition;
-                    StepPosition42.x = StepXValue42;
+                    StepPosition42.x = 400;
                     this.Group07.transform.localPosition = StepPosition42;
-                    int StepXValue43 = 400;
                     Vector3 StepPosition43 = this.Group08.transform.localPosition;
-                    StepPosition43.x = StepXValue43;
+                    StepPosition43.x = 400;
                     this.Group08.transform.localPosition = StepPosition43;
-                    int StepXValue44 = 400;
                     Vector3 StepPosition44 = this.Group09.transform.localPosition;
-                    StepPosition44.x = StepXValue44;
+                    StepPosition44.x = 400;
                     this.Group09.transform.localPosition = StepPosition44;
                     yield return new WaitForSeconds(0.3f);
-                    int StepXValue45 = 72;
                     Vector3 StepPosition45 = this.Group06.transform.localPosition;
-                    StepPosition45.x = StepXValue45;
+                    StepPosition45.x = 72;
                     this.Group06.transform.localPosition = StepPosition45;
                     this.FirstPress = false;
                     this.IndexText.text = "4 / 4";
@@ -444,52 +399,41 @@ public class StoreSideButtonR : MonoBehaviour
                 // groups are parked at 420, 730 and 850 so they stay out of view.
                 if (this.PressIndex == 1)
                 {
-                    int StepXValue46 = 400;
                     Vector3 StepPosition46 = this.Group07.transform.localPosition;
-                    StepPosition46.x = StepXValue46;
+                    StepPosition46.x = 400;
                     this.Group07.transform.localPosition = StepPosition46;
                     // Group04 is set to 400 and then to 850 below, and Group07 is set twice. Only
                     // the last value of each takes effect.
-                    int StepXValue47 = 400;
                     Vector3 StepPosition47 = this.Group04.transform.localPosition;
-                    StepPosition47.x = StepXValue47;
+                    StepPosition47.x = 400;
                     this.Group04.transform.localPosition = StepPosition47;
-                    int StepXValue48 = 420;
                     Vector3 StepPosition48 = this.Group02.transform.localPosition;
-                    StepPosition48.x = StepXValue48;
+                    StepPosition48.x = 420;
                     this.Group02.transform.localPosition = StepPosition48;
-                    int StepXValue49 = 730;
                     Vector3 StepPosition49 = this.Group01.transform.localPosition;
-                    StepPosition49.x = StepXValue49;
+                    StepPosition49.x = 730;
                     this.Group01.transform.localPosition = StepPosition49;
-                    int StepXValue50 = 850;
                     Vector3 StepPosition50 = this.Group04.transform.localPosition;
-                    StepPosition50.x = StepXValue50;
+                    StepPosition50.x = 850;
                     this.Group04.transform.localPosition = StepPosition50;
-                    int StepXValue51 = 400;
                     Vector3 StepPosition51 = this.Group05.transform.localPosition;
-                    StepPosition51.x = StepXValue51;
+                    StepPosition51.x = 400;
                     this.Group05.transform.localPosition = StepPosition51;
-                    int StepXValue52 = 400;
                     Vector3 StepPosition52 = this.Group06.transform.localPosition;
-                    StepPosition52.x = StepXValue52;
+                    StepPosition52.x = 400;
                     this.Group06.transform.localPosition = StepPosition52;
-                    int StepXValue53 = 400;
                     Vector3 StepPosition53 = this.Group07.transform.localPosition;
-                    StepPosition53.x = StepXValue53;
+                    StepPosition53.x = 400;
                     this.Group07.transform.localPosition = StepPosition53;
-                    int StepXValue54 = 400;
                     Vector3 StepPosition54 = this.Group08.transform.localPosition;
-                    StepPosition54.x = StepXValue54;
+                    StepPosition54.x = 400;
                     this.Group08.transform.localPosition = StepPosition54;
-                    int StepXValue55 = 400;
                     Vector3 StepPosition55 = this.Group09.transform.localPosition;
-                    StepPosition55.x = StepXValue55;
+                    StepPosition55.x = 400;
                     this.Group09.transform.localPosition = StepPosition55;
                     yield return new WaitForSeconds(0.2f);
-                    int StepXValue56 = 124;
                     Vector3 StepPosition56 = this.Group03.transform.localPosition;
-                    StepPosition56.x = StepXValue56;
+                    StepPosition56.x = 124;
                     this.Group03.transform.localPosition = StepPosition56;
                     // Melee has three pages. The label total of 3 must match the wrap limit of 3
                     // in the index logic above.
@@ -500,42 +444,33 @@ public class StoreSideButtonR : MonoBehaviour
                 }
                 if (this.PressIndex == 2)
                 {
-                    int StepXValue57 = 400;
                     Vector3 StepPosition57 = this.Group03.transform.localPosition;
-                    StepPosition57.x = StepXValue57;
+                    StepPosition57.x = 400;
                     this.Group03.transform.localPosition = StepPosition57;
-                    int StepXValue58 = 420;
                     Vector3 StepPosition58 = this.Group02.transform.localPosition;
-                    StepPosition58.x = StepXValue58;
+                    StepPosition58.x = 420;
                     this.Group02.transform.localPosition = StepPosition58;
-                    int StepXValue59 = 730;
                     Vector3 StepPosition59 = this.Group01.transform.localPosition;
-                    StepPosition59.x = StepXValue59;
+                    StepPosition59.x = 730;
                     this.Group01.transform.localPosition = StepPosition59;
-                    int StepXValue60 = 400;
                     Vector3 StepPosition60 = this.Group05.transform.localPosition;
-                    StepPosition60.x = StepXValue60;
+                    StepPosition60.x = 400;
                     this.Group05.transform.localPosition = StepPosition60;
-                    int StepXValue61 = 400;
                     Vector3 StepPosition61 = this.Group06.transform.localPosition;
-                    StepPosition61.x = StepXValue61;
+                    StepPosition61.x = 400;
                     this.Group06.transform.localPosition = StepPosition61;
-                    int StepXValue62 = 400;
                     Vector3 StepPosition62 = this.Group07.transform.localPosition;
-                    StepPosition62.x = StepXValue62;
+                    StepPosition62.x = 400;
                     this.Group07.transform.localPosition = StepPosition62;
-                    int StepXValue63 = 400;
                     Vector3 StepPosition63 = this.Group08.transform.localPosition;
-                    StepPosition63.x = StepXValue63;
+                    StepPosition63.x = 400;
                     this.Group08.transform.localPosition = StepPosition63;
-                    int StepXValue64 = 400;
                     Vector3 StepPosition64 = this.Group09.transform.localPosition;
-                    StepPosition64.x = StepXValue64;
+                    StepPosition64.x = 400;
                     this.Group09.transform.localPosition = StepPosition64;
                     yield return new WaitForSeconds(0.2f);
-                    int StepXValue65 = 35;
                     Vector3 StepPosition65 = this.Group04.transform.localPosition;
-                    StepPosition65.x = StepXValue65;
+                    StepPosition65.x = 35;
                     this.Group04.transform.localPosition = StepPosition65;
                     this.IndexText.text = "2 / 3";
                     this.IndexTextShadow.text = "2 / 3";
@@ -544,46 +479,36 @@ public class StoreSideButtonR : MonoBehaviour
                 }
                 if (this.PressIndex == 3)
                 {
-                    int StepXValue66 = 400;
                     Vector3 StepPosition66 = this.Group03.transform.localPosition;
-                    StepPosition66.x = StepXValue66;
+                    StepPosition66.x = 400;
                     this.Group03.transform.localPosition = StepPosition66;
-                    int StepXValue67 = 400;
                     Vector3 StepPosition67 = this.Group04.transform.localPosition;
-                    StepPosition67.x = StepXValue67;
+                    StepPosition67.x = 400;
                     this.Group04.transform.localPosition = StepPosition67;
-                    int StepXValue68 = 420;
                     Vector3 StepPosition68 = this.Group02.transform.localPosition;
-                    StepPosition68.x = StepXValue68;
+                    StepPosition68.x = 420;
                     this.Group02.transform.localPosition = StepPosition68;
-                    int StepXValue69 = 730;
                     Vector3 StepPosition69 = this.Group01.transform.localPosition;
-                    StepPosition69.x = StepXValue69;
+                    StepPosition69.x = 730;
                     this.Group01.transform.localPosition = StepPosition69;
-                    int StepXValue70 = 850;
                     Vector3 StepPosition70 = this.Group04.transform.localPosition;
-                    StepPosition70.x = StepXValue70;
+                    StepPosition70.x = 850;
                     this.Group04.transform.localPosition = StepPosition70;
-                    int StepXValue71 = 400;
                     Vector3 StepPosition71 = this.Group05.transform.localPosition;
-                    StepPosition71.x = StepXValue71;
+                    StepPosition71.x = 400;
                     this.Group05.transform.localPosition = StepPosition71;
-                    int StepXValue72 = 400;
                     Vector3 StepPosition72 = this.Group06.transform.localPosition;
-                    StepPosition72.x = StepXValue72;
+                    StepPosition72.x = 400;
                     this.Group06.transform.localPosition = StepPosition72;
-                    int StepXValue73 = 400;
                     Vector3 StepPosition73 = this.Group08.transform.localPosition;
-                    StepPosition73.x = StepXValue73;
+                    StepPosition73.x = 400;
                     this.Group08.transform.localPosition = StepPosition73;
-                    int StepXValue74 = 400;
                     Vector3 StepPosition74 = this.Group09.transform.localPosition;
-                    StepPosition74.x = StepXValue74;
+                    StepPosition74.x = 400;
                     this.Group09.transform.localPosition = StepPosition74;
                     yield return new WaitForSeconds(0.2f);
-                    int StepXValue75 = 62;
                     Vector3 StepPosition75 = this.Group07.transform.localPosition;
-                    StepPosition75.x = StepXValue75;
+                    StepPosition75.x = 62;
                     this.Group07.transform.localPosition = StepPosition75;
                     this.IndexText.text = "3 / 3";
                     this.IndexTextShadow.text = "3 / 3";
@@ -596,41 +521,32 @@ public class StoreSideButtonR : MonoBehaviour
             // text meshes render nothing visible.
             if (this.PerksSelection)
             {
-                int StepXValue76 = 34;
                 Vector3 StepPosition76 = this.Group08.transform.localPosition;
-                StepPosition76.x = StepXValue76;
+                StepPosition76.x = 34;
                 this.Group08.transform.localPosition = StepPosition76;
-                int StepXValue77 = 420;
                 Vector3 StepPosition77 = this.Group02.transform.localPosition;
-                StepPosition77.x = StepXValue77;
+                StepPosition77.x = 420;
                 this.Group02.transform.localPosition = StepPosition77;
-                int StepXValue78 = 730;
                 Vector3 StepPosition78 = this.Group01.transform.localPosition;
-                StepPosition78.x = StepXValue78;
+                StepPosition78.x = 730;
                 this.Group01.transform.localPosition = StepPosition78;
-                int StepXValue79 = 850;
                 Vector3 StepPosition79 = this.Group04.transform.localPosition;
-                StepPosition79.x = StepXValue79;
+                StepPosition79.x = 850;
                 this.Group04.transform.localPosition = StepPosition79;
-                int StepXValue80 = 400;
                 Vector3 StepPosition80 = this.Group05.transform.localPosition;
-                StepPosition80.x = StepXValue80;
+                StepPosition80.x = 400;
                 this.Group05.transform.localPosition = StepPosition80;
-                int StepXValue81 = 400;
                 Vector3 StepPosition81 = this.Group06.transform.localPosition;
-                StepPosition81.x = StepXValue81;
+                StepPosition81.x = 400;
                 this.Group06.transform.localPosition = StepPosition81;
-                int StepXValue82 = 400;
                 Vector3 StepPosition82 = this.Group07.transform.localPosition;
-                StepPosition82.x = StepXValue82;
+                StepPosition82.x = 400;
                 this.Group07.transform.localPosition = StepPosition82;
-                int StepXValue83 = 400;
                 Vector3 StepPosition83 = this.Group03.transform.localPosition;
-                StepPosition83.x = StepXValue83;
+                StepPosition83.x = 400;
                 this.Group03.transform.localPosition = StepPosition83;
-                int StepXValue84 = 400;
                 Vector3 StepPosition84 = this.Group09.transform.localPosition;
-                StepPosition84.x = StepXValue84;
+                StepPosition84.x = 400;
                 this.Group09.transform.localPosition = StepPosition84;
                 this.IndexText.text = " ";
                 this.IndexTextShadow.text = " ";
@@ -659,42 +575,33 @@ public class StoreSideButtonR : MonoBehaviour
     /// </summary>
     public virtual IEnumerator BuyPress()
     {
-        int BuyStepXValue01 = -33;
         Vector3 BuyStepPosition01 = this.Group09.transform.localPosition;
         // -33 is Group09's on-screen x. It is the only negative shown position.
-        BuyStepPosition01.x = BuyStepXValue01;
+        BuyStepPosition01.x = -33;
         this.Group09.transform.localPosition = BuyStepPosition01;
-        int BuyStepXValue02 = 400;
         Vector3 BuyStepPosition02 = this.Group08.transform.localPosition;
-        BuyStepPosition02.x = BuyStepXValue02;
+        BuyStepPosition02.x = 400;
         this.Group08.transform.localPosition = BuyStepPosition02;
-        int BuyStepXValue03 = 420;
         Vector3 BuyStepPosition03 = this.Group01.transform.localPosition;
-        BuyStepPosition03.x = BuyStepXValue03;
+        BuyStepPosition03.x = 420;
         this.Group01.transform.localPosition = BuyStepPosition03;
-        int BuyStepXValue04 = 420;
         Vector3 BuyStepPosition04 = this.Group02.transform.localPosition;
-        BuyStepPosition04.x = BuyStepXValue04;
+        BuyStepPosition04.x = 420;
         this.Group02.transform.localPosition = BuyStepPosition04;
-        int BuyStepXValue05 = 730;
         Vector3 BuyStepPosition05 = this.Group03.transform.localPosition;
-        BuyStepPosition05.x = BuyStepXValue05;
+        BuyStepPosition05.x = 730;
         this.Group03.transform.localPosition = BuyStepPosition05;
-        int BuyStepXValue06 = 850;
         Vector3 BuyStepPosition06 = this.Group04.transform.localPosition;
-        BuyStepPosition06.x = BuyStepXValue06;
+        BuyStepPosition06.x = 850;
         this.Group04.transform.localPosition = BuyStepPosition06;
-        int BuyStepXValue07 = 400;
         Vector3 BuyStepPosition07 = this.Group05.transform.localPosition;
-        BuyStepPosition07.x = BuyStepXValue07;
+        BuyStepPosition07.x = 400;
         this.Group05.transform.localPosition = BuyStepPosition07;
-        int BuyStepXValue08 = 400;
         Vector3 BuyStepPosition08 = this.Group06.transform.localPosition;
-        BuyStepPosition08.x = BuyStepXValue08;
+        BuyStepPosition08.x = 400;
         this.Group06.transform.localPosition = BuyStepPosition08;
-        int BuyStepXValue09 = 400;
         Vector3 BuyStepPosition09 = this.Group07.transform.localPosition;
-        BuyStepPosition09.x = BuyStepXValue09;
+        BuyStepPosition09.x = 400;
         this.Group07.transform.localPosition = BuyStepPosition09;
         this.IndexText.text = " ";
         this.IndexTextShadow.text = " ";
