@@ -57,7 +57,6 @@ public class ChapterSelectButton : MonoBehaviour
         // While IsNewGame is -1 the button ignores every touch.
         if (Button && IsNewGame != -1)
         {
-            Camera theCamera = Camera.main;
             var items = Input.touches;
             for (var i = 0; i < items.Length; i++)
             {
@@ -68,13 +67,8 @@ public class ChapterSelectButton : MonoBehaviour
                 {
                     if (Physics.Raycast(ray, out hitInfo, 1000) && (hitInfo.collider.gameObject == Button))
                     {
-                        bool isTouched = true;
                         StartCoroutine(ButtonPress());
                     }
-                }
-                else if (item.phase == TouchPhase.Ended)
-                {
-                    bool isTouched = false;
                 }
             }
         }

@@ -20,7 +20,6 @@ public class CreditsBackButton : MonoBehaviour
         // within 1000 units starts one ButtonPress per touch.
         if (Button)
         {
-            Camera theCamera = Camera.main;
             var items = Input.touches;
             for (var i = 0; i < items.Length; i++)
             {
@@ -31,13 +30,8 @@ public class CreditsBackButton : MonoBehaviour
                 {
                     if (Physics.Raycast(ray, out hitInfo, 1000) && (hitInfo.collider.gameObject == Button))
                     {
-                        bool isTouched = true;
                         StartCoroutine(ButtonPress());
                     }
-                }
-                else if (item.phase == TouchPhase.Ended)
-                {
-                    bool isTouched = false;
                 }
             }
         }

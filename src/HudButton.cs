@@ -30,19 +30,15 @@ public class HudButton : MonoBehaviour {
 	}
 	public virtual void  Update (){
 		if (Button) {
-			var hit = Camera.main;
 			foreach (var touch in Input.touches) {
 				var ray = AimCamera.ScreenPointToRay (touch.position);
-				var hit2 = new RaycastHit ();
+				var hit = new RaycastHit ();
 				if (touch.phase == TouchPhase.Began) {
 					// Only a touch that begins on Button's collider, within 1000 units, counts.
 					// Each such touch starts its own press.
-					if (Physics.Raycast (ray, out hit2, 1000) && hit2.collider.gameObject == Button) {
-						var But1 = true;
+					if (Physics.Raycast (ray, out hit, 1000) && hit.collider.gameObject == Button) {
 						StartCoroutine(ButtonPress());
 	 				}
-				} else if (touch.phase == TouchPhase.Ended) {
-					var But2 = false;
 				}
 			}
 		}

@@ -32,18 +32,14 @@ public class LeftHandButton : MonoBehaviour {
 	}
 	public virtual void  Update (){
 		if (Button) {
-			var hit = Camera.main;
 			foreach (var touch in Input.touches) {
 				var ray = AimCamera.ScreenPointToRay (touch.position);
-				var hit2 = new RaycastHit ();
+				var hit = new RaycastHit ();
 				if (touch.phase == TouchPhase.Began) {
 					// Each touch beginning on Button's collider starts a separate toggle.
-					if (Physics.Raycast (ray, out hit2, 1000) && hit2.collider.gameObject == Button) {
-						var But1 = true;
+					if (Physics.Raycast (ray, out hit, 1000) && hit.collider.gameObject == Button) {
 						StartCoroutine(ButtonPress());
 	 				}
-				} else if (touch.phase == TouchPhase.Ended) {
-					var But2 = false;
 				}
 			}
 		}

@@ -45,7 +45,6 @@ public class MainChapter02 : MonoBehaviour
         // presses at once.
         if (Button)
         {
-            Camera theCamera = Camera.main;
             var items = Input.touches;
             for (var i = 0; i < items.Length; i++)
             {
@@ -56,13 +55,8 @@ public class MainChapter02 : MonoBehaviour
                 {
                     if (Physics.Raycast(ray, out hitInfo, 1000) && (hitInfo.collider.gameObject == Button))
                     {
-                        bool isTouched = true;
                         StartCoroutine(ButtonPress());
                     }
-                }
-                else if (item.phase == TouchPhase.Ended)
-                {
-                    bool isTouched = false;
                 }
             }
         }
@@ -172,13 +166,11 @@ public class MainChapter02 : MonoBehaviour
         ScaleSize = 0;
         while (ScaleSize < 1.2f)
         {
-            float inScale = ScaleSize;
             Vector3 inVecScale = ChapterTwoUnlock.transform.localScale;
-            inVecScale.x = inScale;
+            inVecScale.x = ScaleSize;
             ChapterTwoUnlock.transform.localScale = inVecScale;
-            float inScale2 = ScaleSize;
             Vector3 inVecScale2 = ChapterTwoUnlock.transform.localScale;
-            inVecScale2.y = inScale2;
+            inVecScale2.y = ScaleSize;
             ChapterTwoUnlock.transform.localScale = inVecScale2;
             ScaleSize += Mathf.Sin(25 * Time.deltaTime) * 0.1f;
             yield return new WaitForSeconds(0.001f);

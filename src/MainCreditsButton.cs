@@ -24,7 +24,6 @@ public class MainCreditsButton : MonoBehaviour
     {
         if (Button)
         {
-            Camera theCamera = Camera.main;
             var items = Input.touches;
             for (var i = 0; i < items.Length; i++)
             {
@@ -35,13 +34,8 @@ public class MainCreditsButton : MonoBehaviour
                 {
                     if (Physics.Raycast(ray, out hitInfo, 1000) && (hitInfo.collider.gameObject == Button))
                     {
-                        bool isTouched = true;
                         StartCoroutine(ButtonPress());
                     }
-                }
-                else if (item.phase == TouchPhase.Ended)
-                {
-                    bool isTouched = false;
                 }
             }
         }

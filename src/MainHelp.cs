@@ -53,7 +53,6 @@ public virtual void  Update ()
 {
 //Check if the object has a Button attached to it
 if(Button){
-var cam  = UnityEngine.Camera.main;
 // Every touch is tested, so two fingers landing on the button in one frame start two presses.
 foreach (UnityEngine.Touch finger in UnityEngine.Input.touches) {
 UnityEngine.Ray screenPointToRay = UnityEngine.Camera.main.ScreenPointToRay((UnityEngine.Vector3)finger.position);
@@ -64,13 +63,10 @@ if (finger.phase == UnityEngine.TouchPhase.Began) {
 	// Raycast reaches 1000 units; a button beyond that from the main camera never registers.
 	if (UnityEngine.Physics.Raycast(screenPointToRay, out hit, 1000)){
 		if (hit.collider.gameObject == Button) {
-		bool buttonPress = true;
 		//Start coroutine for Button pressed
 		StartCoroutine (ButtonPress());
 		}
 	}
-}else if (finger.phase == UnityEngine.TouchPhase.Ended){
-bool buttonPress = false;
 }
 }
 }

@@ -42,7 +42,6 @@ public virtual void  Update ()
 //Check if the object has a Button attached to it
 if(Button){
 // Any touch that begins on Button counts; a touch that moves onto it later does not.
-var cam  = UnityEngine.Camera.main;
 foreach (UnityEngine.Touch finger in UnityEngine.Input.touches) {
 UnityEngine.Ray screenPointToRay = UnityEngine.Camera.main.ScreenPointToRay((UnityEngine.Vector3)finger.position);
 UnityEngine.RaycastHit hit = new UnityEngine.RaycastHit();
@@ -51,13 +50,10 @@ UnityEngine.RaycastHit hit = new UnityEngine.RaycastHit();
 if (finger.phase == UnityEngine.TouchPhase.Began) {
 	if (UnityEngine.Physics.Raycast(screenPointToRay, out hit, 1000)){
 		if (hit.collider.gameObject == Button) {
-		bool buttonPress = true;
 		//Start coroutine for Button pressed
 		StartCoroutine (ButtonPress());
 		}
 	}
-}else if (finger.phase == UnityEngine.TouchPhase.Ended){
-bool buttonPress = false;
 }
 }
 }

@@ -42,7 +42,6 @@ public virtual void  Update ()
 {
 //Check if the object has a Button attached to it
 if(Button){
-var cam  = UnityEngine.Camera.main;
 // Every touch that begins this frame is tested, so a multi-finger tap can trigger more than one
 // press.
 foreach (UnityEngine.Touch finger in UnityEngine.Input.touches) {
@@ -53,13 +52,10 @@ UnityEngine.RaycastHit hit = new UnityEngine.RaycastHit();
 if (finger.phase == UnityEngine.TouchPhase.Began) {
 	if (UnityEngine.Physics.Raycast(screenPointToRay, out hit, 1000)){
 		if (hit.collider.gameObject == Button) {
-		bool buttonPress = true;
 		//Start coroutine for Button pressed
 		StartCoroutine (ButtonPress());
 		}
 	}
-}else if (finger.phase == UnityEngine.TouchPhase.Ended){
-bool buttonPress = false;
 }
 }
 }

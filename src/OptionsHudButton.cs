@@ -27,19 +27,15 @@ public class OptionsHudButton : MonoBehaviour {
 	}
 	public virtual void  Update (){
 		if (Button) {
-			var hit = Camera.main;
 			foreach (var touch in Input.touches) {
 				var ray = Camera.main.ScreenPointToRay (touch.position);
-				var hit2 = new RaycastHit ();
+				var hit = new RaycastHit ();
 				if (touch.phase == TouchPhase.Began) {
 					// Each touch that begins on Button's collider within 1000 units starts one
 					// press.
-					if (Physics.Raycast (ray, out hit2, 1000) && hit2.collider.gameObject == Button) {
-						var But1 = true;
+					if (Physics.Raycast (ray, out hit, 1000) && hit.collider.gameObject == Button) {
 						StartCoroutine(ButtonPress());
 					}
-				} else if (touch.phase == TouchPhase.Ended) {
-					var But2 = false;
 				}
 			}
 		}
