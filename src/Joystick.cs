@@ -3,10 +3,9 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// The left-hand move stick. (Its file is not named Joystick.cs, which JoyStick.cs would clash
-/// with on a file system that ignores case.) A touch that begins in its zone holds it; position is
-/// that finger's offset from where it came down, over half the zone, each axis in -1..1. The zone
-/// is JoystickR's left-stick bounds, so the look pad leaves that finger alone.
+/// The left-hand move stick. A touch that begins in its zone holds it; position is that finger's
+/// offset from where it came down, over half the zone, each axis in -1..1. The zone is JoystickR's
+/// left-stick bounds, so the look pad leaves that finger alone.
 /// </summary>
 [Serializable]
 public class Joystick : MonoBehaviour
