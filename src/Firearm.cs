@@ -142,12 +142,7 @@ public class Firearm : MonoBehaviour
 	public virtual IEnumerator FireOneShot()
 	{
 		HitEnemy = false;
-		Vector3 direction = myTransform.TransformDirection(Vector3.forward);
-		Vector3 directionLeft = myTransform.TransformDirection(new Vector3(0.2f, 0, 1));
-		Vector3 directionRight = myTransform.TransformDirection(new Vector3(-0.2f, 0, 1));
 		int EnemylayerMask = 1<<11;
-		int geometrylayerMask = 1<<12;
-		int DestructiblelayerMask = 1<<13;		
 		
 		SpriteWeapons.Fire();
 		CameraRecoil.StartCoroutine(CameraRecoil.CamFireRecoil(Recoil));

@@ -146,12 +146,11 @@ public class WeaponController : MonoBehaviour
 	
 	public void Start()
 	{
-		bool BoolProbe_ = true;
 		manager = (GameManager) UnityEngine.Object.FindObjectOfType(typeof(GameManager));
 		
 		// Stats and sounds load only when the object is active at Start; the shared setup below
 		// runs either way.
-		if (gameObject.active == BoolProbe_)
+		if (gameObject.active)
 		{
 		if (Mop)
 		{
@@ -494,8 +493,6 @@ public class WeaponController : MonoBehaviour
 	public IEnumerator FireOneShot()
 	{
 		Vector3 direction = myTransform.TransformDirection(Vector3.forward);
-		Vector3 directionLeft = myTransform.TransformDirection(0.2f, 0, 1);
-		Vector3 directionRight = myTransform.TransformDirection(-0.2f, 0, 1);
 		
 		HitEnemy = false;
 		
@@ -503,7 +500,6 @@ public class WeaponController : MonoBehaviour
 			RaycastHit hit = new RaycastHit();
 			
 			int EnemylayerMask = 1 << 11;
-			int geometrylayerMask = 1 << 12;
 			int DestructiblelayerMask = 1 << 13;
 			
 			if (BoxingGloves == false)

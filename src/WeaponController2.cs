@@ -73,26 +73,21 @@ BulletsTextShadow.text= " ";
 
 // Whatever the ammo count, the bar's y scale always ends at 1. The checks below can never change
 // it.
-float val= 1f;
-float amt= (val);
-Vector3 loc_5= BulletsBar.transform.localScale;
-loc_5.y= amt;
-BulletsBar.transform.localScale= loc_5;
-int val_10= 1;
-Vector3 loc_11= BulletsBar.transform.localScale;
-loc_11.y= val_10;
-BulletsBar.transform.localScale= loc_11;
+Vector3 scale= BulletsBar.transform.localScale;
+scale.y= 1f;
+BulletsBar.transform.localScale= scale;
+scale= BulletsBar.transform.localScale;
+scale.y= 1;
+BulletsBar.transform.localScale= scale;
 if((BulletsBar.transform.localScale.y > (1))) {
-int val_19= 1;
-Vector3 loc_20= BulletsBar.transform.localScale;
-loc_20.y= val_19;
-BulletsBar.transform.localScale= loc_20;
+scale= BulletsBar.transform.localScale;
+scale.y= 1;
+BulletsBar.transform.localScale= scale;
 }
 if((BulletsBar.transform.localScale.y < (1))) {
-int val_28= 1;
-Vector3 loc_29= BulletsBar.transform.localScale;
-loc_29.y= val_28;
-BulletsBar.transform.localScale= loc_29;
+scale= BulletsBar.transform.localScale;
+scale.y= 1;
+BulletsBar.transform.localScale= scale;
 }
 // Backward and sidestep speeds are always 2 below forward speed. For example, WeaponSpeed 10 gives
 // 8.
@@ -107,12 +102,11 @@ public virtual void  Start(){
 StartCoroutine_Auto(   SecondStart( )    );
 }
 public virtual System.Collections.IEnumerator  SecondStart (){
-bool val= true;
 manager= (GameManager)FindObjectOfType(typeof(GameManager));
 // Every fresh instance begins with a full clip, whatever bulletsLeft held in the inspector.
 bulletsLeft= bulletsPerClip;
 clipsLeft= clips;
-if(gameObject.active == (val)) {
+if(gameObject.active) {
 if(Spray) {
 ShotSound= (AudioClip)Resources.Load("sound/newsound/26_SprayFire", typeof(AudioClip));
 HitNothingSound= (AudioClip)Resources.Load("sound/newsound/26_SprayFire", typeof(AudioClip));
@@ -160,10 +154,9 @@ AmmoBarDrain();
 }
 }
 public virtual void  OneFire (){
-int val= 1;
-Vector3 loc_4= BulletsBar.transform.localScale;
-loc_4.y= val;
-BulletsBar.transform.localScale= loc_4;
+Vector3 scale= BulletsBar.transform.localScale;
+scale.y= 1;
+BulletsBar.transform.localScale= scale;
 // The player's fire-time coroutine starts on every call, even when the throttle or an empty clip
 // blocks the shot.
 Player.StartCoroutine_Auto(Player.WeaponFireTime(fireRate));
@@ -186,12 +179,9 @@ nextFireTime += fireRate;
 }
 public virtual System.Collections.IEnumerator  FireOneShot (){
 Vector3 direction= myTransform.TransformDirection(Vector3.forward);
-Vector3 directionLeft= myTransform.TransformDirection(new Vector3((0.2f), 0, 1));
-Vector3 directionRight= myTransform.TransformDirection(new Vector3((-0.2f), 0, 1));
 HitEnemy= false;
 RaycastHit  hit= new RaycastHit ();
 int EnemylayerMask= 2048;
-int geometrylayerMask= 4096;
 int DestructiblelayerMask= 8192;
 SpriteWeapons.Fire();
 SpriteWeapons.ElectricBall();
@@ -202,11 +192,9 @@ Vector3 explosionPosition= myTransform.position;
 // refresh this list.
 Collider[] colliders= Physics.OverlapSphere(explosionPosition, DamageRadius, EnemylayerMask);
 int i= 0;
-Collider[] tempVar= colliders;
-int tempVar_5= colliders.Length;
-while((i < (tempVar_5))) {
+while((i < (colliders.Length))) {
 // The heading points from the enemy to the player, so an enemy in front gives a dot near -1.
-Vector3 heading= (myTransform.position - tempVar[i].collider.transform.position).normalized;
+Vector3 heading= (myTransform.position - colliders[i].collider.transform.position).normalized;
 Vector3 sightView= myTransform.TransformDirection(Vector3.forward);
 float dot= Vector3.Dot(sightView, heading);
 // An enemy counts as hit only when the dot lies strictly between FrontAngle and SideAngle. With -1
@@ -223,9 +211,9 @@ SpriteWeapons.ElectricBall();
 // Each hit enemy adds at least 0.2 s, or 0.3 s with the Taser, so several targets take damage one
 // after another.
 yield return  new WaitForSeconds( 0.2f );
-tempVar[i].collider.SendMessageUpwards("HitFromMelee", SendMessageOptions.DontRequireReceiver);
-tempVar[i].collider.SendMessageUpwards("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
-tempVar[i].collider.SendMessageUpwards("Laugh", SendMessageOptions.DontRequireReceiver);
+colliders[i].collider.SendMessageUpwards("HitFromMelee", SendMessageOptions.DontRequireReceiver);
+colliders[i].collider.SendMessageUpwards("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
+colliders[i].collider.SendMessageUpwards("Laugh", SendMessageOptions.DontRequireReceiver);
 manager.ShotsHit= manager.ShotsHit + 1;
 }
 i++;

@@ -77,26 +77,23 @@ public class WeaponController3 : MonoBehaviour
 		// 450 bullets left gives a bar height of 0.5. This ratio is total ammo, not the clip count
 		// shown in the text.
 		float fraction = current/max;
-		float wow = fraction;
 	    
 		var scale = BulletsBar.transform.localScale;
-		scale.y = wow;
+		scale.y = fraction;
 	    BulletsBar.transform.localScale = scale;
 	    
 	    
 	    // The ratio can leave the 0..1 range, for example when AllBullets keeps dropping below
 	    // zero, so the bar height is clamped to 0..1 here.
 	    if(BulletsBar.transform.localScale.y > 1){
-			var wat=1;
-			var temp = BulletsBar.transform.localScale;
-			temp.y=wat;
-			BulletsBar.transform.localScale = temp;
+			scale = BulletsBar.transform.localScale;
+			scale.y=1;
+			BulletsBar.transform.localScale = scale;
 		}
 	    if(BulletsBar.transform.localScale.y < 0){
-			var wut=0;
-			var wot = BulletsBar.transform.localScale;
-			wot.y=wut;
-			BulletsBar.transform.localScale = wot;
+			scale = BulletsBar.transform.localScale;
+			scale.y=0;
+			BulletsBar.transform.localScale = scale;
 		}  
 	    // Running this on every ammo update also reapplies the weapon's move speeds; backward and
 	    // sideways speed are always 2 below forward speed.
@@ -114,7 +111,6 @@ public class WeaponController3 : MonoBehaviour
 	{
 
 		//responsible for getting our upgrade stage and what not;
-		bool True = true;
 		manager = (GameManager)FindObjectOfType(typeof(GameManager));
 		bulletsLeft = bulletsPerClip;
 		clipsLeft = clips;		
@@ -123,7 +119,7 @@ public class WeaponController3 : MonoBehaviour
 		AllMaxBullets = bulletsPerClip*MaxClipsAmmo;	
 		AllBullets = AllMaxBullets;
 		
-		if (this.gameObject.active == True)
+		if (this.gameObject.active)
 		{
 			ShotSound = (AudioClip)Resources.Load("sound/15ShotSound", typeof(AudioClip));
 			// Stage values 0 to 3 replace the inspector values for damage, speed, range and fire
@@ -216,14 +212,6 @@ public class WeaponController3 : MonoBehaviour
 		myAudio.loop = false;
 		myAudio.Play ();	
 
-		// Calculate the direction we need to fire into
-		Vector3 direction = transform.TransformDirection(Vector3.forward);
-		RaycastHit hit = new RaycastHit();
-		int EnemylayerMask = 1 << 11;
-		int geometrylayerMask = 1 << 12;
-		int DestructiblelayerMask = 1 << 13;
-		
-		
 		SpriteWeapons.Fire ();
 
 		// The projectile spawns one second after the throw animation starts, plus half a second
@@ -317,10 +305,9 @@ public class WeaponController3 : MonoBehaviour
 	public virtual void AmmoFill()
 	{
 		//updating
-		var wat=1;
-		var temp = BulletsBar.transform.localScale;
-		temp.y=wat;
-		BulletsBar.transform.localScale = temp;
+		var scale = BulletsBar.transform.localScale;
+		scale.y=1;
+		BulletsBar.transform.localScale = scale;
         AllBullets = AllMaxBullets; 
         bulletsLeft = AllMaxBullets;
         clips = MaxClipsAmmo;

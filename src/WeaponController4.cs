@@ -58,11 +58,11 @@ public class WeaponController4 : MonoBehaviour {
 
         // The bar shows total ammo across all clips, not the current clip; AllMaxBullets must be
         // above zero or the ratio becomes NaN or infinite, e.g. 30 * 30 = 900 at full.
-        float curClipAmmo = AllBullets;
-        float maxClipAmmo = AllMaxBullets;
-        float clipRatio = curClipAmmo / maxClipAmmo;
+        float current = AllBullets;
+        float max = AllMaxBullets;
+        float fraction = current / max;
 
-        BulletsBar.transform.localScale = new Vector3(BulletsBar.transform.localScale.x, clipRatio, BulletsBar.transform.localScale.z);
+        BulletsBar.transform.localScale = new Vector3(BulletsBar.transform.localScale.x, fraction, BulletsBar.transform.localScale.z);
         // The negated comparisons also catch NaN, so the clamp pins the scale to 1 or 0 and keeps
         // it inside 0..1.
         if (!(BulletsBar.transform.localScale.y < 1)) {
@@ -80,12 +80,8 @@ public class WeaponController4 : MonoBehaviour {
     }
 
 	public virtual IEnumerator Start () {
-        bool anActiveObject = true;
 		manager = (GameManager) FindObjectOfType(typeof(GameManager));
 
-        // setup hit particles
-        ParticleEmitter hitParticles = (ParticleEmitter)GetComponentInChildren(typeof(ParticleEmitter));
-        
 
         // setup current bullets
         bulletsLeft = bulletsPerClip;
@@ -95,7 +91,7 @@ public class WeaponController4 : MonoBehaviour {
         AllMaxBullets = bulletsPerClip * MaxClipsAmmo;
         AllBullets = AllMaxBullets;
 
-        if (gameObject.active==anActiveObject){
+        if (gameObject.active){
             if(!MGL){
                 ShotSound = (AudioClip)Resources.Load("sound/06ShotSound", typeof(AudioClip));
                 ReloadSound = (AudioClip)Resources.Load("sound/06ReloadSound", typeof(AudioClip));
@@ -203,12 +199,6 @@ public class WeaponController4 : MonoBehaviour {
         }
 	}
     public virtual IEnumerator FireOneShot(){
-        Vector3 direction = transform.TransformDirection(Vector3.forward);
-        RaycastHit hit = new RaycastHit();
-        int EnemylayerMask= 1 << 11;
-        int geometrylayerMask = 1 << 12;
-        int DestructiblelayerMask = 1 << 13;
-        int DestructiblelayerMaskBrown = 1 << 14;
         myAudio.clip = ShotSound;
         myAudio.loop = false;
         myAudio.Play();

@@ -47,25 +47,25 @@ bulletsLeftText = bulletsLeft;
 if(bulletsLeftText<=0) bulletsLeftText = 0;
 BulletsText.text = bulletsLeftText.ToString();
 BulletsTextShadow.text = bulletsLeftText.ToString();
-float thisValue = AllBullets;
-float thatValue = AllMaxBullets;
+float current = AllBullets;
+float max = AllMaxBullets;
 // Both counts are cast to float first, because integer division would give 0 for any partly empty
 // bar. For example, 450 of 900 gives a scale of 0.5.
-float Brudy = thisValue / thatValue;
+float fraction = current / max;
 Vector3 barScale = BulletsBar.transform.localScale;
-barScale.y = Brudy;
+barScale.y = fraction;
 BulletsBar.transform.localScale = barScale;
 // The scale is clamped to 0..1, since AllBullets can pass AllMaxBullets or drop below zero.
 if (BulletsBar.transform.localScale.y >1)
-   {   float newScale = 1; 
+   {
   barScale = BulletsBar.transform.localScale;
-  barScale.y = newScale;
+  barScale.y = 1;
   BulletsBar.transform.localScale = barScale;
    	}
    	if (BulletsBar.transform.localScale.y <0)
-   {   float ALLnewScale = 0; 
+   {
   barScale = BulletsBar.transform.localScale;
-  barScale.y = ALLnewScale;
+  barScale.y = 0;
   BulletsBar.transform.localScale = barScale;
    	}
 // Movement speed is reapplied on every ammo update. Backward and sidestep are 2 slower, so stage 0

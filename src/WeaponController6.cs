@@ -70,48 +70,21 @@ public class WeaponController6 : MonoBehaviour
         BulletsText.text = (bulletsLeftText).ToString();
 		BulletsTextShadow.text = (bulletsLeftText).ToString();
 		
-		float f;
-		float f2;
-		float f3;
-		float f4;
-		
-		f = AllBullets;
-		f2 = AllMaxBullets;
-		f3 = f / f2;
-		f4 = f3;
-		Vector3 vector = BulletsBar.transform.localScale;
-
-		Vector3 vector2 = vector;
-
-		float single;
-
-		vector2.y = single = f4;
-
-		Vector3 vector3;
-
-		BulletsBar.transform.localScale = vector3 = vector2;
+		Vector3 scale = BulletsBar.transform.localScale;
+		scale.y = (float)AllBullets / AllMaxBullets;
+		BulletsBar.transform.localScale = scale;
 		// Clamp the bar scale to 0..1, since AllBullets can go negative or exceed AllMaxBullets.
 		if (!(BulletsBar.transform.localScale.y < 1))
 		{
-			int num;
-			num = 1;
-			Vector3 local;
-			local = BulletsBar.transform.localScale;
-			float single2;
-			local.y = single2 = num;
-			Vector3 vector5;
-			BulletsBar.transform.localScale = vector5 = local;
+			scale = BulletsBar.transform.localScale;
+			scale.y = 1;
+			BulletsBar.transform.localScale = scale;
 		}
 		if (!(BulletsBar.transform.localScale.y > 0))
 		{
-			int numero;
-			numero = 0;
-			Vector3 cecil;
-			cecil = BulletsBar.transform.localScale;
-			float uzi;
-			cecil.y = uzi = numero;
-			Vector3 shoot;
-			BulletsBar.transform.localScale = shoot = cecil;
+			scale = BulletsBar.transform.localScale;
+			scale.y = 0;
+			BulletsBar.transform.localScale = scale;
 		}
 		// Player move speeds follow the weapon stat on every ammo update; backward and sideways
 		// run 2 slower, e.g. 9 forward gives 7.
@@ -122,10 +95,8 @@ public class WeaponController6 : MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool flag;
-		flag = true;
 		manager = (GameManager)FindObjectOfType(typeof(GameManager));
-		if(gameObject.active == flag && MachineGun == true)
+		if(gameObject.active && MachineGun == true)
 		{
 			ShotSound = (AudioClip)UnityEngine.Resources.Load("sound/newsound/21_Uzi_Fire", typeof(AudioClip));
 			ReloadSound = (AudioClip)UnityEngine.Resources.Load("sound/newsound/21_Uzi_Reload", typeof(AudioClip));
@@ -215,14 +186,9 @@ public class WeaponController6 : MonoBehaviour
 		if(clips <= 0){
 		
 		AudioSource.PlayClipAtPoint(NoAmmoSound, myTransform.position, 1.0f);
-		int numberzero;
-		numberzero = 0;
-		Vector3 changer;
-			changer = BulletsBar.transform.localScale;
-		float value;
-			changer.y = value = numberzero;
-		Vector3 changer2;
-			BulletsBar.transform.localScale = changer2 = changer;
+		Vector3 scale = BulletsBar.transform.localScale;
+			scale.y = 0;
+			BulletsBar.transform.localScale = scale;
 		AmmoBarDrain();
 		BulletsText.text = "0";
 			BulletsTextShadow.text = "0";
@@ -437,16 +403,9 @@ public class WeaponController6 : MonoBehaviour
 			BulletsText.text = "0";
 			BulletsTextShadow.text = "0";
 			
-			int numzero;
-			int numberzero;
-			numberzero = numzero = 0;
-			Vector3 change;
-			Vector3 change2;
-			change2 = change = BulletsBar.transform.localScale;
-			float value2;
-			change2.y = value2 = numzero;
-			Vector3 changer2;
-			BulletsBar.transform.localScale = changer2 = change2;
+			Vector3 scale = BulletsBar.transform.localScale;
+			scale.y = 0;
+			BulletsBar.transform.localScale = scale;
 		}
 	}
 
@@ -466,14 +425,9 @@ public class WeaponController6 : MonoBehaviour
 	/// </summary>
 	public virtual void AmmoFill()
 	{
-		int num;
-		num = 1;
-		Vector3 local;
-		local = BulletsBar.transform.localScale;
-		float single;
-		local.y = single = num;
-		Vector3 vector;
-		BulletsBar.transform.localScale = vector = local;
+		Vector3 scale = BulletsBar.transform.localScale;
+		scale.y = 1;
+		BulletsBar.transform.localScale = scale;
 		AllBullets = AllMaxBullets;
 		clips = MaxClipsAmmo;
 		bulletsLeft = bulletsPerClip;
