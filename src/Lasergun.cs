@@ -153,39 +153,28 @@ public class Lasergun : MonoBehaviour
 			BulletsText.text = bulletsLeftText.ToString();
 			BulletsTextShadow.text = bulletsLeftText.ToString();
 		}
-		float num = bulletsLeft;
-		float num2 = bulletsPerClip;
-		AmmoBar = num / num2;
-		float num3 = AmmoBar;
+		AmmoBar = bulletsLeft / bulletsPerClip;
 		Vector3 localScale = BulletsBar.transform.localScale;
-		float y;
-		localScale.y = (y = num3);
-		Vector3 localScale2;
-		BulletsBar.transform.localScale = (localScale2 = localScale);
+		localScale.y = AmmoBar;
+		BulletsBar.transform.localScale = localScale;
 		// The bar scale is held to 0..1 because bulletsLeft can briefly overshoot bulletsPerClip
 		// or drop below zero between checks.
 		if (!(BulletsBar.transform.localScale.y <= 1f))
 		{
-			int num4 = 1;
-			Vector3 val = BulletsBar.transform.localScale;
-			float y2;
-			val.y = (y2 = num4);
-			Vector3 localScale3;
-			BulletsBar.transform.localScale = (localScale3 = val);
+			localScale = BulletsBar.transform.localScale;
+			localScale.y = 1;
+			BulletsBar.transform.localScale = localScale;
 		}
 		if (!(BulletsBar.transform.localScale.y >= 0f))
 		{
-			int num5 = 0;
-			Vector3 val2 = BulletsBar.transform.localScale;
-			float y3;
-			val2.y = (y3 = num5);
-			Vector3 localScale4;
-			BulletsBar.transform.localScale = (localScale4 = val2);
+			localScale = BulletsBar.transform.localScale;
+			localScale.y = 0;
+			BulletsBar.transform.localScale = localScale;
 		}
 		Player.forwardSpeed = WeaponSpeed;
 		Player.backwardSpeed = WeaponSpeed - 2f;
 		Player.sidestepSpeed = WeaponSpeed - 2f;
-		DamageForce = ChargeForce / num2;
+		DamageForce = ChargeForce / bulletsPerClip;
 		// While ammo regenerates, damage is left alone so the refill does not push it back up
 		// before the next charge.
 		if (!AmmoRise)
@@ -219,13 +208,12 @@ public class Lasergun : MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool active = true;
 		manager = (GameManager)UnityEngine.Object.FindObjectOfType(typeof(GameManager));
 		bulletsLeft = bulletsPerClip;
 		clipsLeft = clips;
 		// Stats come only from the saved upgrade stage, and only for the ChainSaw mode; a stage
 		// outside 0-3 keeps the values set in Awake.
-		if (this.gameObject.active == active && ChainSaw)
+		if (this.gameObject.active && ChainSaw)
 		{
 			LoopSound = (AudioClip)Resources.Load("sound/newsound/17_Laser_Charge_Loop06", typeof(AudioClip));
 			StartSound = (AudioClip)Resources.Load("sound/newsound/17_Laser_Charge_Start", typeof(AudioClip));
@@ -283,8 +271,7 @@ public class Lasergun : MonoBehaviour
 
 	public virtual void LoopSound01()
 	{
-		bool active = true;
-		if (this.gameObject.active == active)
+		if (this.gameObject.active)
 		{
 			myAudio.Stop();
 			if (ChainSaw && SFX != -1 && !StartSoundPlaying && !ShotSoundPlaying)
@@ -391,74 +378,73 @@ public class Lasergun : MonoBehaviour
 		myAudio.Play();
 		Vector3 direction = this.transform.TransformDirection(Vector3.forward);
 		RaycastHit hit = default(RaycastHit);
-		int layerMask3 = 8192;
-		int layerMask4 = 16384;
+		int DestructiblelayerMask = 8192;
+		int DestructiblelayerMaskBrown = 16384;
 		if (!(damage < MinDamage))
 		{
 			ccThrown.StartCoroutine_Auto(ccThrown.SpawnPrefab(Gunposition.position, Gunposition.rotation));
 		}
-		Vector3 vector;
 		// Two rays are cast with separate layer masks, one for the lower impact set and one for
 		// the upper; each ray can hit on its own, so a single shot can damage both.
-		if (Physics.Raycast(Gunposition.position, direction, out hit, range, layerMask3))
+		if (Physics.Raycast(Gunposition.position, direction, out hit, range, DestructiblelayerMask))
 		{
-			Transform transform = hit.collider.transform;
-			Vector3 val = transform.InverseTransformPoint(hit.point);
-			Quaternion val2 = Quaternion.FromToRotation(Vector3.forward, hit.normal);
-			vector = hit.point + new Vector3(UnityEngine.Random.Range(-0.5f, 0.5f), 0.3f, 0f);
+			Transform hitTransform = hit.collider.transform;
+			Vector3 relativePoint = hitTransform.InverseTransformPoint(hit.point);
+			Quaternion rotation = Quaternion.FromToRotation(Vector3.forward, hit.normal);
+			Vector3 HitPosition = hit.point + new Vector3(UnityEngine.Random.Range(-0.5f, 0.5f), 0.3f, 0f);
 			// The hit point in the collider's local space picks the side: x at or below -0.5 is
 			// left, strictly between -0.5 and 0.5 is mid, and 0.5 or more is right.
-			if (!(val.x > -0.5f))
+			if (!(relativePoint.x > -0.5f))
 			{
 				hit.collider.SendMessageUpwards("DestroyLeft", damage, SendMessageOptions.DontRequireReceiver);
-				LowerImpactSpawner.StartCoroutine_Auto(LowerImpactSpawner.SpawnPrefab(vector, val2));
+				LowerImpactSpawner.StartCoroutine_Auto(LowerImpactSpawner.SpawnPrefab(HitPosition, rotation));
 			}
-			if (!(val.x <= -0.5f) && !(val.x >= 0.5f))
+			if (!(relativePoint.x <= -0.5f) && !(relativePoint.x >= 0.5f))
 			{
 				hit.collider.SendMessageUpwards("DestroyMid", damage, SendMessageOptions.DontRequireReceiver);
-				LowerImpactSpawner.StartCoroutine_Auto(LowerImpactSpawner.SpawnPrefab(vector, val2));
+				LowerImpactSpawner.StartCoroutine_Auto(LowerImpactSpawner.SpawnPrefab(HitPosition, rotation));
 			}
-			if (!(val.x < 0.5f))
+			if (!(relativePoint.x < 0.5f))
 			{
 				hit.collider.SendMessageUpwards("DestroyRight", damage, SendMessageOptions.DontRequireReceiver);
-				LowerImpactSpawner.StartCoroutine_Auto(LowerImpactSpawner.SpawnPrefab(vector, val2));
+				LowerImpactSpawner.StartCoroutine_Auto(LowerImpactSpawner.SpawnPrefab(HitPosition, rotation));
 			}
-			int num3 = 5;
+			int minTimeBetweenPlays = 5;
 			// The break sound plays on at most 30% of lower hits and at most once every 5 s, a gap
 			// shared with upper hits.
-			if (!(UnityEngine.Random.value >= 0.7f) && !(Time.time <= num3 + timeSinceLastPlay) && SFX != -1)
+			if (!(UnityEngine.Random.value >= 0.7f) && !(Time.time <= minTimeBetweenPlays + timeSinceLastPlay) && SFX != -1)
 			{
-				AudioSource.PlayClipAtPoint(BreakSound, vector, 0.5f);
+				AudioSource.PlayClipAtPoint(BreakSound, HitPosition, 0.5f);
 				timeSinceLastPlay = Time.time;
 			}
 		}
-		if (Physics.Raycast(Gunposition.position, direction, out hit, range, layerMask4))
+		if (Physics.Raycast(Gunposition.position, direction, out hit, range, DestructiblelayerMaskBrown))
 		{
-			Transform transform2 = hit.collider.transform;
-			Vector3 val3 = transform2.InverseTransformPoint(hit.point);
-			Quaternion val4 = Quaternion.FromToRotation(Vector3.forward, hit.normal);
-			Vector3 val5 = hit.point + new Vector3(UnityEngine.Random.Range(-0.5f, 0.5f), 1f, 0f);
+			Transform hitTransform = hit.collider.transform;
+			Vector3 relativePoint = hitTransform.InverseTransformPoint(hit.point);
+			Quaternion rotation = Quaternion.FromToRotation(Vector3.forward, hit.normal);
+			Vector3 HitPosition = hit.point + new Vector3(UnityEngine.Random.Range(-0.5f, 0.5f), 1f, 0f);
 			// On the upper layer, the left and right sides also need local y above 1.2, so low
 			// side hits there do no damage.
-			if (!(val3.x > -0.5f) && !(val3.y <= 1.2f))
+			if (!(relativePoint.x > -0.5f) && !(relativePoint.y <= 1.2f))
 			{
 				hit.collider.SendMessageUpwards("DestroyLeft", damage, SendMessageOptions.DontRequireReceiver);
-				UpperImpactSpawner.StartCoroutine_Auto(UpperImpactSpawner.SpawnPrefab(val5, val4));
+				UpperImpactSpawner.StartCoroutine_Auto(UpperImpactSpawner.SpawnPrefab(HitPosition, rotation));
 			}
-			if (!(val3.x <= -0.5f) && !(val3.x >= 0.5f))
+			if (!(relativePoint.x <= -0.5f) && !(relativePoint.x >= 0.5f))
 			{
 				hit.collider.SendMessageUpwards("DestroyMid", damage, SendMessageOptions.DontRequireReceiver);
-				UpperImpactSpawner.StartCoroutine_Auto(UpperImpactSpawner.SpawnPrefab(val5, val4));
+				UpperImpactSpawner.StartCoroutine_Auto(UpperImpactSpawner.SpawnPrefab(HitPosition, rotation));
 			}
-			if (!(val3.x < 0.5f) && !(val3.y <= 1.2f))
+			if (!(relativePoint.x < 0.5f) && !(relativePoint.y <= 1.2f))
 			{
 				hit.collider.SendMessageUpwards("DestroyRight", damage, SendMessageOptions.DontRequireReceiver);
-				UpperImpactSpawner.StartCoroutine_Auto(UpperImpactSpawner.SpawnPrefab(val5, val4));
+				UpperImpactSpawner.StartCoroutine_Auto(UpperImpactSpawner.SpawnPrefab(HitPosition, rotation));
 			}
-			int num6 = 5;
-			if (!(UnityEngine.Random.value >= 0.5f) && !(Time.time <= num6 + timeSinceLastPlay) && SFX != -1)
+			int minTimeBetweenPlays = 5;
+			if (!(UnityEngine.Random.value >= 0.5f) && !(Time.time <= minTimeBetweenPlays + timeSinceLastPlay) && SFX != -1)
 			{
-				AudioSource.PlayClipAtPoint(BreakSound, val5, 0.5f);
+				AudioSource.PlayClipAtPoint(BreakSound, HitPosition, 0.5f);
 				timeSinceLastPlay = Time.time;
 			}
 		}
@@ -528,12 +514,9 @@ public class Lasergun : MonoBehaviour
 			// The wait is split so the reload visuals and sound come at 3 s. A reloadTime under 3
 			// gives a negative wait, which ends at once. At stage setup reloadTime is 4.
 			yield return new WaitForSeconds(reloadTime - 3f);
-			int num = 1;
-			Vector3 val = BulletsBar.transform.localScale;
-			float y;
-			val.y = (y = num);
-			Vector3 localScale;
-			BulletsBar.transform.localScale = (localScale = val);
+			Vector3 localScale = BulletsBar.transform.localScale;
+			localScale.y = 1;
+			BulletsBar.transform.localScale = localScale;
 			bulletsLeft = bulletsPerClip;
 			clips = MaxClipsAmmo;
 			AmmoBarDrain();
@@ -554,12 +537,9 @@ public class Lasergun : MonoBehaviour
 
 	public virtual void AmmoFill()
 	{
-		int num = 1;
-		Vector3 val = BulletsBar.transform.localScale;
-		float y;
-		val.y = (y = num);
-		Vector3 localScale;
-		BulletsBar.transform.localScale = (localScale = val);
+		Vector3 localScale = BulletsBar.transform.localScale;
+		localScale.y = 1;
+		BulletsBar.transform.localScale = localScale;
 		// bulletsLeft is assigned twice; the second assignment has no extra effect.
 		bulletsLeft = bulletsPerClip;
 		clips = MaxClipsAmmo;

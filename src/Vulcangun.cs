@@ -79,12 +79,8 @@ public class Vulcangun : MonoBehaviour
 				}
 		// Bar height is the fill fraction, clamped to 0..1 below; e.g. 15 of 60 bullets gives a
 		// scale of 0.25.
-		var BarScale = bulletsLeft;
-		var LabsScale = bulletsPerClip;
-		var finish = BarScale / LabsScale;
-		var result = (float)finish;
 		Vector3 barLocalScale = BulletsBar.transform.localScale;
-		barLocalScale.y = result;
+		barLocalScale.y = bulletsLeft / bulletsPerClip;
 		BulletsBar.transform.localScale = barLocalScale;
 		if(BulletsBar.transform.localScale.y >= 1)
 			BulletsBar.transform.localScale = new Vector3 (BulletsBar.transform.localScale.x,1,BulletsBar.transform.localScale.z);
@@ -102,11 +98,10 @@ public class Vulcangun : MonoBehaviour
 	}
 	public void Start ()
 	{
-		bool once = true;			
 		manager = (GameManager)FindObjectOfType( typeof( GameManager ) );
 		// Upgrade stats are read only when the object is active at Start; otherwise the inspector
 		// values stay.
-		if(gameObject.active == once){
+		if(gameObject.active){
 			if (MiniGun) {
 				ShotSound= (AudioClip)Resources.Load ("sound/05ShotSound", typeof(AudioClip));	
 				StartSound= (AudioClip)Resources.Load ("sound/05StartSound", typeof(AudioClip));	
@@ -224,8 +219,7 @@ public class Vulcangun : MonoBehaviour
 	public void LoopSound ()
 	{
 		
-		bool once = true;						
-		if(gameObject.active == once){
+		if(gameObject.active){
 			myAudio.Stop();
 			if (ChainSaw) {
 				if( SFX != -1 && StartSoundPlaying == false  && ShotSoundPlaying == false){

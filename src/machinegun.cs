@@ -104,26 +104,20 @@ public class machinegun : MonoBehaviour
 		BulletsTextShadow.text = bulletsLeftText.ToString();
 		// The bar's y scale is the fraction of all ammo left, e.g. 450 of 900 gives 0.5; the
 		// checks below clamp it to 0..1.
-		float num = AllBullets;
-		float num2 = AllMaxBullets;
-		float num3 = num / num2;
-		float z = num3;
 		Vector3 localScale = BulletsBar.transform.localScale;
-		localScale.y = z;
+		localScale.y = (float)AllBullets / AllMaxBullets;
 		BulletsBar.transform.localScale = localScale;
 		if (!(BulletsBar.transform.localScale.y < 1f))
 		{
-			int y = 1;
-			Vector3 localScale2 = BulletsBar.transform.localScale;
-			float num4 = (localScale2.y = y);
-			Vector3 vector = (BulletsBar.transform.localScale = localScale2);
+			localScale = BulletsBar.transform.localScale;
+			localScale.y = 1;
+			BulletsBar.transform.localScale = localScale;
 		}
 		if (!(BulletsBar.transform.localScale.y > 0f))
 		{
-            int y2 = 0;
-			Vector3 localScale3 = BulletsBar.transform.localScale;
-			float num5 = (localScale3.y = y2);
-			Vector3 vector2 = (BulletsBar.transform.localScale = localScale3);
+			localScale = BulletsBar.transform.localScale;
+			localScale.y = 0;
+			BulletsBar.transform.localScale = localScale;
 		}
 		// Movement speed follows the equipped weapon's WeaponSpeed, with backward and sidestep
 		// speed 2 slower, reapplied on every ammo update.
@@ -451,10 +445,9 @@ public class machinegun : MonoBehaviour
 		if (clips <= 0)
 		{
 			AudioSource.PlayClipAtPoint(NoAmmoSound, myTransform.position, 1f);
-			int y = 0;
 			Vector3 localScale = BulletsBar.transform.localScale;
-			float num = (localScale.y = y);
-			Vector3 vector = (BulletsBar.transform.localScale = localScale);
+			localScale.y = 0;
+			BulletsBar.transform.localScale = localScale;
 			AmmoBarDrain();
 			BulletsText.text = "0";
 			BulletsTextShadow.text = "0";
@@ -490,12 +483,9 @@ public class machinegun : MonoBehaviour
 			AmmoBarDrain();
 			BulletsText.text = "0";
 			BulletsTextShadow.text = "0";
-			int y;
-			int num = (y = 0);
-			Vector3 localScale2;
-			Vector3 localScale = (localScale2 = BulletsBar.transform.localScale);
-			float num2 = (localScale.y = num);
-			Vector3 vector = (BulletsBar.transform.localScale = localScale);
+			Vector3 localScale = BulletsBar.transform.localScale;
+			localScale.y = 0;
+			BulletsBar.transform.localScale = localScale;
 		}
 		yield break;
 	}
@@ -515,10 +505,9 @@ public class machinegun : MonoBehaviour
 	/// </summary>
 	public virtual void AmmoFill()
 	{
-		int y = 1;
 		Vector3 localScale = BulletsBar.transform.localScale;
-		float num = (localScale.y = y);
-		Vector3 vector = (BulletsBar.transform.localScale = localScale);
+		localScale.y = 1;
+		BulletsBar.transform.localScale = localScale;
 		AllBullets = AllMaxBullets;
 		clips = MaxClipsAmmo;
 		bulletsLeft = bulletsPerClip;
