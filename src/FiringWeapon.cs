@@ -57,30 +57,27 @@ public class FiringWeapon : MonoBehaviour {
 			
 		// Cast to float before dividing; integer division would give 0 for any partial amount,
 		// e.g. 60/120 gives 0.5 only as floats.
-		float a = AllBullets;
-		float x = AllMaxBullets;
-		float y = (a/x);
-		float z = (y);
+		float current = AllBullets;
+		float max = AllMaxBullets;
+		float fraction = (current/max);
 			
 		Vector3 barScale = BulletsBar.transform.localScale;
-		barScale.y = z;
+		barScale.y = fraction;
 		BulletsBar.transform.localScale = barScale;
 
 		// Clamps the bar height to the 0 to 1 range so refills or a zero maximum cannot stretch or
 		// invert it.
 		if (BulletsBar.transform.localScale.y >= 1)
 		{
-			int b = 1;
 			barScale = BulletsBar.transform.localScale;
-			barScale.y = b;
+			barScale.y = 1;
 			BulletsBar.transform.localScale = barScale;
 
 		}
 		if (BulletsBar.transform.localScale.y <= 0)
 		{
-			int c = 0;
 			barScale = BulletsBar.transform.localScale;
-			barScale.y = c;
+			barScale.y = 0;
 			BulletsBar.transform.localScale = barScale;
 		}
 
@@ -95,8 +92,6 @@ public class FiringWeapon : MonoBehaviour {
 	
 	
 	public void Start () {
-bool inPlay = true;
-
 manager = (GameManager)Object.FindObjectOfType(typeof(GameManager));
 
 // Hard-set to 4 after the Inspector value is applied, so the serialized bulletsPerClip is always
@@ -110,7 +105,7 @@ AllMaxBullets = bulletsPerClip * MaxClipsAmmo;
 // Total capacity is clip size times the full clip count, e.g. 4 * 30 = 120; the bar in
 // AmmoBarDrain is AllBullets divided by this.
 AllBullets = AllMaxBullets;
-if (gameObject.active == inPlay){
+if (gameObject.active){
 ShotSound = (AudioClip)Resources.Load("sound/12ShotSound", typeof(AudioClip));
 IdleSound = (AudioClip)Resources.Load("sound/12IdleSound", typeof(AudioClip));
 WeaponUpgradeStage =  PlayerPrefs.GetInt("UpgradeStage12");
@@ -188,9 +183,8 @@ public void OneFire () {
 		AmmoBarDrain();
 		BulletsText.text = "0";
 		BulletsTextShadow.text = "0";
-		int a = 0;
 		Vector3 barScale = BulletsBar.transform.localScale;
-		barScale.y = a;
+		barScale.y = 0;
 		BulletsBar.transform.localScale = barScale;
 
 						}
@@ -303,9 +297,8 @@ public void AmmoFill()
 {
 	SpriteWeapons.ColorChangeAmmo();
 
-	int a = 1;
 	Vector3 barScale = BulletsBar.transform.localScale;
-	barScale.y = a;
+	barScale.y = 1;
 	BulletsBar.transform.localScale = barScale;
 	AllBullets = AllMaxBullets;
 	// Refill restores the clip count and total bullets but leaves bulletsLeft in the current clip

@@ -114,29 +114,22 @@ public class FlameThrower : MonoBehaviour {
 
 		// The bar height is the fraction of the clip left. For example, 7.5 of 15 bullets gives a
 		// scale of 0.5, clamped to 0..1 below.
-		float a = bulletsLeft;
-		float x = bulletsPerClip;
-		float y = a/x;
-		float z = y;
-		
 		var scale = BulletsBar.transform.localScale;
-		scale.y = z;
+		scale.y = bulletsLeft/bulletsPerClip;
 		BulletsBar.transform.localScale = scale;
 		
 		if(BulletsBar.transform.localScale.y > 1)
 		{
-		var a1 = 1;
-		var x1 = BulletsBar.transform.localScale;
-		x1.y = a1;
-		BulletsBar.transform.localScale = x1;	
+		scale = BulletsBar.transform.localScale;
+		scale.y = 1;
+		BulletsBar.transform.localScale = scale;
 		}			
         		
 		if(BulletsBar.transform.localScale.y < 0)
 		{
-		var a2 = 0;
-		var x2 = BulletsBar.transform.localScale;
-		x2.y = a2;
-		BulletsBar.transform.localScale = x2;	
+		scale = BulletsBar.transform.localScale;
+		scale.y = 0;
+		BulletsBar.transform.localScale = scale;
 		}	
 
 		// Backward and sideways speeds are always 2 less than forward. For example, stage 0 sets
@@ -315,10 +308,9 @@ public class FlameThrower : MonoBehaviour {
 		Vector3 direction = transform.TransformDirection(Vector3.forward);
 		RaycastHit hit = new RaycastHit();
 
-		// Each mask selects a single layer: enemies, level geometry, destructible walls and brown
-		// destructible walls.
+		// Each mask selects a single layer: enemies, destructible walls and brown destructible
+		// walls.
 		int EnemylayerMask = 1 << 11;
-		int geometrylayerMask = 1 << 12;
 		int DestructiblelayerMask = 1 << 13;
 		int DestructiblelayerMaskBrown = 1 << 14;
 		
@@ -546,10 +538,9 @@ public class FlameThrower : MonoBehaviour {
 		
 		Reloading = false;
 		
-		var a = 1;
-		var x = BulletsBar.transform.localScale;
-		x.y = a;
-		BulletsBar.transform.localScale = x;
+		var scale = BulletsBar.transform.localScale;
+		scale.y = 1;
+		BulletsBar.transform.localScale = scale;
 	}
 		
 		// The clip is consumed and bullets restored only after the reload wait.
@@ -572,10 +563,9 @@ public class FlameThrower : MonoBehaviour {
 	public virtual void AmmoFill()
 	{
 	
-	var a = 1;
-	var x = BulletsBar.transform.localScale;
-	x.y = a;
-	BulletsBar.transform.localScale = x;
+	var scale = BulletsBar.transform.localScale;
+	scale.y = 1;
+	BulletsBar.transform.localScale = scale;
 	
 	bulletsLeft = bulletsPerClip;
 	// Unlike Reload, this also restores the clip count to MaxClipsAmmo.

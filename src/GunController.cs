@@ -76,24 +76,17 @@ public class GunController : MonoBehaviour
 		BulletsText.text = " ";
 		BulletsTextShadow.text = " ";
 
-		float a = 1;
-		float x = a;
-
-
-
 		// Every path here leaves the bar's y scale at 1, whatever the bullet count.
-		BulletsBar.transform.localScale = new Vector3(BulletsBar.transform.localScale.x,x,BulletsBar.transform.localScale.z);
+		BulletsBar.transform.localScale = new Vector3(BulletsBar.transform.localScale.x,1,BulletsBar.transform.localScale.z);
 
 
-
-		int b = 1;
 
 		BulletsBar.transform.localScale = new Vector3(BulletsBar.transform.localScale.x,1,BulletsBar.transform.localScale.z);
 
-		if(BulletsBar.transform.localScale.y > b)
+		if(BulletsBar.transform.localScale.y > 1)
 		BulletsBar.transform.localScale = new Vector3(BulletsBar.transform.localScale.x,1,BulletsBar.transform.localScale.z);
 
-		if(BulletsBar.transform.localScale.y < b)
+		if(BulletsBar.transform.localScale.y < 1)
 		BulletsBar.transform.localScale = new Vector3(BulletsBar.transform.localScale.x,1,BulletsBar.transform.localScale.z);
 
 		Player.forwardSpeed = WeaponSpeed;
@@ -115,8 +108,6 @@ public class GunController : MonoBehaviour
 
 
 		// initialize the bullets and clips
-		bool a = true;
-
 		manager = (GameManager)FindObjectOfType(typeof(GameManager));
 
 
@@ -126,7 +117,7 @@ public class GunController : MonoBehaviour
 
 		// Sounds load only while the object is active. If several weapon flags are set, the last
 		// matching one (Axe) decides the clips.
-		if(gameObject.active == a)
+		if(gameObject.active)
 		{
 
 		if(Mop)
@@ -167,10 +158,7 @@ public class GunController : MonoBehaviour
 	}
 	public void OneFire() 
 	{
-		int a = 1;
-
-
-		BulletsBar.transform.localScale = new Vector3(BulletsBar.transform.localScale.x,a,BulletsBar.transform.localScale.z);
+		BulletsBar.transform.localScale = new Vector3(BulletsBar.transform.localScale.x,1,BulletsBar.transform.localScale.z);
 
 
 		// The player's fire-time coroutine and the bar reset above run on every call, even when
@@ -207,10 +195,9 @@ public class GunController : MonoBehaviour
 
 		RaycastHit hit;
 
-		// Layer masks select layers 11, 12 and 13 as single bits, so each ray only tests its own
+		// Layer masks select layers 11 and 13 as single bits, so each ray only tests its own
 		// layer.
 		int EnemylayerMask = 1 << 11;
-		int geometrylayerMask = 1 << 12;
 		int DestructiblelayerMask = 1 << 13;
 
 

@@ -63,13 +63,11 @@ public class PistolGun : MonoBehaviour {
         // Both counts are ints converted to float so the ratio is fractional; e.g. 120 of 240
         // gives 0.5. With AllMaxBullets 0 the ratio becomes NaN or infinite, and the clamps below
         // then force the bar to 1 or 0.
-        float a= AllBullets;
-        float b= AllMaxBullets;
-        float c = a / b;
-
-        float d = c;
+        float current= AllBullets;
+        float max= AllMaxBullets;
+        float fraction = current / max;
 	
-        BulletsBar.transform.localScale = new Vector3(BulletsBar.transform.localScale.x, d, BulletsBar.transform.localScale.z);
+        BulletsBar.transform.localScale = new Vector3(BulletsBar.transform.localScale.x, fraction, BulletsBar.transform.localScale.z);
         // Written as negated comparisons so a NaN scale also fails both tests and gets clamped.
         if(!(BulletsBar.transform.localScale.y<1)){
             BulletsBar.transform.localScale =  new Vector3(BulletsBar.transform.localScale.x, 1, BulletsBar.transform.localScale.z);

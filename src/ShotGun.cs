@@ -61,28 +61,26 @@ public class ShotGun : MonoBehaviour
         BulletsText.text = (bulletsLeftText).ToString();
         BulletsTextShadow.text = (bulletsLeftText).ToString();
 
-        float x = AllBullets;
+        float current = AllBullets;
         // AllMaxBullets is zero if bulletsPerClip or MaxClipsAmmo is zero; the float division then
         // yields NaN or infinity before the clamps.
-        float y = AllMaxBullets;
-        float total = x / y;
-        Vector3 v = BulletsBar.transform.localScale;
-        v.y = total;
-        BulletsBar.transform.localScale = v;
+        float max = AllMaxBullets;
+        float fraction = current / max;
+        Vector3 scale = BulletsBar.transform.localScale;
+        scale.y = fraction;
+        BulletsBar.transform.localScale = scale;
 
         if (!(BulletsBar.transform.localScale.y < 1))
         {
-            int i = 1;
-            Vector3 p = BulletsBar.transform.localScale;
-            p.y = i;
-            BulletsBar.transform.localScale = p;
+            scale = BulletsBar.transform.localScale;
+            scale.y = 1;
+            BulletsBar.transform.localScale = scale;
         }
         if (!(BulletsBar.transform.localScale.y > 0))
         {
-            int i = 0;
-            Vector3 p = BulletsBar.transform.localScale;
-            p.y = i;
-            BulletsBar.transform.localScale = p;
+            scale = BulletsBar.transform.localScale;
+            scale.y = 0;
+            BulletsBar.transform.localScale = scale;
         }
         Player.forwardSpeed = WeaponSpeed;
         Player.backwardSpeed = WeaponSpeed - 2;
@@ -95,7 +93,6 @@ public class ShotGun : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        bool g = true;
         manager = (GameManager)FindObjectOfType(typeof(GameManager));
         bulletsLeft = bulletsPerClip;
         clipsLeft = clips;
@@ -105,7 +102,7 @@ public class ShotGun : MonoBehaviour
 
         // Clips and upgrade stats are loaded only when the object is active at Start; otherwise
         // ShotSound and ReloadSound stay unset.
-        if (gameObject.active == g)
+        if (gameObject.active)
         {
             ShotSound = (AudioClip)Resources.Load("sound/03ShotSound", typeof(AudioClip));
             ReloadSound = (AudioClip)Resources.Load("sound/03ReloadSound", typeof(AudioClip));
@@ -177,10 +174,9 @@ public class ShotGun : MonoBehaviour
             AmmoBarDrain();
             BulletsText.text = (0).ToString();
             BulletsTextShadow.text = (0).ToString();
-            int i = 0;
-            Vector3 p = BulletsBar.transform.localScale;
-            p.y = i;
-            BulletsBar.transform.localScale = p;
+            Vector3 scale = BulletsBar.transform.localScale;
+            scale.y = 0;
+            BulletsBar.transform.localScale = scale;
         }
     }
 
@@ -380,10 +376,9 @@ public class ShotGun : MonoBehaviour
             AmmoBarDrain();
             BulletsText.text = (0).ToString();
             BulletsTextShadow.text = (0).ToString();
-            int i = 0;
-            Vector3 p = BulletsBar.transform.localScale;
-            p.y = i;
-            BulletsBar.transform.localScale = p;
+            Vector3 scale = BulletsBar.transform.localScale;
+            scale.y = 0;
+            BulletsBar.transform.localScale = scale;
         }
     }
 
@@ -403,10 +398,9 @@ public class ShotGun : MonoBehaviour
     /// </summary>
     public virtual void AmmoFill()
     {
-        int i = 1;
-        Vector3 p = BulletsBar.transform.localScale;
-        p.y = i;
-        BulletsBar.transform.localScale = p;
+        Vector3 scale = BulletsBar.transform.localScale;
+        scale.y = 1;
+        BulletsBar.transform.localScale = scale;
         AllBullets = AllMaxBullets;
         clips = MaxClipsAmmo;
         bulletsLeft = bulletsPerClip;

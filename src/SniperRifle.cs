@@ -82,15 +82,13 @@ public class SniperRifle : MonoBehaviour{
 		barScale.y = ammoRatio;
 		this.BulletsBar.transform.localScale = barScale;
 		if (!(this.BulletsBar.transform.localScale.y<1)) {
-			int fullScale = 1;
 			Vector3 fullBarScale = this.BulletsBar.transform.localScale;
-			fullBarScale.y = fullScale;
+			fullBarScale.y = 1;
 			this.BulletsBar.transform.localScale = fullBarScale;
 		}
 		if (!(this.BulletsBar.transform.localScale.y>0)) {
-			int emptyScale = 0;
 			Vector3 emptyBarScale = this.BulletsBar.transform.localScale;
-			emptyBarScale.y = emptyScale;
+			emptyBarScale.y = 0;
 			this.BulletsBar.transform.localScale = emptyBarScale;
 		}
 		(this.Player).forwardSpeed = this.WeaponSpeed;
@@ -98,7 +96,6 @@ public class SniperRifle : MonoBehaviour{
 		(this.Player).sidestepSpeed = this.WeaponSpeed-2;
 	}
 	public virtual  void Start() {
-		var value = true;
 		this.manager=((GameManager)UnityEngine.Object.FindObjectOfType(typeof(GameManager)));
 		// The magazine size is forced to 10 here, overriding the constructor and any inspector
 		// value, so AllMaxBullets becomes 10 × MaxClipsAmmo, 300 with the default 30.
@@ -108,7 +105,7 @@ public class SniperRifle : MonoBehaviour{
 		this.AllMaxBullets=this.bulletsPerClip*this.MaxClipsAmmo;
 		this.AllBullets=this.AllMaxBullets;
 		this.ZoomCount=0;
-		if (this.gameObject.active==value) {
+		if (this.gameObject.active) {
 			this.ShotSound=((AudioClip)Resources.Load("sound/newsound/22_SniperRifle_Fire01",typeof(AudioClip)));
 			this.ReloadSound=((AudioClip)Resources.Load("sound/01ReloadSound",typeof(AudioClip)));
 			// Upgrade stages outside 0..3 keep the constructor values for damage, range and fire
@@ -216,9 +213,8 @@ public class SniperRifle : MonoBehaviour{
 			this.AmmoBarDrain();
 			this.BulletsText.text="0";
 			this.BulletsTextShadow.text="0";
-			int emptyScale = 0;
 			Vector3 barScale = (this.BulletsBar).transform.localScale;
-			barScale.y = emptyScale;
+			barScale.y = 0;
 			this.BulletsBar.transform.localScale = barScale;
 		}
 	}
@@ -394,9 +390,8 @@ public class SniperRifle : MonoBehaviour{
 			AmmoBarDrain();
 			BulletsText.text = "0";
 			BulletsTextShadow.text = "0";
-			int ammoIndex = 0;
 			Vector3 bulletsBarScale = BulletsBar.transform.localScale;
-			bulletsBarScale.y = ammoIndex;
+			bulletsBarScale.y = 0;
 			BulletsBar.transform.localScale = bulletsBarScale;
 		}
 	}
@@ -410,9 +405,8 @@ public class SniperRifle : MonoBehaviour{
 	/// Restores every ammo counter to its maximum and refills the bar.
 	/// </summary>
 	public virtual  void AmmoFill() {
-		int fullScale = 1;
 		Vector3 barScale = (this.BulletsBar).transform.localScale;
-		barScale.y = fullScale;
+		barScale.y = 1;
 		this.BulletsBar.transform.localScale = barScale;
 		this.AllBullets=this.AllMaxBullets;
 		this.clips=this.MaxClipsAmmo;
