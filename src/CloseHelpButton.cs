@@ -46,7 +46,7 @@ public virtual void  Update ()
 if(Button){
 // Touches are tested only while the button object is assigned.
 foreach (UnityEngine.Touch finger in UnityEngine.Input.touches) {
-UnityEngine.Ray screenPointToRay = UnityEngine.Camera.main.ScreenPointToRay((UnityEngine.Vector3)finger.position);
+UnityEngine.Ray screenPointToRay = UnityEngine.Camera.main.ScreenPointToRay(finger.position);
 UnityEngine.RaycastHit hit = new UnityEngine.RaycastHit();
 
 //Check if the Player started to touch the screen

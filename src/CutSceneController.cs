@@ -71,7 +71,7 @@ public class CutSceneController : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if ((bool)Button)
+		if (Button)
 		{
 			Touch[] touches = Input.touches;
 			foreach (Touch touch in touches)

@@ -79,7 +79,7 @@ public class EnemyAi : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		if (target == null && (bool)GameObject.FindWithTag("Player"))
+		if (target == null && GameObject.FindWithTag("Player"))
 		{
 			target = GameObject.FindWithTag("Player").transform;
 		}

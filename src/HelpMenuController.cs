@@ -33,7 +33,7 @@ public class HelpMenuController : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (((bool)Button))
+		if (Button)
 		{
 			int index = 0;
 			Touch[] touches = Input.touches;

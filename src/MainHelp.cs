@@ -55,7 +55,7 @@ public virtual void  Update ()
 if(Button){
 // Every touch is tested, so two fingers landing on the button in one frame start two presses.
 foreach (UnityEngine.Touch finger in UnityEngine.Input.touches) {
-UnityEngine.Ray screenPointToRay = UnityEngine.Camera.main.ScreenPointToRay((UnityEngine.Vector3)finger.position);
+UnityEngine.Ray screenPointToRay = UnityEngine.Camera.main.ScreenPointToRay(finger.position);
 UnityEngine.RaycastHit hit = new UnityEngine.RaycastHit();
 
 //Check if the Player started to touch the screen

@@ -48,7 +48,7 @@ public virtual void  Update ()
 //Check if the object has a Button attached to it
 if(Button){
 foreach (UnityEngine.Touch finger in UnityEngine.Input.touches) {
-UnityEngine.Ray screenPointToRay = UnityEngine.Camera.main.ScreenPointToRay((UnityEngine.Vector3)finger.position);
+UnityEngine.Ray screenPointToRay = UnityEngine.Camera.main.ScreenPointToRay(finger.position);
 UnityEngine.RaycastHit hit = new UnityEngine.RaycastHit();
 
 //Check if the Player started to touch the screen

@@ -77,7 +77,7 @@ public class MediaPlayerControl : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if ((bool)Button)
+		if (Button)
 		{
 			Touch[] touches = Input.touches;
 			for (int i = 0; i < touches.Length; i++)

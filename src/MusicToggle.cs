@@ -49,7 +49,7 @@ public class MusicToggle : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if ((bool)Button)
+		if (Button)
 		{
 			Touch[] touches = Input.touches;
 			for (int i = 0; i < touches.Length; i++)

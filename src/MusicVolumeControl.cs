@@ -57,7 +57,7 @@ public class MusicVolumeControl : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if ((bool)Button)
+		if (Button)
 		{
 			Touch[] touches = Input.touches;
 			for (int i = 0; i < touches.Length; i++)

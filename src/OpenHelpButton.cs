@@ -43,7 +43,7 @@ public virtual void  Update ()
 if(Button){
 // Any touch that begins on Button counts; a touch that moves onto it later does not.
 foreach (UnityEngine.Touch finger in UnityEngine.Input.touches) {
-UnityEngine.Ray screenPointToRay = UnityEngine.Camera.main.ScreenPointToRay((UnityEngine.Vector3)finger.position);
+UnityEngine.Ray screenPointToRay = UnityEngine.Camera.main.ScreenPointToRay(finger.position);
 UnityEngine.RaycastHit hit = new UnityEngine.RaycastHit();
 
 //Check if the Player started to touch the screen

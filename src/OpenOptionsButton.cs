@@ -45,7 +45,7 @@ if(Button){
 // Every touch that begins this frame is tested, so a multi-finger tap can trigger more than one
 // press.
 foreach (UnityEngine.Touch finger in UnityEngine.Input.touches) {
-UnityEngine.Ray screenPointToRay = UnityEngine.Camera.main.ScreenPointToRay((UnityEngine.Vector3)finger.position);
+UnityEngine.Ray screenPointToRay = UnityEngine.Camera.main.ScreenPointToRay(finger.position);
 UnityEngine.RaycastHit hit = new UnityEngine.RaycastHit();
 
 //Check if the Player started to touch the screen

@@ -34,7 +34,7 @@ public class PauseMenuController : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (((bool)Button))
+		if (Button)
 		{
 			int index = 0;
 			Touch[] touches = Input.touches;

@@ -32,7 +32,7 @@ public class PauseQuitButtonStore : MonoBehaviour
 	public virtual void Update()
 	{
 		// Skips touch handling once Button is destroyed or unassigned.
-		if (((bool)Button))
+		if (Button)
 		{
 			int index = 0;
 			Touch[] touches = Input.touches;

@@ -21,7 +21,7 @@ public class PauseQuitButtonSurvival : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (((bool)Button))
+		if (Button)
 		{
 			int index = 0;
 			Touch[] touches = Input.touches;

@@ -28,7 +28,7 @@ public class PauseResumeButton : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (((bool)Button))
+		if (Button)
 		{
 			// While PauseMenu is false this forces the idle frame every frame, which overrides the
 			// pressed frame set by ButtonPress.

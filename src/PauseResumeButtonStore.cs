@@ -26,7 +26,7 @@ public class PauseResumeButtonStore : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (((bool)Button))
+		if (Button)
 		{
 			int index = 0;
 			Touch[] touches = Input.touches;

@@ -23,7 +23,7 @@ public class RightPanelController : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        if ((bool)RightButton)
+        if (RightButton)
         {
             foreach (Touch touch in Input.touches)
             {

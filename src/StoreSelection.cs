@@ -56,7 +56,7 @@ public class StoreSelection : MonoBehaviour
     {
         // Touch handling is skipped entirely while either of these buttons is missing or
         // destroyed.
-        if ((bool)FireArmsButton && (bool)MeleeButton)
+        if (FireArmsButton && MeleeButton)
         {
             foreach (Touch touch in Input.touches)
             {

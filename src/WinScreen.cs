@@ -1177,7 +1177,7 @@ public class WinScreen : MonoBehaviour
 			if (touch.phase == TouchPhase.Began && !Unlock)
 			{
 				StartCoroutine_Auto(SkipCount());
-				if ((bool)Button && Continue && Physics.Raycast(ray, out raycastHit, 1000) && raycastHit.collider.gameObject == Button)
+				if (Button && Continue && Physics.Raycast(ray, out raycastHit, 1000) && raycastHit.collider.gameObject == Button)
 				{
 					StartCoroutine_Auto(ButtonPress());
 				}

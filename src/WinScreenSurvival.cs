@@ -187,7 +187,7 @@ public class WinScreenSurvival : MonoBehaviour
 		
 		foreach(var touch in Input.touches)
 			{   
-				Ray ray = Camera.main.ScreenPointToRay((Vector3)touch.position);
+				Ray ray = Camera.main.ScreenPointToRay(touch.position);
 				if(touch.phase == TouchPhase.Began)
 				{
 					StartCoroutine(SkipCount());
