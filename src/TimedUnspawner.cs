@@ -16,7 +16,7 @@ public class TimedUnspawner : MonoBehaviour
 		started = true;
 		StartCoroutine(UnSpawn());
 	}
-	private void OnEnable()
+	public virtual void OnEnable()
 	{
 		if (started)
 		{
