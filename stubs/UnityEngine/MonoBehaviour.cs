@@ -65,14 +65,12 @@ namespace UnityEngine
         internal bool awoken, started;
         internal readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal readonly List<EngineLoop.TimedCall> invokes = new List<EngineLoop.TimedCall>();
-        private string startingByName;
 
         public bool useGUILayout { get; set; }
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            Coroutine c = new Coroutine(this, routine) { methodName = startingByName };
-            startingByName = null;
+            Coroutine c = new Coroutine(this, routine);
             coroutines.Add(c);
             c.Step();
             return c;
@@ -82,11 +80,9 @@ namespace UnityEngine
         public Coroutine StartCoroutine(string methodName, object value) { return StartCoroutine(methodName, value, true); }
         private Coroutine StartCoroutine(string methodName, object value, bool hasValue)
         {
-            startingByName = methodName;
-            object result;
-            try { result = EngineLoop.Call(this, methodName, value, hasValue, false); }
-            finally { startingByName = null; }
-            return result as Coroutine ?? new Coroutine(this, null) { done = true };
+            Coroutine c = EngineLoop.Call(this, methodName, value, hasValue, false) as Coroutine ?? new Coroutine(this, null) { done = true };
+            c.methodName = methodName;
+            return c;
         }
         /// <summary>Stops the coroutines of this script that StartCoroutine(string) started with this name.</summary>
         public void StopCoroutine(string methodName)
