@@ -69,6 +69,12 @@ public class FirearmWeapon2 : MonoBehaviour
 	
 	}
 	
+	// A switch away during a use stops FireOneShot before it clears InFire.
+	public virtual void OnEnable()
+	{
+		InFire=false;
+	}
+	
 	public virtual void Start()
 	{	
 		manager = (GameManager) FindObjectOfType(typeof(GameManager));
@@ -157,8 +163,8 @@ public class FirearmWeapon2 : MonoBehaviour
 		if(EnergyDrink)yield return new WaitForSeconds(1);
 		SpriteWeapons.EndSwitchToPerk();
 		PlayerWeapons.EndSwitchToPerk();
-		}
 		InFire=false;
+		}
 	}
 
 	public virtual IEnumerator Reload()

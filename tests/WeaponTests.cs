@@ -470,6 +470,30 @@ public class PerkTests : WeaponTest
         Assert.Equal((100f, 0f), (l.player.PhitPoints, l.perkBar.transform.localScale.y));
         Assert.Empty(EngineLoop.exceptions);
     }
+
+    [Fact]
+    public void FireTapsWhileTheRedButtonIsInHandPressItOnce_ASwitchAwayMidUseLeavesItReadyForTheNextUse()
+    {
+        FirearmWeapon2 button = null;
+        Play(1, -1, 28, a => { a.Weapon<PistolGun>(1); button = a.Weapon<FirearmWeapon2>(28, g => (g.RedButton, g.bulletsPerClip, g.RiseTime) = (true, 2, 0.1f)); });
+        EngineLoop.Run(1f);
+        Tap(Level.PerkAt);
+        EngineLoop.Run(0.7f);
+        Tap(Level.FireAt);
+        EngineLoop.Run(0.1f);
+        Tap(Level.FireAt);
+        EngineLoop.Run(3f);
+        Assert.Equal((1, 1), (manager.ShotsFired, button.bulletsLeft));
+
+        Tap(Level.PerkAt);
+        EngineLoop.Run(0.5f);
+        Tap(Level.SwitchAt);
+        EngineLoop.Run(1f);
+        Tap(Level.PerkAt);
+        EngineLoop.Run(4f);
+        Assert.Equal((2, 0), (manager.ShotsFired, button.bulletsLeft));
+        Assert.Empty(EngineLoop.exceptions);
+    }
 }
 
 public class PickupTests : WeaponTest
