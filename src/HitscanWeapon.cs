@@ -27,6 +27,8 @@ public class HitscanWeapon : MonoBehaviour
 	public int bulletsLeft;
     int clipsLeft;
 	float nextFireTime;
+	// Shots FireOneShot has started but not yet counted in bulletsLeft.
+	int shotsPending;
 	int m_LastFrameShot = -1;
     ClipsLeft ScriptClipsLeft;
 	public FirstPersonControl Player;
@@ -45,6 +47,13 @@ public class HitscanWeapon : MonoBehaviour
 
 	public virtual void Awake(){
 
+	}
+	
+	// A switch away deactivates the weapon and stops FireOneShot before it counts its shot.
+	public virtual void OnDisable()
+	{
+		if (!gameObject.active)
+			shotsPending = 0;
 	}
 	
 	public virtual void Start()
@@ -98,7 +107,7 @@ public class HitscanWeapon : MonoBehaviour
 		if (!(Time.time - fireRate <= nextFireTime))
 			nextFireTime = Time.time - Time.deltaTime;
 
-		if (nextFireTime < Time.time && bulletsLeft > 0 && clips > 0)
+		if (nextFireTime < Time.time && bulletsLeft > shotsPending && clips > 0)
 		{
 			StartCoroutine(FireOneShot());
 			nextFireTime += fireRate;			
@@ -112,6 +121,7 @@ public class HitscanWeapon : MonoBehaviour
 	
 	public virtual IEnumerator FireOneShot()
 	{
+            shotsPending++;
             SpriteWeapons.Fire();
             
             // One second passes before the projectile spawns, and two more before the shot is
@@ -123,6 +133,7 @@ public class HitscanWeapon : MonoBehaviour
             yield return new WaitForSeconds(2.0f);
 		
 		bulletsLeft--;
+		shotsPending--;
 		
 		m_LastFrameShot = Time.frameCount;
 		enabled = true;

@@ -26,6 +26,8 @@ public class WeaponController3 : MonoBehaviour
 	
 	// remembering some stuff from the past, so that we can handle automatic fire
 	private float nextFireTime = 0.0f;					//	when can we fire next (in seconds)
+	// Shots FireOneShot has started but not yet counted in bulletsLeft.
+	private int shotsPending;
 	private int m_LastFrameShot = -1;
 	
 	public FirstPersonControl Player;
@@ -107,6 +109,13 @@ public class WeaponController3 : MonoBehaviour
 		
 	}
 
+	// A switch away deactivates the weapon and stops FireOneShot before it counts its shot.
+	public virtual void OnDisable()
+	{
+		if (!gameObject.active)
+			shotsPending = 0;
+	}
+
 	public virtual void Start()
 	{
 
@@ -179,7 +188,7 @@ public class WeaponController3 : MonoBehaviour
 		// Ammo is only spent after FireOneShot's wind-up, so bulletsLeft is still above zero here
 		// and the reload check right after this rarely fires; FireOneShot handles the reload
 		// itself.
-		if( nextFireTime < Time.time && bulletsLeft > 0 && clips > 0)
+		if( nextFireTime < Time.time && bulletsLeft > shotsPending && clips > 0)
 		{	
 			//fire one shot
 			StartCoroutine(FireOneShot());
@@ -207,6 +216,7 @@ public class WeaponController3 : MonoBehaviour
 	//Actual code that fires our bullet
 	public virtual IEnumerator FireOneShot ()
 	{
+		shotsPending++;
 		//Play the shot sound
 		myAudio.clip = ShotSound;
 		myAudio.loop = false;
@@ -235,6 +245,7 @@ public class WeaponController3 : MonoBehaviour
 		
 		// Use up some ammo
 		bulletsLeft--;
+		shotsPending--;
 		AllBullets--;
 		manager.ShotsFired = manager.ShotsFired + 1;
 

@@ -338,6 +338,35 @@ public class ExplosiveTests : WeaponTest
     }
 
     [Fact]
+    public void AGrenadeTappedDuringTheWindUpOfTheLastOneInTheClipIsNotThrown_AThrowCutShortByASwitchLeavesItsGrenade()
+    {
+        SpritePrefab<WeaponAnimator>("WPrefabs/15 Grenade Frag");
+        GameObject frag = Prefab("Test/Frag", typeof(Rigidbody), typeof(SphereCollider), typeof(AudioSource), typeof(WeaponExplosive));
+        frag.GetComponent<WeaponExplosive>().explosion = Prefab("Test/Explosion");
+        WeaponController3 grenade = null;
+        PlayerPrefs.SetInt("UpgradeStage15", 3);
+        Play(15, 1, -1, a => { grenade = a.Weapon<WeaponController3>(15, g => (g.clips, g.bulletsPerClip, g.projectile) = (2, 1, frag.rigidbody)); a.Weapon<PistolGun>(1); });
+        EngineLoop.Run(1f);
+
+        Tap(Level.FireAt);
+        EngineLoop.Run(0.5f);
+        Tap(Level.FireAt);
+        EngineLoop.Run(1.5f);
+        Assert.Equal((1, 0), (manager.ShotsFired, grenade.bulletsLeft));
+
+        EngineLoop.Run(2f);
+        Tap(Level.FireAt);
+        Tap(Level.SwitchAt);
+        EngineLoop.Run(1f);
+        Tap(Level.SwitchAt);
+        EngineLoop.Run(1f);
+        Tap(Level.FireAt);
+        EngineLoop.Run(2f);
+        Assert.Equal((2, 0), (manager.ShotsFired, grenade.bulletsLeft));
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
     public void TheFlameBurnsTheEnemyInFrontEachFireRateWhileHeld_NotTheOneBehind_StopsOnReleaseAndRefills()
     {
         FlameThrower flamer = null;
@@ -719,6 +748,25 @@ public class LaunchedExplosiveTests : WeaponTest
         EngineLoop.Run(2f);
         Assert.Empty(Find<LaughGrenade>());
         Assert.Equal(85f, struck.hitPoints);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void ALaughGrenadeTappedDuringTheWindUpOfTheLastOneInTheClipIsNotThrown()
+    {
+        GameObject grenade = Prefab("Test/LaughGrenade", typeof(Rigidbody), typeof(SphereCollider), typeof(LaughGrenade));
+        grenade.GetComponent<LaughGrenade>().explosion = Prefab("Test/Explosion");
+        HitscanWeapon thrower = null;
+        Play(16, -1, -1, a => thrower = a.Weapon<HitscanWeapon>(16, g => (g.clips, g.bulletsPerClip, g.projectile) = (2, 1, grenade.rigidbody)));
+        Level.Make<BoxCollider>("Ground", null, b => (b.gameObject.layer, b.size) = (12, new Vector3(100, 0.2f, 100)));
+        EnemyController struck = Enemy(new Vector3(0, 0, 24));
+        EngineLoop.Run(1f);
+
+        Tap(Level.FireAt);
+        EngineLoop.Run(0.5f);
+        Tap(Level.FireAt);
+        EngineLoop.Run(3.5f);
+        Assert.Equal((85f, 0), (struck.hitPoints, thrower.bulletsLeft));
         Assert.Empty(EngineLoop.exceptions);
     }
 
