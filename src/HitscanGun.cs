@@ -19,6 +19,8 @@ public Transform Gunposition;
 public int bulletsLeft;
 private int clipsLeft;
 private float nextFireTime;
+// Shots FireOneShot has started but not yet counted in bulletsLeft.
+private int shotsPending;
 private int m_LastFrameShot= -1;
 private ClipsLeft ScriptClipsLeft;
 public FirstPersonControl Player;
@@ -29,6 +31,12 @@ private GameManager manager;
 
 
 public virtual void  Awake (){}
+// A switch away deactivates the gun and stops FireOneShot before it counts its shot.
+public virtual void  OnDisable (){
+if(!gameObject.active) {
+shotsPending= 0;
+}
+}
 public virtual void  Start (){
 manager= (GameManager)FindObjectOfType(typeof(GameManager));
 // The hit particles emit only through the explicit Emit call, never on their own.
@@ -66,7 +74,7 @@ public virtual void  OneFire (){
 if(((Time.time - fireRate) > nextFireTime)) {
 nextFireTime= ((Time.time) - (Time.deltaTime));
 }
-if((nextFireTime >= (Time.time))) {
+if((nextFireTime >= (Time.time)) || (bulletsLeft <= shotsPending) || (clips <= (0))) {
 }
 else {
 StartCoroutine_Auto(FireOneShot());
@@ -74,6 +82,7 @@ nextFireTime += fireRate;
 }
 }
 public virtual System.Collections.IEnumerator  FireOneShot (){
+shotsPending++;
 // The direction is taken before the recoil tilt, so the kick does not change the aim of the ray.
 Vector3 direction= transform.TransformDirection(Vector3.forward);
 RaycastHit  hit= new RaycastHit ();
@@ -114,8 +123,11 @@ hit.collider.SendMessageUpwards("DestroyRight", SendMessageOptions.DontRequireRe
 }
 }
 }
-// This gun uses no ammo or clip check before firing, so bulletsLeft can go below zero.
 bulletsLeft--;
+shotsPending--;
+if(((bulletsLeft == (0)) && !Reloading) && (clips > (0))) {
+StartCoroutine_Auto(Reload());
+}
 m_LastFrameShot= Time.frameCount;
 enabled= true;
 }

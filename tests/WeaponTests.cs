@@ -240,6 +240,23 @@ public class HitscanTests : WeaponTest
         Assert.Equal((25f, 20f, 100f), (covered.HeadhitPoints, open.HeadhitPoints, open.hitPoints));
         Assert.Empty(EngineLoop.exceptions);
     }
+    [Fact]
+    public void TheHitscanGunStopsWhenItsClipIsEmptyAndReloadsFromItsClips()
+    {
+        HitscanGun gun = null;
+        Play(2, -1, -1, a => gun = a.Weapon<HitscanGun>(2, g => (g.bulletsPerClip, g.clips, g.reloadTime) = (2, 2, 1f)));
+        EnemyController enemy = Enemy(new Vector3(0, 0, 8));
+        EngineLoop.Run(1f);
+
+        for (int i = 0; i < 3; i++)
+        {
+            Tap(Level.FireAt);
+            EngineLoop.Run(0.5f);
+        }
+        EngineLoop.Run(1f);
+        Assert.Equal((15f, 2, 1), (enemy.HeadhitPoints, gun.bulletsLeft, gun.clips));
+        Assert.Empty(EngineLoop.exceptions);
+    }
 }
 
 public class MeleeTests : WeaponTest
