@@ -19,6 +19,8 @@ public class Firearm : MonoBehaviour
 	public int bulletsLeft;
 	int clipsLeft;
 	float nextFireTime;
+	// Shots FireOneShot has started but not yet counted in bulletsLeft.
+	int shotsPending;
 	int m_LastFrameShot = -1;
 	public FirstPersonControl Player;
 	public spritesweaponselect SpriteWeapons;
@@ -119,6 +121,13 @@ public class Firearm : MonoBehaviour
 		AmmoBarDrain();
 	}
 
+	// A switch away deactivates the weapon and stops FireOneShot before it counts its shot.
+	public virtual void OnDisable()
+	{
+		if (!gameObject.active)
+			shotsPending = 0;
+	}
+
 	public virtual void OneFire()
 	{
 		Player.StartCoroutine(Player.WeaponFireTime(fireRate));
@@ -131,7 +140,7 @@ public class Firearm : MonoBehaviour
 		if (nextFireTime < Time.time) {
 			
 			// A shot needs both a bullet in the clip and a clip in reserve.
-			if (bulletsLeft > 0 && clips > 0)
+			if (bulletsLeft > shotsPending && clips > 0)
 				{
 					StartCoroutine(FireOneShot());
 					nextFireTime += fireRate;
@@ -141,6 +150,7 @@ public class Firearm : MonoBehaviour
 
 	public virtual IEnumerator FireOneShot()
 	{
+		shotsPending++;
 		HitEnemy = false;
 		int EnemylayerMask = 1<<11;
 		
@@ -185,6 +195,7 @@ public class Firearm : MonoBehaviour
 			myAudio.Play();
 		}
 		bulletsLeft--;
+		shotsPending--;
 		manager.ShotsFired = manager.ShotsFired + 1;
 		m_LastFrameShot = Time.frameCount;
 		enabled = true;

@@ -23,6 +23,8 @@ public class FirearmWeapon : MonoBehaviour
 	public int bulletsLeft;
     int clipsLeft;
 	float nextFireTime;
+	// Shots FireOneShot has started but not yet counted in bulletsLeft.
+	int shotsPending;
 	int m_LastFrameShot = -1;
 	
 	public FirstPersonControl Player;
@@ -74,6 +76,12 @@ public class FirearmWeapon : MonoBehaviour
     public virtual void Awake(){
 
     }
+
+    // A switch away deactivates the weapon and stops FireOneShot before it counts its shot.
+    public virtual void OnDisable(){
+        if (!gameObject.active)
+            shotsPending = 0;
+    }
 	
 	/// <summary>
 	/// Loads the throw or placement sound only while the object is active; if both Cake and Sentry
@@ -108,7 +116,7 @@ public class FirearmWeapon : MonoBehaviour
 
 		// Fires only when the schedule has come due and both the current clip and the clip count
 		// are above zero.
-		if (nextFireTime < Time.time && bulletsLeft > 0 && clips > 0)
+		if (nextFireTime < Time.time && bulletsLeft > shotsPending && clips > 0)
 		{
 			StartCoroutine(FireOneShot());
 			// Advances the schedule by exactly one interval, so held fire keeps a steady rate
@@ -123,6 +131,7 @@ public class FirearmWeapon : MonoBehaviour
 	
 	public virtual IEnumerator FireOneShot()
 	{
+		shotsPending++;
      myAudio.clip = ShotSound;
 		myAudio.loop = false;
         myAudio.Play();
@@ -175,6 +184,7 @@ public class FirearmWeapon : MonoBehaviour
 		
 		
 		bulletsLeft--;
+		shotsPending--;
 		AllBullets--;
 		manager.ShotsFired++;
 		

@@ -28,6 +28,8 @@ public class FlameThrower : MonoBehaviour {
 	public float bulletsLeft; 				// Bullets left in the clip
 	int clipsLeft;							// Clips left to use
 	float nextFireTime = 0.0f;				
+	// Shots FireOneShot has started but not yet counted in bulletsLeft.
+	int shotsPending;
 	
 	int m_LastFrameShot = -1;
 
@@ -144,6 +146,13 @@ public class FlameThrower : MonoBehaviour {
 		audio.Stop();
 	}
 	
+	// A switch away deactivates the weapon and stops FireOneShot before it counts its shot.
+	public virtual void OnDisable()
+	{
+		if (!gameObject.active)
+			shotsPending = 0;
+	}
+	
 	public virtual void Start ()
 	{
 		manager = (GameManager)FindObjectOfType(typeof(GameManager));
@@ -255,7 +264,7 @@ public class FlameThrower : MonoBehaviour {
 
 
 		// Fire bullets according to the fireRate
-		while (nextFireTime < Time.time && bulletsLeft > 0 && clips > 0 ) {
+		while (nextFireTime < Time.time && bulletsLeft > shotsPending && clips > 0 ) {
 			StartCoroutine(FireOneShot());
 			
 			YesFire = true;
@@ -304,6 +313,7 @@ public class FlameThrower : MonoBehaviour {
 
 	public virtual IEnumerator FireOneShot ()
 	{
+		shotsPending++;
 		// Calculate a vector pointing from our location to the point we hit.
 		Vector3 direction = transform.TransformDirection(Vector3.forward);
 		RaycastHit hit = new RaycastHit();
@@ -427,6 +437,7 @@ public class FlameThrower : MonoBehaviour {
 		// The clip is only decremented here, after the waits above, while the shot coroutine
 		// finishes.
 		bulletsLeft--;
+		shotsPending--;
 		
 		manager.ShotsFired++;		
 		

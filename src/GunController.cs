@@ -24,6 +24,8 @@ public class GunController : MonoBehaviour
 	private int clipsLeft; // number of clips left in the backpack
 
 	private float nextFireTime = 0.0f;
+	// Shots FireOneShot has started but not yet counted in bulletsLeft.
+	private int shotsPending;
 	private int m_LastFrameShot = -1; // makes sure we can't fire more than once per frame
 
 	public FirstPersonControl Player;
@@ -102,6 +104,12 @@ public class GunController : MonoBehaviour
 
 	}
 
+	// A switch away deactivates the weapon and stops FireOneShot before it counts its shot.
+	public void OnDisable () {
+		if (!gameObject.active)
+			shotsPending = 0;
+	}
+
 	public void Start () {
 
 
@@ -174,7 +182,7 @@ public class GunController : MonoBehaviour
 	
 		// A shot needs bullets in the clip and at least one spare clip; with clips at 0 the
 		// remaining bullets cannot be fired.
-		if(nextFireTime < Time.time && bulletsLeft > 0 && clips > 0) 
+		if(nextFireTime < Time.time && bulletsLeft > shotsPending && clips > 0) 
 		{	
 			StartCoroutine(FireOneShot());
 			nextFireTime += fireRate;
@@ -183,6 +191,7 @@ public class GunController : MonoBehaviour
 
 	public IEnumerator FireOneShot()
 		{
+		shotsPending++;
 		Quaternion rotation = default(Quaternion);
 
 		Vector3 direction = myTransform.TransformDirection(Vector3.forward);		// fire forward
@@ -365,6 +374,7 @@ public class GunController : MonoBehaviour
 
 			// decrement the number of bullets left in the current clip
 			bulletsLeft--;
+			shotsPending--;
 			manager.ShotsFired = manager.ShotsFired + 1;
 
 			// this frame we shot

@@ -20,6 +20,8 @@ public class Vulcangun : MonoBehaviour
 
 	int clipsLeft;
 	float nextFireTime;
+	// Shots FireOneShot has started but not yet counted in bulletsLeft.
+	int shotsPending;
     int m_LastFrameShot = -1;
 	public FirstPersonControl Player;
 	public spritesweaponselect SpriteWeapons;
@@ -95,6 +97,12 @@ public class Vulcangun : MonoBehaviour
 	public void Awake ()
 	{
 		audio.Stop();
+	}
+	// A switch away deactivates the weapon and stops FireOneShot before it counts its shot.
+	public void OnDisable ()
+	{
+		if (!gameObject.active)
+			shotsPending = 0;
 	}
 	public void Start ()
 	{
@@ -264,7 +272,7 @@ public class Vulcangun : MonoBehaviour
 		
 		// Several shots can be queued in one call when fireRate is shorter than the frame time;
 		// each adds fireRate to the schedule until it passes the current time.
-		while (nextFireTime < Time.time && bulletsLeft > 0 && clips > 0)
+		while (nextFireTime < Time.time && bulletsLeft > shotsPending && clips > 0)
 		{
 			StartCoroutine(FireOneShot());
 			YesFire = true;
@@ -278,6 +286,7 @@ public class Vulcangun : MonoBehaviour
 	}
 	public IEnumerator FireOneShot ()
 	{
+		shotsPending++;
 		Vector3 direction = transform.TransformDirection(Vector3.forward);
 		RaycastHit hit;
 		Quaternion rotation;
@@ -404,6 +413,7 @@ public class Vulcangun : MonoBehaviour
 		// Runs even when no raycast hit anything, so every shot costs one bullet and counts in
 		// ShotsFired.
 		bulletsLeft -= 1;
+		shotsPending--;
 		manager.ShotsFired++;
 		AmmoBarDrain ();
 		StartCoroutine(NotFireTime());

@@ -27,6 +27,9 @@ public class WeaponController : MonoBehaviour
 	
 	private float nextFireTime;
 	
+	// Shots FireOneShot has started but not yet counted in bulletsLeft.
+	private int shotsPending;
+	
 	private int m_LastFrameShot = -1;
 	
 	public FirstPersonControl Player;
@@ -142,6 +145,13 @@ public class WeaponController : MonoBehaviour
 	
 	public void Awake()
 	{
+	}
+	
+	// A switch away deactivates the weapon and stops FireOneShot before it counts its shot.
+	public void OnDisable()
+	{
+		if (!gameObject.active)
+			shotsPending = 0;
 	}
 	
 	public void Start()
@@ -479,7 +489,7 @@ public class WeaponController : MonoBehaviour
 		{
 			return;
 		}
-		if (bulletsLeft > 0 && clips > 0)
+		if (bulletsLeft > shotsPending && clips > 0)
 		{
 			StartCoroutine_Auto(FireOneShot());
 
@@ -492,6 +502,7 @@ public class WeaponController : MonoBehaviour
 
 	public IEnumerator FireOneShot()
 	{
+		shotsPending++;
 		Vector3 direction = myTransform.TransformDirection(Vector3.forward);
 		
 		HitEnemy = false;
@@ -695,6 +706,7 @@ public class WeaponController : MonoBehaviour
 			}
 			
 			bulletsLeft--;
+			shotsPending--;
 			manager.ShotsFired = manager.ShotsFired + 1;
 			
 			m_LastFrameShot = Time.frameCount;

@@ -19,6 +19,8 @@ public int bulletsLeft;
 private int clipsLeft;
 
 private float nextFireTime;
+// Shots FireOneShot has started but not yet counted in bulletsLeft.
+private int shotsPending;
 private int m_LastFrameShot= -1;
 
 public FirstPersonControl Player;
@@ -96,6 +98,11 @@ Player.backwardSpeed= WeaponSpeed - 2;
 Player.sidestepSpeed= WeaponSpeed - 2;
     }
 public virtual void  Awake (){}
+// A switch away deactivates the weapon and stops FireOneShot before it counts its shot.
+public virtual void  OnDisable (){
+if(!gameObject.active)
+shotsPending= 0;
+}
 public virtual void  Start(){
 // Stats are set in a coroutine so SecondStart can wait for the manager to load the upgrade stage
 // before reading it.
@@ -170,7 +177,7 @@ if((nextFireTime >= (Time.time))) {
 }
 else {
 // A shot needs ammo in the clip and at least one spare clip.
-if(bulletsLeft>0&&clips>0){
+if(bulletsLeft>shotsPending&&clips>0){
 
 StartCoroutine_Auto(FireOneShot());
 nextFireTime += fireRate;
@@ -178,6 +185,7 @@ nextFireTime += fireRate;
 }
 }
 public virtual System.Collections.IEnumerator  FireOneShot (){
+shotsPending++;
 Vector3 direction= myTransform.TransformDirection(Vector3.forward);
 HitEnemy= false;
 RaycastHit  hit= new RaycastHit ();
@@ -255,6 +263,7 @@ myAudio.Play();
 }
 // Ammo is spent only after all the waits, so the shot is counted when the swing resolves.
 bulletsLeft--;
+shotsPending--;
 manager.ShotsFired= manager.ShotsFired + 1;
 m_LastFrameShot= Time.frameCount;
 enabled= true;

@@ -20,6 +20,8 @@ public class WeaponController4 : MonoBehaviour {
     public int bulletsLeft;
     int clipsLeft;
     float nextFireTime;
+    // Shots FireOneShot has started but not yet counted in bulletsLeft.
+    int shotsPending;
     int m_LastFrameShot = -1;
     public FirstPersonControl Player;
     public spritesweaponselect SpriteWeapons;
@@ -169,6 +171,11 @@ public class WeaponController4 : MonoBehaviour {
         if(!MGL) AudioSource.PlayClipAtPoint(ReloadSound, myTransform.position, 1f);
         AmmoBarDrain();
 	}
+    // A switch away deactivates the weapon and stops FireOneShot before it counts its shot.
+    public virtual void OnDisable(){
+        if (!gameObject.active)
+            shotsPending = 0;
+    }
 	public virtual void OneFire(){
         Player.StartCoroutine(Player.WeaponFireTime(fireRate));
         if(Time.time - fireRate > nextFireTime)
@@ -180,7 +187,7 @@ public class WeaponController4 : MonoBehaviour {
         if(nextFireTime <Time.time){
             // Firing needs ammo in the clip and a clip count above zero; clips is the live
             // counter, while clipsLeft is set in Start and not read here.
-            if(bulletsLeft > 0 && clips > 0){
+            if(bulletsLeft > shotsPending && clips > 0){
                 StartCoroutine(FireOneShot());
                 nextFireTime += fireRate;
                 // FireOneShot decrements bulletsLeft only after its 0.3 s wait, so this check sees
@@ -199,6 +206,7 @@ public class WeaponController4 : MonoBehaviour {
         }
 	}
     public virtual IEnumerator FireOneShot(){
+        shotsPending++;
         myAudio.clip = ShotSound;
         myAudio.loop = false;
         myAudio.Play();
@@ -215,6 +223,7 @@ public class WeaponController4 : MonoBehaviour {
         yield return new WaitForSeconds(.3f);
         //count bullets fired
         bulletsLeft--;
+        shotsPending--;
         AllBullets--;
         manager.ShotsFired = manager.ShotsFired+1;
         AmmoBarDrain();

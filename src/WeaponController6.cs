@@ -18,6 +18,8 @@ public class WeaponController6 : MonoBehaviour
 	public int bulletsLeft;  
 	private int clipsLeft;   //This Wont Be Used
 	private float nextFireTime;
+	// Shots FireOneShot has started but not yet counted in bulletsLeft.
+	private int shotsPending;
 	private int m_LastFrameShot = -1;
 
 	public FirstPersonControl Player;
@@ -157,6 +159,13 @@ public class WeaponController6 : MonoBehaviour
 		AmmoBarDrain();
 	}
 
+	// A switch away deactivates the weapon and stops FireOneShot before it counts its shot.
+	public virtual void OnDisable()
+	{
+		if (!gameObject.active)
+			shotsPending = 0;
+	}
+
 	public virtual void Fire()
 	{
 
@@ -169,9 +178,9 @@ public class WeaponController6 : MonoBehaviour
 			nextFireTime = Time.time - Time.deltaTime;
 
 		// Each iteration starts a shot coroutine, but bulletsLeft only drops after that
-		// coroutine's 0.1s wait, so within one call this condition cannot stop the loop; only
-		// nextFireTime passing Time.time ends it.
-		while( nextFireTime < Time.time && bulletsLeft > 0 && clips > 0) 
+		// coroutine's 0.1s wait, so within one call the loop ends when nextFireTime passes
+		// Time.time or shotsPending reaches bulletsLeft.
+		while( nextFireTime < Time.time && bulletsLeft > shotsPending && clips > 0) 
 		{
 			StartCoroutine(FireOneShot());   //thats the coroutine
 			
@@ -202,6 +211,7 @@ public class WeaponController6 : MonoBehaviour
 
 	public virtual IEnumerator FireOneShot()
 	{
+		shotsPending++;
 		Vector3 direction = transform.TransformDirection(Vector3.forward);
 		RaycastHit hit = new RaycastHit();
         RaycastHit hit01 = new RaycastHit();
@@ -353,10 +363,11 @@ public class WeaponController6 : MonoBehaviour
 			}
 		}
 
-		// Ammo is spent after the raycasts and the 0.1s delay, so a reload started here can
-		// overlap shots still in flight.
+		// Ammo is spent after the raycasts and the 0.1s delay, so the reload below starts only
+		// when the clip's last shot lands.
 		AllBullets -= 1;
 		bulletsLeft -= 1;
+		shotsPending--;
 		manager.ShotsFired += 1;
 		AmmoBarDrain();
 

@@ -31,6 +31,9 @@ public class machinegun : MonoBehaviour
 
 	private float nextFireTime;
 
+	// Shots FireOneShot has started but not yet counted in bulletsLeft.
+	private int shotsPending;
+
 	private int m_LastFrameShot = -1;
 
 	public FirstPersonControl Player;
@@ -285,8 +288,16 @@ public class machinegun : MonoBehaviour
 		AmmoBarDrain();
 	}
 
+	// A switch away deactivates the weapon and stops FireOneShot before it counts its shot.
+	public virtual void OnDisable()
+	{
+		if (!gameObject.active)
+			shotsPending = 0;
+	}
+
 	public virtual IEnumerator FireOneShot()
 	{
+		shotsPending++;
 		Quaternion rotation = default(Quaternion);
 		myAudio.clip = ShotSound;
 		myAudio.loop = false;
@@ -404,6 +415,7 @@ public class machinegun : MonoBehaviour
 		// even when nothing was hit.
 		AllBullets--;
 		bulletsLeft--;
+		shotsPending--;
 		manager.ShotsFired++;
 		AmmoBarDrain();
 		m_LastFrameShot = Time.frameCount;
@@ -431,7 +443,7 @@ public class machinegun : MonoBehaviour
 		// Fires as many shots as fireRate fits into the time since nextFireTime, e.g. fireRate
 		// 0.06 after a 0.2 s stall gives about three shots in one frame; each shot's ammo is spent
 		// only after its own 0.1 s wait.
-		while (!(nextFireTime >= Time.time) && bulletsLeft > 0 && clips > 0)
+		while (!(nextFireTime >= Time.time) && bulletsLeft > shotsPending && clips > 0)
 		{
 			StartCoroutine(FireOneShot());
 			nextFireTime += fireRate;

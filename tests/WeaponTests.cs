@@ -204,6 +204,32 @@ public class HitscanTests : WeaponTest
     }
 
     [Fact]
+    public void HeldFireAtAQuickStageFiresNoMoreShotsThanTheClipHolds()
+    {
+        void Held<T>(int index, string stage, Action<T> set, Action<T> loaded = null) where T : MonoBehaviour
+        {
+            PlayerPrefs.SetInt(stage, 3);
+            T weapon = null;
+            Play(index, -1, -1, a => weapon = a.Weapon(index, set));
+            EngineLoop.Run(1f);
+            loaded?.Invoke(weapon);
+            Hold(0.3f);
+            EngineLoop.Run(0.2f);
+            Assert.Equal(1, manager.ShotsFired);
+        }
+        Held<machinegun>(0, "UpgradeStage0", g => (g.MachineGun, g.bulletsPerClip, g.clips) = (true, 1, 2));
+        Held<WeaponController6>(21, "UpgradeStage21", g => (g.MachineGun, g.bulletsPerClip, g.clips) = (true, 1, 2));
+        Held<Vulcangun>(5, "UpgradeStage5", g => (g.MiniGun, g.bulletsPerClip, g.clips) = (true, 1, 2));
+        // The flame thrower's stage sets its clip at its start, so the one bullet is left in it after.
+        Held<FlameThrower>(18, "UpgradeStage18", g =>
+        {
+            (g.UsesUpgrades, g.bulletsPerClip, g.clips) = (true, 1, 2);
+            g.Flame = Level.Make<ParticleEmitter>("Flames", g.transform).gameObject.AddComponent<FlameThrowerParticle>();
+        }, g => g.bulletsLeft = 1);
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
     public void TheSniperShotPiercesEveryEnemyInLine_TheScopeButtonZoomsAndSlowsTheLook_TheHitscanGunHitsTheFirstThingInLine_NoScopeForAnotherGun()
     {
         SpritePrefab<ScopedWeaponAnimator>("WPrefabs/22 SniperRifle");
@@ -283,6 +309,33 @@ public class MeleeTests : WeaponTest
         EngineLoop.Run(0.4f);
         Assert.Equal((40f, 100f), (front.hitPoints, behind.hitPoints));
         Assert.Equal((2, 2), (manager.ShotsFired, manager.ShotsHit));
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
+    public void ASwingTappedAfterItsRateButBeforeTheClipsLastSwingLandsDoesNothing()
+    {
+        void Swing<T>(int index, float gap, Action<T> set, Action<T> loaded = null) where T : MonoBehaviour
+        {
+            T weapon = null;
+            Play(index, -1, -1, a => weapon = a.Weapon(index, set));
+            EnemyController front = Enemy(new Vector3(0, 0, 2)), next = Enemy(new Vector3(0.5f, 0, 2.5f));
+            front.MaxHitpoints = front.hitPoints = next.MaxHitpoints = next.hitPoints = 1000;
+            Level.Make<BoxCollider>("Prop", null, b => (b.gameObject.layer, b.transform.position, b.size) = (13, new Vector3(0, 1.5f, 1.5f), new Vector3(1, 1, 0.2f)));
+            EngineLoop.Run(1f);
+            loaded?.Invoke(weapon);
+            Tap(Level.FireAt);
+            EngineLoop.Run(gap);
+            Tap(Level.FireAt);
+            EngineLoop.Run(1f);
+            Assert.Equal(1, manager.ShotsFired);
+        }
+        PlayerPrefs.SetInt("UpgradeStage7", 3);
+        PlayerPrefs.SetInt("UpgradeStage13", 3);
+        Swing<WeaponController>(7, 0.25f, g => (g.Mop, g.bulletsPerClip, g.clips) = (true, 1, 2));
+        Swing<WeaponController2>(26, 0.25f, g => (g.Spray, g.bulletsPerClip, g.clips) = (true, 1, 2), g => (g.fireRate, g.bulletsLeft) = (0.2f, 1));
+        Swing<GunController>(9, 0.15f, g => (g.Katana, g.bulletsPerClip, g.clips) = (true, 1, 2));
+        Swing<Firearm>(13, 0.45f, g => (g.bulletsPerClip, g.clips) = (1, 2));
         Assert.Empty(EngineLoop.exceptions);
     }
 
@@ -518,7 +571,7 @@ public class PerkTests : WeaponTest
     }
 
     [Fact]
-    public void FireTapsWhileTheRedButtonIsInHandPressItOnce_ASwitchAwayMidUseLeavesItReadyForTheNextUse()
+    public void FireTapsWhileTheRedButtonOrTheCakeIsInHandUseItOnce_ASwitchAwayMidUseLeavesTheRedButtonReady()
     {
         FirearmWeapon2 button = null;
         Play(1, -1, 28, a => { a.Weapon<PistolGun>(1); button = a.Weapon<FirearmWeapon2>(28, g => (g.RedButton, g.bulletsPerClip, g.RiseTime) = (true, 2, 0.1f)); });
@@ -538,6 +591,15 @@ public class PerkTests : WeaponTest
         Tap(Level.PerkAt);
         EngineLoop.Run(4f);
         Assert.Equal((2, 0), (manager.ShotsFired, button.bulletsLeft));
+
+        GameObject cake = Prefab("Test/Cake", typeof(Rigidbody), typeof(SphereCollider));
+        Play(1, -1, 27, a => { a.Weapon<PistolGun>(1); a.Weapon<FirearmWeapon>(27, g => (g.Cake, g.bulletsPerClip, g.projectile) = (true, 1, cake.rigidbody)); });
+        EngineLoop.Run(1f);
+        Tap(Level.PerkAt);
+        EngineLoop.Run(0.9f);
+        Tap(Level.FireAt);
+        EngineLoop.Run(2f);
+        Assert.Equal((1, 1), (manager.ShotsFired, Find<Rigidbody>().Length));
         Assert.Empty(EngineLoop.exceptions);
     }
 }
@@ -769,7 +831,7 @@ public class LaunchedExplosiveTests : WeaponTest
     }
 
     [Fact]
-    public void ALaughGrenadeTappedDuringTheWindUpOfTheLastOneInTheClipIsNotThrown()
+    public void ALaughGrenadeOrRocketTappedDuringTheWindUpOfTheLastOneInTheClipIsNotLaunched()
     {
         GameObject grenade = Prefab("Test/LaughGrenade", typeof(Rigidbody), typeof(SphereCollider), typeof(LaughGrenade));
         grenade.GetComponent<LaughGrenade>().explosion = Prefab("Test/Explosion");
@@ -784,6 +846,17 @@ public class LaunchedExplosiveTests : WeaponTest
         Tap(Level.FireAt);
         EngineLoop.Run(3.5f);
         Assert.Equal((85f, 0), (struck.hitPoints, thrower.bulletsLeft));
+
+        GameObject rocket = Prefab("Test/Rocket", typeof(Rigidbody), typeof(SphereCollider), typeof(AudioSource), typeof(WeaponExplosive));
+        (rocket.GetComponent<WeaponExplosive>().RPG, rocket.GetComponent<WeaponExplosive>().explosion) = (true, Prefab("Test/Explosion"));
+        PlayerPrefs.SetInt("UpgradeStage6", 3);
+        Play(6, -1, -1, a => a.Weapon<WeaponController4>(6, g => (g.clips, g.bulletsPerClip, g.projectile) = (2, 1, rocket.rigidbody)));
+        EngineLoop.Run(1f);
+        Tap(Level.FireAt);
+        EngineLoop.Run(0.25f);
+        Tap(Level.FireAt);
+        EngineLoop.Run(0.5f);
+        Assert.Equal(1, manager.ShotsFired);
         Assert.Empty(EngineLoop.exceptions);
     }
 
