@@ -304,7 +304,7 @@ public class EnemyAI08BossLite :  MonoBehaviour
             GrenadeStats.initialSpeed  =  distance  -  Random.Range(10,15);
             GrenadeStats.Hight  =  Random.Range(3,6);
         } else if ( distance  <  18 ) {
-            GrenadeStats.initialSpeed  =  distance  -  Random.Range(5,10);
+            GrenadeStats.initialSpeed  =  Mathf.Max ( distance  -  Random.Range(5,10) , 0 );
             GrenadeStats.Hight  =  Random.Range(4,8);
         }
     }

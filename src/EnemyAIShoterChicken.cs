@@ -159,12 +159,13 @@ public class EnemyAIShoterChicken : MonoBehaviour
 		BehindCover = true;
 		float distance = Vector3.Distance (transform.position, target.position);
 		// At exactly 18 neither branch runs, and the grenade keeps its previous speed and height.
-		// At 25, initialSpeed becomes 6 to 15 and Hight becomes 7 to 9.
+		// At 25, initialSpeed becomes 6 to 15 and Hight becomes 7 to 9. Where the amount taken off
+		// passes the distance, the speed stays 0 and the grenade drops where it is thrown, not behind.
 		if (distance > 18) {
-			Grenade.initialSpeed = distance - Random.Range (10, 20);
+			Grenade.initialSpeed = Mathf.Max (distance - Random.Range (10, 20), 0);
 			Grenade.Hight = Random.Range (7, 10);
 		}else if (distance < 18) {
-			Grenade.initialSpeed = distance - Random.Range (5, 10);
+			Grenade.initialSpeed = Mathf.Max (distance - Random.Range (5, 10), 0);
 			Grenade.Hight = Random.Range (4, 8);
 		}
 		shoot = true;

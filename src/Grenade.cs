@@ -241,7 +241,7 @@ public class Grenade : MonoBehaviour
 			}
 			else if(distance <= 30)
 			{
-				GrenadeStats.initialSpeed = distance - Random.Range       (5, 15);
+				GrenadeStats.initialSpeed = Mathf.Max (distance - Random.Range       (5, 15), 0);
 				GrenadeStats.Hight		  = Random.Range                  (2, 4);	
 			} 
 			

@@ -702,7 +702,7 @@ public virtual void SpawnTime()
 	{
 	var distance = Vector3.Distance(myTransform.position, target.position);
 	if(18 < distance && distance < 30){GrenadeStats.initialSpeed = distance - Random.Range(5, 10);GrenadeStats.Hight = Random.Range(3, 6);}
-	else if(distance < 18){GrenadeStats.initialSpeed = distance - Random.Range(2, 5);GrenadeStats.Hight = Random.Range(5, 8);}
+	else if(distance < 18){GrenadeStats.initialSpeed = Mathf.Max(distance - Random.Range(2, 5), 0);GrenadeStats.Hight = Random.Range(5, 8);}
 	else if(30 < distance && distance < 60){GrenadeStats.initialSpeed = distance - Random.Range(10, 15);GrenadeStats.Hight = Random.Range(5, 8);}
 	else if(distance >= 60){GrenadeStats.initialSpeed = distance - Random.Range(15, 20);GrenadeStats.Hight = Random.Range(6, 9);}
 	}

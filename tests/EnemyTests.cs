@@ -324,6 +324,56 @@ public class EnemyAiTests : SceneTest
     }
 
     [Fact]
+    public void NoThrowerSendsItsGrenadeAwayFromAPlayerCloseBy()
+    {
+        Launch();
+        EnemyScene.Player(Vector3.zero);
+        FirstScene.AddScript<AutoCoverPoint>("Cover", c => c.transform.position = new Vector3(100, 0, 100));
+        FirstScene.AddScript<AutoWayPoint>("WayPoint", w => w.transform.position = new Vector3(100, 0, 90));
+        CentralController grenades = EnemyScene.Pool("Grenade", c => EnemyScene.Template("Grenade"), null, false);
+        EnemyAIShoterChicken chicken = FirstScene.AddScript<EnemyAIShoterChicken>("Chicken", c =>
+        {
+            c.gameObject.AddComponent<Animation>();
+            c.transform.position = new Vector3(0, 0, 5.5f);
+            (c.EnemyPosition, c.speed, c.LastCoverPoint) = (c.transform, 0, EnemyScene.Point("Last", new Vector3(100, 0, 100)));
+            c.Grenade = c.gameObject.AddComponent<EnemyShootGrenade>();
+            (c.Grenade.EnemyPosition, c.Grenade.ccThrown) = (c.transform, grenades);
+        });
+        T Thrower<T>(float z) where T : MonoBehaviour
+        {
+            return FirstScene.AddScript<T>(typeof(T).Name, t =>
+            {
+                (t.transform.position, t.enabled) = (new Vector3(0, 0, z), false);
+                t.gameObject.AddComponent<Animation>();
+                t.gameObject.AddComponent<AudioSource>();
+                ((dynamic)t).GrenadeStats = t.gameObject.AddComponent<GrenadeStats>();
+            });
+        }
+        EnemyAI08BossLite boss = Thrower<EnemyAI08BossLite>(5.5f);
+        SkateClownEnemy clown = Thrower<SkateClownEnemy>(2.5f);
+        GrenadeStats soldier = FirstScene.AddScript<GrenadeStats>("SoldierStats", st => { });
+        Grenade thrown = FirstScene.AddScript<Grenade>("SoldierGrenade", g =>
+        {
+            g.gameObject.AddComponent<Rigidbody>().useGravity = false;
+            g.gameObject.AddComponent<MeshRenderer>();
+            (g.GrenadeStats, g.EnemySoldier, g.Lobby, g.ccThrown) = (soldier, true, true, grenades);
+        });
+        EngineLoop.Run(0.1f);
+        for (int i = 0; i < 5; i++)
+        {
+            chicken.StartCoroutine(chicken.Shoot());
+            boss.ShootDis();
+            clown.ShootDis();
+            thrown.gameObject.active = false;
+            thrown.transform.position = new Vector3(0, 1, 6);
+            thrown.gameObject.active = true;
+            EngineLoop.Run(1f);
+            Assert.True(chicken.Grenade.initialSpeed >= 0 && boss.GrenadeStats.initialSpeed >= 0 && clown.GrenadeStats.initialSpeed >= 0 && soldier.initialSpeed >= 0);
+        }
+        Assert.Empty(EngineLoop.exceptions);
+    }
+
+    [Fact]
     public void APuppetShotDeadWhileLaughingChargesAgainWhenItComesBackFromThePool()
     {
         Launch();
